@@ -1,0 +1,8 @@
+using System;
+
+namespace Client.BundleServices.Portable.Interfaces.BundleDownload
+{
+    public class BundleDownloadingStartedEventArgs : EventArgs
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Client.BundleServices.Portable.Interfaces.BundleDownload
+{
+    public interface IBundleDownloadSessionFactory
+    {
+        IBundleDownloadSession Create();
+    }
+}

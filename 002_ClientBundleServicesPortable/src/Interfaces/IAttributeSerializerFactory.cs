@@ -1,0 +1,7 @@
+namespace Client.BundleServices.Portable.Interfaces
+{
+    public interface IAttributeSerializerFactory
+    {
+        IAttributeSerializer Resolve(string type);
+    }
+}

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace Client.BundleServices.Portable.Interfaces
+{
+    public interface IBundleFileSizeSource
+    {
+        Task<int> GetFileSize(string path);
+    }
+}

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace Client.BundleServices.Portable.Interfaces
+{
+    public interface IBundleFileTitleSource
+    {
+        Task<string> GetFileTitle(string path);
+    }
+}

@@ -1,0 +1,133 @@
+using System;
+using System.Linq;
+using System.Net.Http;
+using System.Reflection;
+using System.Text;
+using System.Threading.Tasks;
+using Client.Core.Portable.Exceptions;
+using Client.Core.Portable.Interfaces;
+using Client.DataProviders.Portable.Interfaces;
+using Newtonsoft.Json;
+using Portable.Core.Extensions;
+
+namespace Client.DataProviders.Portable.Classes.RestApi
+{
+    public class RestApi : IRestApi
+    {
+        private readonly IHttpStatusCodeValidator _validator;
+
+        public RestApi(IAppSettings appSettings, IHttpStatusCodeValidator validator)
+            : this(appSettings, validator, new HttpClient())
+        {
+        }
+
+        public RestApi(IAppSettings appSettings, IHttpStatusCodeValidator validator, HttpClient httpClient)
+        {
+            ServiceUrl = appSettings.ServiceUri;
+            HttpClient = httpClient;
+            _validator = validator;
+        }
+
+        protected virtual string MapUrl(string relativeUrl)
+        {
+            var url = string.Format("{0}/{1}", ServiceUrl, relativeUrl);
+            return url;
+        }
+
+        public virtual async Task<byte[]> GetBytes(string relativeUrl)
+        {
+            try
+            {
+                var content = await HttpClient.GetByteArrayAsync(MapUrl(relativeUrl));
+                return content;
+            }
+            catch (HttpRequestException exception)
+            {
+                throw new RequestException(exception.Message, exception);
+            }
+        }
+
+        public virtual async Task<TResponse> Get<TResponse>(string relativeUrl)
+        {
+            var response = await Execute<TResponse>(relativeUrl, HttpClient.GetAsync);
+            return response;
+        }
+
+        public virtual async Task<TResponse> Post<TResponse>(string relativeUrl, object request)
+        {
+            var response = await Execute<TResponse>(relativeUrl, HttpClient.PostAsync, request);
+            return response;
+        }
+
+        public virtual async Task<TResponse> Put<TResponse>(string relativeUrl, object request)
+        {
+            var response = await Execute<TResponse>(relativeUrl, HttpClient.PutAsync, request);
+            return response;
+        }
+
+        public virtual async Task<TResponse> Patch<TResponse>(string relativeUrl, object request)
+        {
+            throw new Exception("Not yet supported");
+        }
+
+        public virtual async Task Delete(string relativeUrl)
+        {
+            await Execute<object>(relativeUrl, HttpClient.DeleteAsync);
+        }
+
+        protected virtual async Task<TResponse> Execute<TResponse>(string relativeUrl,
+            Func<string, HttpContent, Task<HttpResponseMessage>> executeAction, object request)
+        {
+            try
+            {
+                var json = JsonConvert.SerializeObject(request);
+                var content = new StringContent(json, Encoding.UTF8, "application/json");
+                var response = await executeAction(MapUrl(relativeUrl), content);
+                await _validator.CheckStatusCode(response.StatusCode);
+                var responseBody = await response.Content.ReadAsStringAsync();
+                var data = JsonConvert.DeserializeObject<TResponse>(responseBody);
+                return data;
+            }
+            catch (HttpRequestException exception)
+            {
+                throw new RequestException(exception.Message, exception);
+            }
+        }
+
+        protected virtual async Task<TResponse> Execute<TResponse>(string relativeUrl, 
+            Func<string, Task<HttpResponseMessage>> executeAction)
+        {
+            try
+            {
+                var response = await executeAction(MapUrl(relativeUrl));
+                await _validator.CheckStatusCode(response.StatusCode);
+                var responseBody = await response.Content.ReadAsStringAsync();
+                var data = JsonConvert.DeserializeObject<TResponse>(responseBody);
+                return data;
+            }
+            catch (HttpRequestException exception)
+            {
+                throw new RequestException(exception.Message, exception);
+            }
+        }
+
+        public string Url(string template, object o)
+        {
+            if (o == null)
+            {
+                return template;
+            }
+
+            var type = o.GetType();
+            var properties = type.GetRuntimeProperties();
+            var dictionary = properties.ToDictionary(p => p.Name, p => p.GetValue(o, null));
+            var url = dictionary.Aggregate(template,
+                (current, parameter) => current.Replace("{" + parameter.Key + "}", parameter.Value != null ? parameter.Value.ToString() : ""));
+            return url;
+        }
+
+        public string ServiceUrl { get; private set; }
+
+        public HttpClient HttpClient { get; private set; }
+    }
+}

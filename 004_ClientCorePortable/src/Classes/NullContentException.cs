@@ -1,0 +1,8 @@
+using System;
+
+namespace Client.Core.Portable.Classes
+{
+    public class NullContentException : Exception
+    {
+    }
+}

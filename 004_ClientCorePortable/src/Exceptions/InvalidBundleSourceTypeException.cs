@@ -1,0 +1,11 @@
+using System;
+
+namespace Client.Core.Portable.Exceptions
+{
+    public class InvalidBundleSourceTypeException : Exception
+    {       
+        public InvalidBundleSourceTypeException() { }
+        public InvalidBundleSourceTypeException(string message) : base(message) { }
+
+    }
+}

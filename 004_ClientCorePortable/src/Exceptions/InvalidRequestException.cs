@@ -1,0 +1,13 @@
+using System;
+
+namespace Client.Core.Portable.Exceptions
+{
+    public class InvalidRequestException : Exception
+    {
+        public InvalidRequestException()
+            : base()
+        {
+
+        }
+    }
+}

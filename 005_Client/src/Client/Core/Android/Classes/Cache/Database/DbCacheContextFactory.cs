@@ -1,0 +1,14 @@
+using Client.Core.Portable.Interfaces.Cache;
+using Cirrious.CrossCore;
+
+namespace Client.Core.Android.Classes.Cache.Database
+{
+    public class DbCacheContextFactory: ICacheContextFactory
+    {
+        public ICacheContext Create()
+        {
+            var context = Mvx.IocConstruct<DbCacheContext>();
+            return context;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using Client.BundleServices.Portable.Interfaces.BundleDownload;
+using Cirrious.CrossCore;
+
+namespace Client.BundleServices.Android.Classes
+{
+	public class StandaloneBundleDownloadSessionFactory : IBundleDownloadSessionFactory
+	{
+        #region IBundleDownloadSessionFactory implementation
+
+		public IBundleDownloadSession Create()
+		{
+			var factory = Mvx.IocConstruct<StandaloneBundleDownloadSession> ();
+
+			return factory;
+		}
+
+		#endregion
+	}
+}

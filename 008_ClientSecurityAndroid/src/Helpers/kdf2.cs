@@ -1,0 +1,43 @@
+using System;
+using System.Security.Cryptography;
+using System.Text;
+using Client.Security.Portable.Helpers;
+
+namespace Client.Security.Android.Helpers
+{
+    public static class Kdf2
+    {
+        public static byte[] DeriveKey(byte[] masterKey, string salt, int keyLen)
+        {
+            var counter = 1;
+
+            var sha256 = new SHA1Managed();
+            sha256.Initialize();
+            sha256.TransformBlock(masterKey, 0, masterKey.Length, null, 0);
+
+            for (var i = 0; i < 4; i++)
+            {
+                var counterBuff = ByteBuffer.Allocate(4);
+                counterBuff.Order(ByteBuffer.ByteOrder.ByteOrderBigEndian);
+                counterBuff.PutInt(counter);
+
+                var c = counterBuff.Array()[i];
+
+                var counterArray = new[] {c};
+
+                sha256.TransformBlock(counterArray, 0, counterArray.Length, null, 0);
+            }
+
+            var saltBytes = Encoding.UTF8.GetBytes(salt);
+            sha256.TransformFinalBlock(saltBytes, 0, saltBytes.Length);
+
+            var derivedKey = sha256.Hash;
+
+            var result = new byte[keyLen];
+
+            Array.Copy(derivedKey, result, result.Length);
+
+            return result;
+        }
+    }
+}

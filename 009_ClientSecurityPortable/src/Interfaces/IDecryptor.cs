@@ -1,0 +1,9 @@
+using System.IO;
+
+namespace Client.Security.Portable.Interfaces
+{
+    public interface IDecryptor
+    {
+        Stream Decrypt(byte[] key, Stream input);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Client.Security.Portable.Interfaces
+{
+    public interface IDemoMasterKeyProvider
+    {
+        byte[] GetDemoKey(byte[] signature);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Client.Security.Portable.Interfaces
+{
+    public interface IDongleFactory
+    {
+        IDongle Create(string dongleSn);
+    }
+}

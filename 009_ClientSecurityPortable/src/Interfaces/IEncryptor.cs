@@ -1,0 +1,9 @@
+using System.IO;
+
+namespace Client.Security.Portable.Interfaces
+{
+    public interface IEncryptor
+    {
+        Stream Encrypt(byte[] key, Stream input);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Client.Security.Portable.Interfaces
+{
+    public interface IKeyProviderFactory
+    {
+        IKeyProvider Create(string type);
+    }
+}

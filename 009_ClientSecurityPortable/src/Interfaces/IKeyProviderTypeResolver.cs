@@ -1,0 +1,7 @@
+namespace Client.Security.Portable.Interfaces
+{
+    public interface IKeyProviderTypeResolver
+    {
+        string Resolve(string deviceSn);
+    }
+}

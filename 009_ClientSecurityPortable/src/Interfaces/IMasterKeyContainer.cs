@@ -1,0 +1,7 @@
+namespace Client.Security.Portable.Interfaces
+{
+    public interface IMasterKeyContainer
+    {
+        byte[] MasterKey { get; set; }
+    }
+}

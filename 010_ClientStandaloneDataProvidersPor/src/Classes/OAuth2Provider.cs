@@ -1,0 +1,127 @@
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Client.Core.Portable.Helpers;
+using Client.Core.Portable.Interfaces;
+using Client.DataProviders.Portable.Interfaces;
+using Client.Standalone.DataProviders.Portable.Interfaces;
+using Client.Standalone.DataProviders.Portable.Models;
+using Newtonsoft.Json;
+
+namespace Client.Standalone.DataProviders.Portable.Classes
+{
+	public class OAuth2Provider : IOAuth2Provider
+	{
+		
+		public const string IdServiceUri = "https://id.obbetro.com";
+
+		public const string ServiceUri = "https://ds.obbetro.com";
+
+		private readonly IRestApi _restApiClient;
+		private readonly IAppState _appState;
+		private readonly IAppEnvironment _appEnvironment;
+
+
+		public OAuth2Provider(IRestApi restApiClient, IAppState appState, IAppEnvironment appEnvironment)
+		{
+			_restApiClient = restApiClient;
+			_appState = appState;
+			_appEnvironment = appEnvironment;
+		}
+
+		public OAuth2Scope CreateDefaultScope()
+		{
+			var scope = new OAuth2Scope()
+			{
+				Id = new[] { "main", "accounts" },
+				Distribution = new[] { "main" },
+				Storage = new[] { "main" }
+			};
+			return scope;
+		}
+
+
+		public string GetAuthUri(OAuth2Scope scope)
+		{
+			var data = new { cid = ClientId, scope = scope };
+			string jsonData = JsonConvert.SerializeObject(data);
+			var authFormatUri = Path.Combine(IdServiceUri, "oauth?data={data}");
+			return UriHelper.ParamsUri(authFormatUri, new { data = jsonData });
+		}
+
+		public string GetAuthUri()
+		{
+			var scope = CreateDefaultScope();
+			return GetAuthUri(scope);
+		}
+
+		public OAuth2TokenRequest CreateRequest(string code, string refreshToken = null)
+		{
+			var result = new OAuth2TokenRequest()
+			{
+				ClientId = ClientId,
+				ClientSecret = ClientSecret,
+				GrantType = refreshToken != null ? "refreshToken" : "code",
+				RefreshToken = refreshToken,
+				Code = code,
+			};
+			return result;
+		}
+
+		public async Task<OAuth2TokenResponse> GetTokenAsync(string code, string refreshToken = null)
+		{
+			var uri = Path.Combine(IdServiceUri,"oauth/token");
+			var request = CreateRequest(code, refreshToken);
+			var tokenResponse = await _restApiClient.Post<OAuth2TokenResponse>(uri, request);
+			return tokenResponse;
+		}
+
+		public async Task AuthorizeAsync(string code)
+		{
+			var tokenResponse = await GetTokenAsync(code);
+			_appState.AccessToken = tokenResponse.Token;
+			_appState.RefreshToken = tokenResponse.RefreshToken;
+			_appEnvironment.SaveState(_appState);
+		}
+
+		public void Authorize(string code)
+		{
+			AuthorizeAsync(code).Wait();
+		}
+		
+		public OAuth2TokenResponse GetToken(string code, string refreshToken = null)
+		{
+			return GetTokenAsync(code, refreshToken).Result;
+		}
+
+		public virtual string ClientId
+		{
+			get
+			{
+				return "1";
+			}
+		}
+
+		public virtual string ClientSecret
+		{
+			get
+			{
+				return "secret";
+			}
+		}
+		
+		public AuthSuccessResult IsAuthSuccess(string uri)
+		{
+			var regex = string.Format(RegexHelper.SuccessAuthRegexTemplate, ServiceUri);
+			var match = Regex.Match(uri, regex);
+			var result = new AuthSuccessResult();
+			result.Success = match.Success;
+			if (match.Success)
+			{
+				result.Code = match.Groups["code"].Value;
+			}
+			return result;
+		}
+	}
+}

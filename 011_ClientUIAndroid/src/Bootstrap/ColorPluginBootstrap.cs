@@ -1,0 +1,9 @@
+using Cirrious.CrossCore.Plugins;
+
+namespace Client.UI.Android.Bootstrap
+{
+    public class ColorPluginBootstrap
+        : MvxPluginBootstrapAction<Cirrious.MvvmCross.Plugins.Color.PluginLoader>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using Cirrious.CrossCore.Plugins;
+
+namespace Client.UI.Android.Bootstrap
+{
+    public class PictureChooserPluginBootstrap
+        : MvxPluginBootstrapAction<Cirrious.MvvmCross.Plugins.PictureChooser.PluginLoader>
+    {
+    }
+}

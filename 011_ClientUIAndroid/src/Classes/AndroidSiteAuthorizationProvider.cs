@@ -1,0 +1,47 @@
+using Android.Net;
+using Android.Webkit;
+using Cirrious.CrossCore;
+using Cirrious.CrossCore.Core;
+using Cirrious.CrossCore.Droid;
+using Client.Core.Portable.Interfaces;
+using Client.DataProviders.Portable.Classes;
+using System;
+using System.Threading.Tasks;
+
+namespace Client.UI.Android.Classes
+{
+    public class AndroidSiteAuthorizationProvider : SiteAuthorizationProvider
+    {
+        public AndroidSiteAuthorizationProvider(
+            IUserCredentialsProvider userCredentialsProvider,
+            IAppState appState)
+            : base(userCredentialsProvider, appState)
+        {
+        }
+
+        public async override Task AuthorizeOnSite()
+        {
+            await base.AuthorizeOnSite();
+
+            var cookie = GetSiteCookie();
+
+            if (cookie != null)
+            {
+                var context = Mvx.Resolve<IMvxAndroidGlobals>().ApplicationContext;
+
+                CookieSyncManager.CreateInstance(context);
+                var cookieManager = CookieManager.Instance;
+                cookieManager.SetAcceptCookie(true);
+                cookieManager.RemoveAllCookie();
+
+                var cookieString = cookie.Name + "=" + cookie.Value + ";"
+                    + "domain=" + cookie.Domain + ";"
+                    + "path=" + cookie.Path + ";"
+                    + "expires=" + cookie.Expires + ";";
+
+                cookieManager.SetCookie("http://api.bookshop.example/1.0/admin/sso_login.json", cookieString);
+                CookieSyncManager.Instance.StartSync();
+            }
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using Android.App;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+using Client.UI.Portable.ViewModels;
+
+namespace Client.UI.Android.Views
+{
+    public class LoginView : PageView<LoginViewModel>
+    {
+        #region lifecycle
+
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+            var view = base.OnCreateView(inflater, container, savedInstanceState, Resource.Layout.LoginView);
+            return view;
+        }
+
+        public override void OnResume()
+        {
+            ViewModel.RememberMe = true;
+            base.OnResume();
+        }
+        #endregion
+    }
+}

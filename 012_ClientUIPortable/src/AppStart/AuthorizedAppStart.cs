@@ -1,0 +1,71 @@
+using System.Threading.Tasks;
+using Cirrious.CrossCore;
+using Cirrious.MvvmCross.ViewModels;
+using Client.Core.Portable.Helpers;
+using Client.Core.Portable.Interfaces;
+using Client.Standalone.DataProviders.Portable.Interfaces;
+using Client.UI.Portable.Enums;
+using Client.UI.Portable.Interfaces;
+using Client.UI.Portable.ViewModels;
+using Portable.Localization;
+
+namespace Client.UI.Portable.AppStart
+{
+    public class AuthorizedAppStart : MvxNavigatingObject, IMvxAppStart
+    {
+        private readonly IAppState _appState;
+        private readonly IAppProcess _appProcess;
+        private readonly IOAuth2Provider _oAuthProvider;
+
+        public AuthorizedAppStart(IAppState appState, IAppProcess appProcess, IOAuth2Provider oAuthProvider)
+        {
+            _appState = appState;
+            _appProcess = appProcess;
+            _oAuthProvider = oAuthProvider;
+        }
+
+        public void Start(object hint = null)
+        {
+            if (!_appProcess.IsActive)
+            {
+                ShowViewModel<MainViewModel>();
+                return;
+            }
+
+            ShowUpdateSuggesion();
+
+            var navigator = Mvx.Resolve<INavigator>();
+            var uri = _appState.IsUserLoggedIn ? UriHelper.CollectionUri : UriHelper.LoginUri;
+            navigator.Navigate(uri, Target.NewTab);
+        }
+
+        public async void ShowUpdateSuggesion()
+        {
+            var userInteractionService = Mvx.Resolve<IUserInteractionService>();
+            var appState = Mvx.Resolve<IAppState>();
+            if (!appState.DontShowUpdateSuggestion && !appState.IsUpdateSuggestionShown)
+            {
+                userInteractionService.ShowDialog(AppStrings.Warning, AppStrings.UpdateSuggesionText, 
+                async () =>
+                {
+                    appState.IsUpdateSuggestionShown = true;
+                    var webBrowser = Mvx.Resolve<IWebBrowser>();
+                    webBrowser.ShowWebPage(AppStrings.PeltenoProUrl);
+                },
+                async () =>
+                {
+                    appState.IsUpdateSuggestionShown = true;
+
+                    userInteractionService.ShowDialog("Вопрос", AppStrings.ShowSuggestionQuestion,
+                        () => Task.FromResult(true),
+                        async () =>
+                        {
+                            appState.DontShowUpdateSuggestion = true;
+                            var appEnvironment = Mvx.Resolve<IAppEnvironment>();
+                            appEnvironment.SaveState(appState);
+                        });
+                }, AppStrings.UpdateSuggesionGo, AppStrings.UpdateSuggesionNo);
+            }
+        }
+    }
+}

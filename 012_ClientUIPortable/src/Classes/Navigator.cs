@@ -1,0 +1,30 @@
+using System.Threading.Tasks;
+using Cirrious.CrossCore;
+using Client.Core.Portable.Helpers;
+using Client.UI.Portable.Enums;
+using Client.UI.Portable.Interfaces;
+using Client.UI.Portable.ViewModels;
+
+namespace Client.UI.Portable.Classes
+{
+    public class Navigator : INavigator
+    {
+        public async Task Navigate(string uri, Target target)
+        {
+            var navigationViewModel = Mvx.Resolve<INavigationViewModel>();
+
+            if (target == Target.NewTab)
+            {
+                navigationViewModel.NewTab(uri);
+            }
+            else
+            {
+                var tabViewModel = navigationViewModel.SelectedTab;
+                var page = tabViewModel.Page;
+                var pageViewModel = page.ViewModel;
+
+                pageViewModel.Navigate(uri);
+            }
+        }
+    }
+}

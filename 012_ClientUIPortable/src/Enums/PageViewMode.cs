@@ -1,0 +1,10 @@
+namespace Client.UI.Portable.Enums
+{
+    public enum PageViewMode
+    {
+        None,
+        Single,
+        Double,
+        Custom
+    }
+}

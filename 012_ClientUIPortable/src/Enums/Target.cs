@@ -1,0 +1,8 @@
+namespace Client.UI.Portable.Enums
+{
+    public enum Target
+    {
+        Self = 1,
+        NewTab = 2
+    }
+}

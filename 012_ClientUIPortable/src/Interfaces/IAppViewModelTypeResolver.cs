@@ -1,0 +1,9 @@
+using System;
+
+namespace Client.UI.Portable.Interfaces
+{
+    public interface IAppViewModelTypeResolver
+    {
+        Type Resolve(string uri);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Client.UI.Portable.Interfaces
+{
+    internal interface IAttachToHistory
+    {
+        void Attach(IHistory history);
+    }
+}

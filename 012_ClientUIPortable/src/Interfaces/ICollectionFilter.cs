@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using Client.UI.Portable.ViewModels;
+
+namespace Client.UI.Portable.Interfaces
+{
+    public interface ICollectionFilter
+    {
+        List<CollectionGroupViewModel> Filter(List<CollectionGroupViewModel> sourceCollectionGroups);
+    }
+}

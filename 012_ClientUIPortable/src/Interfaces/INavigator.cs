@@ -1,0 +1,10 @@
+using System.Threading.Tasks;
+using Client.UI.Portable.Enums;
+
+namespace Client.UI.Portable.Interfaces
+{
+    public interface INavigator
+    {
+        Task Navigate(string uri, Target target);
+    }
+}
