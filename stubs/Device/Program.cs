@@ -1,0 +1,1 @@
+namespace Client.Device { public static class Program { public static void Main(string[] args) { } } }
