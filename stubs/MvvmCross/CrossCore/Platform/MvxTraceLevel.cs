@@ -1,0 +1,10 @@
+// Stand-in for MvvmCross's MvxTraceLevel (Cirrious.CrossCore.Platform).
+namespace Cirrious.CrossCore.Platform
+{
+    public enum MvxTraceLevel
+    {
+        Diagnostic,
+        Warning,
+        Error
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for MvvmCross's IMvxApplication (Cirrious.MvvmCross.ViewModels): the app that registers its services.
+namespace Cirrious.MvvmCross.ViewModels
+{
+    public interface IMvxApplication
+    {
+        void Initialize();
+    }
+}

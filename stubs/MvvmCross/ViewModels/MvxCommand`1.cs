@@ -1,0 +1,48 @@
+// Stand-in for MvvmCross's MvxCommand<T> (Cirrious.MvvmCross.ViewModels): an ICommand whose action takes
+// the command parameter; Execute runs only when CanExecute.
+using System;
+using System.Windows.Input;
+using Cirrious.CrossCore.Core;
+
+namespace Cirrious.MvvmCross.ViewModels
+{
+    public class MvxCommand<T> : MvxMainThreadDispatchingObject, ICommand
+    {
+        private readonly Action<T> _execute;
+        private readonly Func<T, bool> _canExecute;
+
+        public MvxCommand(Action<T> execute, Func<T, bool> canExecute = null)
+        {
+            _execute = execute;
+            _canExecute = canExecute;
+        }
+
+        public event EventHandler CanExecuteChanged;
+
+        public bool CanExecute(object parameter)
+        {
+            return _canExecute == null || _canExecute(Cast(parameter));
+        }
+
+        public void Execute(object parameter)
+        {
+            if (CanExecute(parameter))
+                _execute(Cast(parameter));
+        }
+
+        public void RaiseCanExecuteChanged()
+        {
+            InvokeOnMainThread(() =>
+            {
+                var handler = CanExecuteChanged;
+                if (handler != null)
+                    handler(this, EventArgs.Empty);
+            });
+        }
+
+        private static T Cast(object parameter)
+        {
+            return parameter == null ? default(T) : (T) parameter;
+        }
+    }
+}
