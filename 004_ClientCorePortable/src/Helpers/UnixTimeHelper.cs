@@ -14,11 +14,16 @@ namespace Client.Core.Portable.Helpers
             return DateTime.SpecifyKind(time, DateTimeKind.Utc);
         }
 
-        public static long GetTimestamp(DateTime date)
+        public static long GetTimestamp(this DateTime date)
         {
             DateTime utc = date.ToUniversalTime();
             var timestamp = Math.Truncate((utc - Initial).TotalSeconds);
             return (long) timestamp;
+        }
+
+        public static long GetNowTime()
+        {
+            return GetTimestamp(DateTime.UtcNow);
         }
     }
 }

@@ -28,7 +28,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Portable.Core.Exceptions;
 using Portable.Core.Models;
-using Portable.Core.Services.Api;
 using Portable.Localization;
 
 namespace Client.Standalone.DataProviders.Portable.Classes

@@ -26,7 +26,6 @@ using Client.Core.Portable.Helpers;
 using Client.Standalone.DataProviders.Portable.Interfaces;
 using Android.Support.V4.Widget;
 using Newtonsoft.Json;
-using Portable.Core.Utils;
 
 namespace Client.UI.Android.Views
 {
@@ -124,7 +123,7 @@ namespace Client.UI.Android.Views
                 {
                     Trace.WriteLine(ex);
                 }
-                var timestamp = UnixTime.GetNowTime();
+                var timestamp = UnixTimeHelper.GetNowTime();
                 string deviceTag = Build.Manufacturer + ":" + Build.Model;
                 if (promo.Devices.Contains(deviceTag) && timestamp > promo.BeginDate && timestamp < promo.ExpirationDate)
                 {

@@ -13,7 +13,6 @@ using Client.UI.Portable.Classes;
 using Client.UI.Portable.Enums;
 using Client.UI.Portable.Interfaces;
 using Client.UI.Portable.Interfaces.Converters;
-using Portable.Core.Utils;
 using Portable.Core.Models.Social;
 using Portable.Localization;
 
@@ -409,9 +408,9 @@ namespace Client.UI.Portable.ViewModels
                     Author = Me,
                     Comments = new List<Comment>(),
                     Data = NewPostData,
-                    Date = UnixTime.GetNowTime(),
+                    Date = UnixTimeHelper.GetNowTime(),
                     Delivered = false,
-                    LastUpdate = UnixTime.GetNowTime(),
+                    LastUpdate = UnixTimeHelper.GetNowTime(),
                     Shares = new List<PostShare>()
                 };
 

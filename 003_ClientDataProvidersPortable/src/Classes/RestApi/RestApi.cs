@@ -8,7 +8,6 @@ using Client.Core.Portable.Exceptions;
 using Client.Core.Portable.Interfaces;
 using Client.DataProviders.Portable.Interfaces;
 using Newtonsoft.Json;
-using Portable.Core.Extensions;
 
 namespace Client.DataProviders.Portable.Classes.RestApi
 {

@@ -6,7 +6,7 @@ using Client.Core.Portable.Interfaces;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using Client.Core.Portable.Classes;
-using Portable.Core.Utils;
+using Client.Core.Portable.Helpers;
 using Client.Core.Portable;
 
 namespace Client.DataProviders.Portable.Classes.RestApi
@@ -74,7 +74,7 @@ namespace Client.DataProviders.Portable.Classes.RestApi
 				requestUri += "group_id={groupId}&";
 			}
 			if (updateTimeSince != default(DateTime)) {
-				timestamp = global::Portable.Core.Utils.UnixTime.GetTimestamp (updateTimeSince);
+				timestamp = UnixTimeHelper.GetTimestamp (updateTimeSince);
 				requestUri += "last_update_from={timestamp}&";
 			}
 

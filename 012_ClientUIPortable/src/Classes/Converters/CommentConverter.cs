@@ -5,7 +5,7 @@ using Client.UI.Portable.Interfaces.ViewModels;
 using Client.UI.Portable.ViewModels;
 
 using Portable.Core.Models.Social;
-using Portable.Core.Utils;
+using Client.Core.Portable.Helpers;
 
 namespace Client.UI.Portable.Classes.Converters
 {
@@ -19,7 +19,7 @@ namespace Client.UI.Portable.Classes.Converters
             c.Id = comment.Id;
             c.PostId = comment.PostId;
             c.Author = comment.Author != null ? $"{comment.Author.FirstName} {comment.Author.LastName}" : string.Empty;
-            c.Date = UnixTime.GetDateTime(comment.Date);
+            c.Date = UnixTimeHelper.GetDateTime(comment.Date);
             c.Data = comment.Data;
 
             return c;

@@ -1,0 +1,7 @@
+namespace Client.Core.Portable.Interfaces.Cache
+{
+    public interface ICacheContextFactory
+    {
+        ICacheContext Create();
+    }
+}

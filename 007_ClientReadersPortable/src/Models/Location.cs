@@ -1,0 +1,6 @@
+namespace Client.Readers.Portable.Models
+{
+    public class Location
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Portable.Core.Models
+{
+    public class LeaseAvailableRequest
+    {
+        public bool AvaialableOffline { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Portable.Core.Models
+{
+    public class LeaseBindInfo
+    {
+        public string DeviceSerialNumber { get; set; }
+    }
+}

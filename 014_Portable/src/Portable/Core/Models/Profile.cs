@@ -1,0 +1,6 @@
+namespace Portable.Core.Models
+{
+    public class Profile
+    {
+    }
+}

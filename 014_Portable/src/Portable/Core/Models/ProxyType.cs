@@ -1,0 +1,9 @@
+namespace Portable.Core.Models
+{
+    public enum ProxyType
+    {
+        None,
+        Http,
+        Socks
+    }
+}

@@ -1,0 +1,11 @@
+namespace Portable.Core.Models
+{
+    public class Subscription
+    {
+        public string Id { get; set; }
+
+        public string Name { get; set; }
+
+        public bool IsMyOwn { get; set; }
+    }
+}
