@@ -71,9 +71,7 @@ namespace Client.BundleServices.Android.Classes
                 cachedContentItem = c.GetContentItem(contentItemId);
             }
 
-            lease.KeySN = deviceSn;
-
-            _deviceSn = lease.KeySN;
+            _deviceSn = deviceSn;
 
             var versions = await _bundleProvider.GetVersions(subscriptionId, leaseId, contentItemId);
 
@@ -85,24 +83,24 @@ namespace Client.BundleServices.Android.Classes
 
             // because for Demo we have to insert data manually - signature and ticket are different from the live subscriptions
 
-            if (lease.KeySN == "DEMO")
+            if (_deviceSn == "DEMO")
             {
-                var keyTicket = await _leaseProvider.GetDeviceTicket(lease.KeySN);
+                var keyTicket = await _leaseProvider.GetDeviceTicket(_deviceSn);
 
                 var leaseTicket =
                     await _leaseProvider.GetLeaseTicket(lease.SubscriptionId, lease.Id);
 
                 _signature =
-                    await _bundleProvider.GetSignatureData(_version.Hash, keyTicket, leaseTicket, lease.KeySN,
+                    await _bundleProvider.GetSignatureData(_version.Hash, keyTicket, leaseTicket, _deviceSn,
                         contentItemId);
             }
             else
             {
                 _signature = await _bundleProvider.GetSignatureData(subscriptionId, leaseId, contentItemId,
                     _version.Version);
-
-                OnSignatureReceived(_signature);
             }
+
+            OnSignatureReceived(_signature);
 
             var torrentData = await _bundleProvider.GetTorrentData(subscriptionId, leaseId, contentItemId,
                 _version.Version);
@@ -148,7 +146,7 @@ namespace Client.BundleServices.Android.Classes
 
             using (var c = _cacheContextFactory.Create())
             {
-                if (!e.Cancelled)
+                if (!e.Cancelled && e.Error == null)
                 {
                     c.SaveBundle(_subscriptionId, _leaseId, _contentItemId, _version.Version, _signature, _bundleId,
                         _bundleName, _bundleSourceUrl, _localPath, null, _deviceSn);
@@ -157,7 +155,7 @@ namespace Client.BundleServices.Android.Classes
                 }
                 else
                 {
-                    _bundleManager.Delete(c, _subscriptionId, _contentItemId, _contentItemId);
+                    _bundleManager.Delete(c, _subscriptionId, _leaseId, _contentItemId);
 
                     OnBundleDownloadingCanceled();
                 }

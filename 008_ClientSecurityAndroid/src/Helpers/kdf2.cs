@@ -18,7 +18,7 @@ namespace Client.Security.Android.Helpers
             for (var i = 0; i < 4; i++)
             {
                 var counterBuff = ByteBuffer.Allocate(4);
-                counterBuff.Order(ByteBuffer.ByteOrder.ByteOrderBigEndian);
+                counterBuff.Order(ByteBuffer.ByteOrder.BigEndian);
                 counterBuff.PutInt(counter);
 
                 var c = counterBuff.Array()[i];

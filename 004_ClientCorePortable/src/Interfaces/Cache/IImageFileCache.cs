@@ -1,6 +1,10 @@
+using System.IO;
+
 namespace Client.Core.Portable.Interfaces.Cache
 {
     public interface IImageFileCache
     {
+        void Save(string name, Stream data);
+        Stream Read(string name);
     }
 }

@@ -40,11 +40,24 @@ namespace Client.Security.Android.Classes.SoftwareKey
             }
 
             var androidId = Settings.Secure.GetString(_applicationContext.ContentResolver, Settings.Secure.AndroidId);
-            var deviceUuid = new UUID(androidId.GetHashCode(), ((long) deviceId.GetHashCode() << 32) | simSerNumber.GetHashCode());
+            var deviceUuid = new UUID(HashCode(androidId), ((long) HashCode(deviceId) << 32) | HashCode(simSerNumber));
 
             var uniqueId = deviceUuid.ToString();
 
             return uniqueId;
+        }
+
+        /// <summary>
+        /// Java's String.hashCode: the same at every start, unlike string.GetHashCode.
+        /// </summary>
+        private static int HashCode(string value)
+        {
+            var hash = 0;
+            foreach (var c in value)
+            {
+                hash = unchecked(31 * hash + c);
+            }
+            return hash;
         }
     }
 }

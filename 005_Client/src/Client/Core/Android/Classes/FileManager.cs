@@ -15,7 +15,7 @@ namespace Client.Core.Android.Classes
 
         public void Write(string filePath, Stream stream)
         {
-            using (var outputStream = File.OpenWrite(filePath))
+            using (var outputStream = File.Create(filePath))
             {
                 stream.CopyTo(outputStream);
             }

@@ -28,7 +28,7 @@ namespace Client.Core.Android.Classes
 
                 var cred = JsonConvert.SerializeObject(credentials);
 
-                sharedPreferences.Edit().PutString(UserCredentialsKey, cred).Commit();
+                sharedPreferences.Edit().PutString(UserCredentialsKey + credentials.UserName, cred).Commit();
             }
             catch (System.Exception e)
             {
@@ -42,9 +42,9 @@ namespace Client.Core.Android.Classes
             {
                 var sharedPreferences = _applicationContext.GetSharedPreferences(PreferencesName, FileCreationMode.Private);
 
-                var cred = sharedPreferences.GetString(UserCredentialsKey, null);
+                var cred = sharedPreferences.GetString(UserCredentialsKey + userName, null);
 
-                return JsonConvert.DeserializeObject<UserCredentials>(cred);
+                return cred != null ? JsonConvert.DeserializeObject<UserCredentials>(cred) : null;
             }
             catch (System.Exception e)
             {
@@ -58,7 +58,7 @@ namespace Client.Core.Android.Classes
             {
                 var sharedPreferences = _applicationContext.GetSharedPreferences(PreferencesName, FileCreationMode.Private);
 
-                sharedPreferences.Edit().Remove(UserCredentialsKey).Commit();
+                sharedPreferences.Edit().Remove(UserCredentialsKey + userName).Commit();
             }
             catch (System.Exception e)
             {

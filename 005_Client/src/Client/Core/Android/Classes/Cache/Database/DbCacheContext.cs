@@ -62,7 +62,7 @@ namespace Client.Core.Android.Classes.Cache.Database
 
         public ICachedSubscription GetSubscription(string subscriptionId)
         {
-            return _dbConnection.Get<DbSubscription>(subscriptionId);
+            return _dbConnection.Find<DbSubscription>(subscriptionId);
         }
 
         public ICachedSubscription SaveSubscription(Subscription subscription, string softwareKeyId, byte[] softwareKeyData)
@@ -122,7 +122,7 @@ namespace Client.Core.Android.Classes.Cache.Database
 
         public ICachedLease GetLease(string subscriptionId, string leaseId)
         {
-            return _dbConnection.Get<DbLease>(leaseId);
+            return _dbConnection.Find<DbLease>(leaseId);
         }
 
         public ICachedLease SaveLease(Lease lease, string subscriptionId)
@@ -169,7 +169,7 @@ namespace Client.Core.Android.Classes.Cache.Database
             lease.Id = newLeaseId;
             _dbConnection.InsertOrReplace(lease);
 
-            var bundle = _dbConnection.Get<DbBundle>(oldLeaseId);
+            var bundle = _dbConnection.Find<DbBundle>(oldLeaseId);
             if (bundle != null)
             {
                 _dbConnection.Delete(bundle);
@@ -186,7 +186,7 @@ namespace Client.Core.Android.Classes.Cache.Database
 
         public ICachedContentItem GetContentItem(string contentItemId)
         {
-            var result = _dbConnection.Get<DbContentItem>(x => x.Id == contentItemId);
+            var result = _dbConnection.Find<DbContentItem>(x => x.Id == contentItemId);
             return result;
         }
 
@@ -210,7 +210,7 @@ namespace Client.Core.Android.Classes.Cache.Database
 
         public ICachedBundle GetBundle(string subscriptionId, string leaseId, string contentItemId)
         {
-            var bundle = _dbConnection.Get<DbBundle>(leaseId);
+            var bundle = _dbConnection.Find<DbBundle>(leaseId);
             return bundle;
         }
 

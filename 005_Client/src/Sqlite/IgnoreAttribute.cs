@@ -1,0 +1,6 @@
+namespace Sqlite
+{
+    public class IgnoreAttribute : SQLite.IgnoreAttribute
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Sqlite
+{
+    public class TableAttribute : SQLite.TableAttribute
+    {
+        public TableAttribute(string name)
+            : base(name)
+        {
+        }
+    }
+}

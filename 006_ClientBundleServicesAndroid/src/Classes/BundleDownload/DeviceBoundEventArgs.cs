@@ -1,0 +1,9 @@
+using System;
+
+namespace Client.BundleServices.Android.Classes.BundleDownload
+{
+    public class DeviceBoundEventArgs : EventArgs
+    {
+        public string DeviceSn { get; set; }
+    }
+}
