@@ -1,0 +1,34 @@
+// Stand-in for Android.Net.Uri: a parsed URI string (kept as given).
+namespace Android.Net
+{
+    public class Uri : Java.Lang.Object
+    {
+        private readonly string _text;
+
+        private Uri(string text)
+        {
+            _text = text;
+        }
+
+        public string Scheme => _text.Contains(":") ? _text.Substring(0, _text.IndexOf(':')) : null;
+
+        public string Host => System.Uri.TryCreate(_text, System.UriKind.Absolute, out var uri) ? uri.Host : null;
+
+        public string Path => System.Uri.TryCreate(_text, System.UriKind.Absolute, out var uri) ? System.Uri.UnescapeDataString(uri.AbsolutePath) : _text;
+
+        public static Uri Parse(string uriString)
+        {
+            return new Uri(uriString);
+        }
+
+        public static Uri FromFile(Java.IO.File file)
+        {
+            return new Uri("file://" + file.AbsolutePath);
+        }
+
+        public override string ToString()
+        {
+            return _text;
+        }
+    }
+}
