@@ -38,6 +38,8 @@ namespace Android.App
 
         public static IMenu OptionsMenu => TopActivity?.OptionsMenu;
 
+        public static PopupMenu Popup { get; internal set; }
+
         public static IReadOnlyList<Dialog> Dialogs
         {
             get
@@ -99,7 +101,9 @@ namespace Android.App
                 ErrorList.Clear();
             }
             OutsideIntents.Clear();
+            Popup = null;
             Android.Content.Res.Resources.Reset();
+            SharedPreferences.Reset();
         }
 
         public static void RunOnMainSync(Action action)
@@ -159,9 +163,15 @@ namespace Android.App
             }
         }
 
-        // The Back key: cancels the top dialog, else closes an open drawer, else goes to the activity.
+        // The Back key: dismisses a popup menu or cancels the top dialog, else closes an open drawer,
+        // else goes to the activity.
         public static void Back()
         {
+            if (Popup != null)
+            {
+                Popup.Dismiss();
+                return;
+            }
             var dialog = Dialogs.LastOrDefault();
             if (dialog != null)
             {
@@ -193,8 +203,13 @@ namespace Android.App
             return true;
         }
 
+        // An item of the popup menu if one is shown, else of the options menu.
         public static bool SelectMenuItem(IMenuItem item)
         {
+            if (Popup != null)
+            {
+                return Popup.PerformItemClick(item);
+            }
             return TopActivity.OnMenuItemSelected(0, item);
         }
 

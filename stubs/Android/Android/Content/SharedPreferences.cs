@@ -97,6 +97,15 @@ namespace Android.Content
             }
         }
 
+        // The app's process ends: what was read is forgotten.
+        internal static void Reset()
+        {
+            lock (Opened)
+            {
+                Opened.Clear();
+            }
+        }
+
         public bool Contains(string key)
         {
             lock (_values)
