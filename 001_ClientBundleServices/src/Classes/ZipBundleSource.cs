@@ -127,9 +127,9 @@ namespace Client.BundleServices.Classes
                 {
                     var fileName = zipEntry.Name;
 
-                    if (fileName.StartsWith(DataFolder))
+                    if (fileName.StartsWith(DataFolder + "/"))
                     {
-                        var entryName = fileName.Substring(DataFolder.Length + 1);
+                        var entryName = fileName.Substring(DataFolder.Length);
                         names.Add(entryName);
                     }
                 }

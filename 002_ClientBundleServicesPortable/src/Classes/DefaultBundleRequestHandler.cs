@@ -34,6 +34,7 @@ namespace Client.BundleServices.Portable.Classes
                     request.AttributeSerializerType = "JSON";
                     break;
                 case BundleSourceType.Zip:
+                case BundleSourceType.Zip2:
                     request.CryptorType = "NULL";
                     request.KeyProviderType = "NULL";
                     request.AttributeSerializerType = "JSON";

@@ -15,7 +15,7 @@ namespace Client.BundleServices.Portable.Classes
         {
             _fileHeadersDictionary = new Dictionary<String, BundleSourceType>
                 {
-                    { "PK", BundleSourceType.Zip },
+                    { "PK", BundleSourceType.Zip2 },
                     { "PELTENO", BundleSourceType.Pelteno },
                 };
         }

@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using Client.BundleServices.Portable.Helpers;
 using Client.BundleServices.Portable.Interfaces;
 using Client.Core.Portable.Interfaces;
+using Client.Core.Portable.Models;
 
 namespace Client.BundleServices.Portable.Classes
 {
@@ -41,13 +42,12 @@ namespace Client.BundleServices.Portable.Classes
                     var bundle = await _bundleManager.Open(request);
 
                     path = await ((IBundleStartFileNameSource)bundle).GetStartFileName();
-                    uri = Path.Combine(uri, path);
+                    uri = uri.TrimEnd('/') + "/" + path.TrimStart('/');
                 }
 
                 if (isLocalBundleUri)
                 {
-                    var uriBuilder = new UriBuilder(uri) {Scheme = "azbundle"};
-                    uri = uriBuilder.Uri.ToString();
+                    uri = "azbundle" + uri.Substring(uri.IndexOf(':'));
                 }
             }
 

@@ -51,7 +51,7 @@ namespace Client.BundleServices.Portable.Helpers
         /// <returns>Bundle URI</returns>
         public static string BundleUriForLocal(string path, string filePath)
         {
-            return Path.Combine(BundleUriForLocal(path), filePath);
+            return BundleUriForLocal(path).TrimEnd('/') + "/" + filePath.TrimStart('/');
         }
 
         /// <summary>

@@ -90,7 +90,7 @@ namespace Client.BundleServices.Portable.Classes.Attributes
                         attributes[name] = (long)attribute.Value;
                         break;
                     case "double":
-                        attributes[name] = (double)attribute.Value;
+                        attributes[name] = Convert.ToDouble(attribute.Value);
                         break;
                     case "bool":
                         attributes[name] = (bool)attribute.Value;

@@ -32,7 +32,7 @@ namespace Client.BundleServices.Portable.Classes.Attributes
         {
             string json = Encoding.UTF8.GetString(data, 0, data.Length);
 
-            JsonAttributeDictionary attributes = JsonConvert.DeserializeObject<JsonAttributeDictionary>(json, new JsonSerializerSettings { CheckAdditionalContent = false });
+            JsonAttributeDictionary attributes = JsonConvert.DeserializeObject<JsonAttributeDictionary>(json, new JsonSerializerSettings { CheckAdditionalContent = false, DateParseHandling = DateParseHandling.None });
             return attributes.Export();
         }
     }

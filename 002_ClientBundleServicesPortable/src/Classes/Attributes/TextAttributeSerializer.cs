@@ -30,10 +30,10 @@ namespace Client.BundleServices.Portable.Classes.Attributes
             string text = Encoding.UTF8.GetString(data, 0, data.Length);
             IAttributeDictionary attributes = new AttributeDictionary();
 
-            string[] lines = text.Split('\n');
-            for (int i = 0; i < lines.Length - 1; i++)
+            string[] lines = text.Split(new[] { '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
+            for (int i = 0; i < lines.Length; i++)
             {
-                string[] item = lines[i].Split('=');
+                string[] item = lines[i].Split(new[] { '=' }, 2);
                 string name = item[0];
                 string value = item[1];
 
