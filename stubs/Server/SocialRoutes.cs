@@ -1,7 +1,8 @@
 // Part of the REST server stand-in: the 1.0/social/... routes that both social providers call
 // (users, groups, posts with their comments and shares, content bindings). Everything is per user:
 // a user sees the posts that they wrote or that are shared with them or with one of their groups,
-// and changes only their own. Posts, comments, shares and bindings are really created and deleted.
+// and changes only their own. Posts, comments, shares and bindings are really created and
+// deleted; a share has no id of its own, it is named by its group or user.
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.AspNetCore.Routing;
@@ -68,7 +69,7 @@ namespace Client.Server
                 {
                     throw new Refusal(400, "no_such_user_or_group");
                 }
-                var share = new JObject { ["Id"] = Store.NewId("sh"), ["GroupId"] = groupId, ["UserId"] = userId };
+                var share = new JObject { ["GroupId"] = groupId, ["UserId"] = userId };
                 ((JArray)post["Shares"]).Add(share);
                 post["LastUpdate"] = Store.Now;
                 return share;
@@ -76,7 +77,7 @@ namespace Client.Server
             Call.Map(routes, store, "DELETE", Social + "posts/{pid}/shares/{shid}", c =>
             {
                 var post = OwnPost(c, ApiRoutes.Found(FindPost(c)));
-                ApiRoutes.Found(Store.Find((JArray)post["Shares"], c.Route("shid"))).Remove();
+                ApiRoutes.Found(post["Shares"].FirstOrDefault(s => (string)s["GroupId"] == c.Route("shid") || (string)s["UserId"] == c.Route("shid"))).Remove();
                 post["LastUpdate"] = Store.Now;
                 return null;
             });

@@ -27,8 +27,8 @@ namespace Client.DataProviders.Portable.Classes
 {
 	public class SiteAuthorizationProvider : ISiteAuthorizationProvider
 	{
-		protected const string AuthUrl = "https://api.bookstore.example/1.0/admin/sso_login.json";
-		protected static readonly Uri AuthUri = new Uri(AuthUrl);
+		protected readonly string AuthUrl;
+		protected readonly Uri AuthUri;
 
 		private readonly IUserCredentialsProvider _userCredentialsProvider;
 		private readonly IAppState _appState;
@@ -44,8 +44,10 @@ namespace Client.DataProviders.Portable.Classes
 			return CookieContainer.GetCookies(AuthUri).Cast<Cookie>().FirstOrDefault();
 		}
 
-		public SiteAuthorizationProvider(IUserCredentialsProvider userCredentialsProvider, IAppState appState)
+		public SiteAuthorizationProvider(IUserCredentialsProvider userCredentialsProvider, IAppState appState, IAppSettings appSettings)
 		{
+			AuthUrl = appSettings.SiteAuthUri;
+			AuthUri = new Uri(AuthUrl);
 			_userCredentialsProvider = userCredentialsProvider;
 			_appState = appState;
 

@@ -11,20 +11,22 @@ using Newtonsoft.Json;
 
 namespace Client.Standalone.DataProviders.Portable.Classes
 {
-	public class OAuth2Provider : IOAuth2Provider
+	public class OAuth2Provider : IOAuth2Provider, IOAuthAuthorizationProvider
 	{
 		
-		public const string IdServiceUri = "https://id.obbetro.com";
+		public string IdServiceUri => _appSettings.IdServiceUri;
 
-		public const string ServiceUri = "https://ds.obbetro.com";
+		public string ServiceUri => _appSettings.ServiceUri;
 
 		private readonly IRestApi _restApiClient;
 		private readonly IAppState _appState;
 		private readonly IAppEnvironment _appEnvironment;
+		private readonly IAppSettings _appSettings;
 
 
-		public OAuth2Provider(IRestApi restApiClient, IAppState appState, IAppEnvironment appEnvironment)
+		public OAuth2Provider(IRestApi restApiClient, IAppState appState, IAppEnvironment appEnvironment, IAppSettings appSettings)
 		{
+			_appSettings = appSettings;
 			_restApiClient = restApiClient;
 			_appState = appState;
 			_appEnvironment = appEnvironment;
@@ -83,6 +85,11 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 			_appState.AccessToken = tokenResponse.Token;
 			_appState.RefreshToken = tokenResponse.RefreshToken;
 			_appEnvironment.SaveState(_appState);
+		}
+
+		public Task<string> GetAccessToken()
+		{
+			return Task.FromResult(_appState.AccessToken);
 		}
 
 		public void Authorize(string code)

@@ -34,7 +34,6 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 {
     public class V10RestApi : IV10RestApi, IAuthorizationProvider
     {
-        private const string AuthUrl = "https://oauth.provider.example/token";
         private const string ClientId = "YOUR_CLIENT_ID";
         private const string ClientSecret = "YOUR_CLIENT_SECRET";
         /// <summary>
@@ -69,7 +68,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 
         #region Авторизация
         /// <summary>
-        /// Sends a password grant to AuthUrl as a form body with no token. On success it marks the
+        /// Sends a password grant to the settings' AuthUri as a form body with no token. On success it marks the
         /// user as logged in, stores the login and new token in the app state and persists it
         /// before returning. BaseException subclasses pass through unchanged, and any other failure
         /// is wrapped with ErrorCodes.AuthorizationFailed.
@@ -88,9 +87,9 @@ namespace Client.Standalone.DataProviders.Portable.Classes
                                                 scope = Scope,
                                                 grant_type = GrantType 
                                             };
-                // Uses the protected Post overload, so AuthUrl is sent as an absolute address and
+                // Uses the protected Post overload, so AuthUri is sent as an absolute address and
                 // is not joined onto ServiceUri.
-                var response = await Post<V10AuthorizationResponse>(AuthUrl, requestParameters);
+                var response = await Post<V10AuthorizationResponse>(_appSettings.AuthUri, requestParameters);
 
                 _appState.IsUserLoggedIn = true;
                 _appState.CurrentUserName = request.Login;
@@ -184,7 +183,8 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         }
 
         /// <summary>
-        /// A 401 reply for a logged-in user causes one re-authorization and one retry. The message
+        /// A 401 reply for a logged-in user causes one re-authorization and one retry, unless it
+        /// comes from the token address itself, where it means the sign-in failed. The message
         /// is rebuilt because a sent HttpRequestMessage cannot be sent again, and because the
         /// rebuild reads the new token from the app state. The retried response goes back to the
         /// caller as it is, while every other first response goes through the validator.
@@ -194,7 +194,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
             var requestMessage = CreateRequestMessage(method, url, oRequest, withToken, isJson);
             var responseMessage = await SendAsync(requestMessage);
 
-            if (_appState.IsUserLoggedIn && responseMessage.StatusCode == HttpStatusCode.Unauthorized)
+            if (_appState.IsUserLoggedIn && responseMessage.StatusCode == HttpStatusCode.Unauthorized && url != _appSettings.AuthUri)
             {
                 await TryAuthorizeWithStoredCredentials();
                 requestMessage = CreateRequestMessage(method, url, oRequest, withToken, isJson);

@@ -46,7 +46,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         public async Task<List<Lease>> Get(string subscriptionId)
         {
             var response = await _restApi.Get<List<V10Lease>>("1.0/subscriptions/{subscriptionId}/leases/list.json",
-                new { subscriptionId }, fixKey: "leases").ConfigureAwait(false);
+                new { subscriptionId }, deserializingRoot: "leases").ConfigureAwait(false);
 
             return response
                 .Select(l => new Lease

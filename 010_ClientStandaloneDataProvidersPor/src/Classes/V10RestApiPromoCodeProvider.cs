@@ -15,7 +15,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 
 		public async Task<bool> Get(string promoCode)
 		{
-			var resultBody = await _restApi.Get<Dictionary<string, object>>("1.0/promo/status/{promoCode}.json", new {promoCode = promoCode});
+			var resultBody = await _restApi.Get<Dictionary<string, object>>("1.0/promo/status/{promoCode}.json", new {promoCode = promoCode}, withToken: true);
 			var activated = resultBody.ContainsKey("activate") && (bool)(resultBody["activate"]);
 			return activated;
 		}

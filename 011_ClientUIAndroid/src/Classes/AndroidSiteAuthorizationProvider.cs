@@ -14,8 +14,9 @@ namespace Client.UI.Android.Classes
     {
         public AndroidSiteAuthorizationProvider(
             IUserCredentialsProvider userCredentialsProvider,
-            IAppState appState)
-            : base(userCredentialsProvider, appState)
+            IAppState appState,
+            IAppSettings appSettings)
+            : base(userCredentialsProvider, appState, appSettings)
         {
         }
 

@@ -8,6 +8,7 @@ using Client.Core.Portable.Exceptions;
 using Client.Core.Portable.Interfaces;
 using Client.DataProviders.Portable.Interfaces;
 using Newtonsoft.Json;
+using Portable.Localization;
 
 namespace Client.DataProviders.Portable.Classes.RestApi
 {
@@ -29,6 +30,11 @@ namespace Client.DataProviders.Portable.Classes.RestApi
 
         protected virtual string MapUrl(string relativeUrl)
         {
+            if (Uri.IsWellFormedUriString(relativeUrl, UriKind.Absolute))
+            {
+                return relativeUrl;
+            }
+
             var url = string.Format("{0}/{1}", ServiceUrl, relativeUrl);
             return url;
         }
@@ -42,7 +48,7 @@ namespace Client.DataProviders.Portable.Classes.RestApi
             }
             catch (HttpRequestException exception)
             {
-                throw new RequestException(exception.Message, exception);
+                throw new RequestException(ErrorCodes.HttpError, exception);
             }
         }
 
@@ -66,7 +72,8 @@ namespace Client.DataProviders.Portable.Classes.RestApi
 
         public virtual async Task<TResponse> Patch<TResponse>(string relativeUrl, object request)
         {
-            throw new Exception("Not yet supported");
+            var response = await Execute<TResponse>(relativeUrl, HttpClient.PatchAsync, request);
+            return response;
         }
 
         public virtual async Task Delete(string relativeUrl)
@@ -89,7 +96,7 @@ namespace Client.DataProviders.Portable.Classes.RestApi
             }
             catch (HttpRequestException exception)
             {
-                throw new RequestException(exception.Message, exception);
+                throw new RequestException(ErrorCodes.HttpError, exception);
             }
         }
 
@@ -106,7 +113,7 @@ namespace Client.DataProviders.Portable.Classes.RestApi
             }
             catch (HttpRequestException exception)
             {
-                throw new RequestException(exception.Message, exception);
+                throw new RequestException(ErrorCodes.HttpError, exception);
             }
         }
 

@@ -30,6 +30,7 @@ namespace Client.DataProviders.Portable.Classes.RestApi
         os,
         osActivationDate = osActivationDate.ToString("u")
       };
+      await _api.Post<object>("api/statistics/installations", content);
     }
   }
 }

@@ -1,0 +1,15 @@
+namespace Client.Standalone.DataProviders.Portable.Models
+{
+    public class V10License
+    {
+        public string DeviceSn { get; set; }
+
+        public long BeginDate { get; set; }
+
+        public long Period { get; set; }
+
+        public string Data { get; set; }
+
+        public string Type { get; set; }
+    }
+}
