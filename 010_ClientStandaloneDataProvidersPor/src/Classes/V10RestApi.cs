@@ -68,8 +68,8 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 
         #region Авторизация
         /// <summary>
-        /// Sends a password grant to the settings' AuthUri as a form body with no token. On success it marks the
-        /// user as logged in, stores the login and new token in the app state and persists it
+        /// Sends a password grant to the settings' AuthUri as a form body with no token. On success
+        /// it marks the user as logged in, stores the login and new token in the app state and persists it
         /// before returning. BaseException subclasses pass through unchanged, and any other failure
         /// is wrapped with ErrorCodes.AuthorizationFailed.
         /// </summary>
