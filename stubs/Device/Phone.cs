@@ -68,9 +68,15 @@ namespace Client.Device
 
         public static void Stop()
         {
-            ActivityThread.RunOnMainSync(ActivityThread.Shutdown);
-            Looper.MainLooper.Quit();
-            _uiThread.Join();
+            try
+            {
+                ActivityThread.RunOnMainSync(ActivityThread.Shutdown);
+            }
+            finally
+            {
+                Looper.MainLooper.Quit();
+                _uiThread.Join();
+            }
         }
 
         // Runs one command and gives the screen after it.

@@ -86,7 +86,7 @@ namespace Android.App
             var layout = resources.StyleItem(resources.StyleItem(theme, "actionBarStyle"), "customNavigationLayout");
             if (layout != null)
             {
-                bar.SetCustomView(resources.Id(layout));
+                bar.SetCustomView(new LayoutInflater(activity).Inflate(resources.Id(layout), null));
             }
             return bar;
         }

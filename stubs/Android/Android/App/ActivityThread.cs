@@ -69,6 +69,7 @@ namespace Android.App
         public static void Launch(Assembly app, Intent intent)
         {
             _app = app;
+            Android.Content.Res.Resources.Reset();
             ResourceIdManager.UpdateIdValues();
             var type = app.GetTypes().FirstOrDefault(t => typeof(Application).IsAssignableFrom(t) && !t.IsAbstract);
             var application = type == null ? new Application()
@@ -286,7 +287,10 @@ namespace Android.App
             Stack.Remove(activity);
             if (wasTop && TopActivity != null && TopActivity.State != Activity.Resumed)
             {
-                TopActivity.PerformStart(true);
+                if (TopActivity.State == Activity.Created)
+                {
+                    TopActivity.PerformStart(true);
+                }
                 TopActivity.PerformResume();
             }
             if (activity.State == Activity.Started)

@@ -157,6 +157,7 @@ namespace Android.App
                         var container = fragment.Id == 0 ? null : _activity.FindViewById<ViewGroup>(fragment.Id);
                         if (fragment.Id != 0 && container == null)
                         {
+                            _added.Remove(fragment);
                             throw new Java.Lang.IllegalArgumentException("No view found for id 0x" + fragment.Id.ToString("x") + " for fragment " + fragment.GetType().Name);
                         }
                         var view = fragment.PerformCreateView(_activity.LayoutInflater, container);

@@ -1,7 +1,7 @@
 // Stand-in for Android's LayoutInflater (Android.Views): builds views from the app's layout XML
 // (Resources/layout, see Resources.cs). A tag names a widget of this stand-in (TextView, ...) or a
-// class by its full name, .NET or Java style ("client.ui.android.customization.X"); the class is
-// made with its (Context, IAttributeSet) constructor. <fragment>, <include> and <merge> work as on
+// class by its full name, .NET or Java style ("client.ui.android.customization.X"); CreateView
+// makes it with its (Context, IAttributeSet) constructor. <fragment>, <include> and <merge> work as on
 // Android. A Factory set on the inflater is asked first for each tag.
 using System;
 using System.Collections.Generic;
@@ -107,18 +107,15 @@ namespace Android.Views
             View view;
             try
             {
-                view = Factory?.OnCreateView(name, Context, attrs);
-                if (view == null)
-                {
-                    var type = FindType(name) ?? throw new Java.Lang.Exception("Didn't find class \"" + name + "\"");
-                    var constructor = type.GetConstructor(new[] {typeof(Context), typeof(IAttributeSet)});
-                    view = (View) (constructor != null ? constructor.Invoke(new object[] {Context, attrs}) : Activator.CreateInstance(type, Context));
-                }
+                view = Factory?.OnCreateView(name, Context, attrs) ?? CreateView(name, null, attrs);
+            }
+            catch (InflateException)
+            {
+                throw;
             }
             catch (Exception e)
             {
-                var cause = e is TargetInvocationException ? e.InnerException : e;
-                throw new InflateException(attrs.PositionDescription + ": Error inflating class " + name + ": " + cause.Message, cause);
+                throw new InflateException(attrs.PositionDescription + ": Error inflating class " + name + ": " + e.Message, e);
             }
             if (view is ViewGroup group)
             {
@@ -126,6 +123,22 @@ namespace Android.Views
             }
             view.FinishInflate();
             return view;
+        }
+
+        // Makes the view of a tag: a widget of this stand-in by its short name, else the class of that
+        // full name, by its (Context, IAttributeSet) constructor.
+        public View CreateView(string name, string prefix, IAttributeSet attrs)
+        {
+            var type = FindType(prefix + name) ?? throw new InflateException(attrs.PositionDescription + ": Didn't find class \"" + prefix + name + "\"", null);
+            var constructor = type.GetConstructor(new[] {typeof(Context), typeof(IAttributeSet)});
+            try
+            {
+                return (View) (constructor != null ? constructor.Invoke(new object[] {Context, attrs}) : Activator.CreateInstance(type, Context));
+            }
+            catch (TargetInvocationException e)
+            {
+                throw new InflateException(attrs.PositionDescription + ": Error inflating class " + prefix + name + ": " + e.InnerException.Message, e.InnerException);
+            }
         }
 
         // A widget of this stand-in by its short name, else a class by its full .NET or Java name.
