@@ -66,11 +66,6 @@ namespace Android.Content
         {
             ActivityThread.StartActivity(intent);
         }
-
-        public void StartActivity(Type type)
-        {
-            StartActivity(new Intent(this, type));
-        }
     }
 
     public class ContextWrapper : Context

@@ -75,12 +75,6 @@ namespace Android.Content
             return this;
         }
 
-        public Intent SetFlags(ActivityFlags flags)
-        {
-            Flags = flags;
-            return this;
-        }
-
         public Intent PutExtra(string name, string value)
         {
             (Extras ?? (Extras = new Bundle())).PutString(name, value);
@@ -93,20 +87,9 @@ namespace Android.Content
             return this;
         }
 
-        public Intent PutExtra(string name, bool value)
-        {
-            (Extras ?? (Extras = new Bundle())).PutBoolean(name, value);
-            return this;
-        }
-
         public string GetStringExtra(string name)
         {
             return Extras?.GetString(name);
-        }
-
-        public int GetIntExtra(string name, int defaultValue)
-        {
-            return Extras != null && Extras.ContainsKey(name) ? Extras.GetInt(name) : defaultValue;
         }
 
         public override string ToString()

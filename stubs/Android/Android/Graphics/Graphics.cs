@@ -11,32 +11,21 @@ namespace Android.Graphics
 
         public int Argb { get; }
 
-        public static Color Black => new Color(unchecked((int) 0xFF000000));
-
         public static Color Gray => new Color(unchecked((int) 0xFF888888));
 
         public static Color Red => new Color(unchecked((int) 0xFFFF0000));
-
-        public static Color White => new Color(unchecked((int) 0xFFFFFFFF));
     }
 
     public sealed class PorterDuff : Java.Lang.Object
     {
         public enum Mode
         {
-            Clear = 0,
-            Src = 1,
-            SrcIn = 5,
-            SrcOver = 3
+            SrcIn = 5
         }
     }
 
     public sealed class RectF : Java.Lang.Object
     {
-        public RectF()
-        {
-        }
-
         public RectF(float left, float top, float right, float bottom)
         {
             Left = left;

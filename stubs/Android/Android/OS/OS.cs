@@ -37,16 +37,6 @@ namespace Android.OS
         {
             return _values.TryGetValue(key, out var value) && value is int i ? i : defaultValue;
         }
-
-        public void PutBoolean(string key, bool value)
-        {
-            _values[key] = value;
-        }
-
-        public bool GetBoolean(string key)
-        {
-            return _values.TryGetValue(key, out var value) && value is bool b && b;
-        }
     }
 
     public sealed class Build : Java.Lang.Object

@@ -19,11 +19,6 @@ namespace Android.Webkit
 
         public static CookieManager Instance { get; } = new CookieManager();
 
-        public bool AcceptCookie()
-        {
-            return _accept;
-        }
-
         public void SetAcceptCookie(bool accept)
         {
             _accept = accept;
@@ -56,14 +51,6 @@ namespace Android.Webkit
             }
         }
 
-        public bool HasCookies()
-        {
-            lock (_cookies)
-            {
-                return _cookies.Count > 0;
-            }
-        }
-
         public void RemoveAllCookie()
         {
             lock (_cookies)
@@ -87,14 +74,6 @@ namespace Android.Webkit
         }
 
         public void StartSync()
-        {
-        }
-
-        public void StopSync()
-        {
-        }
-
-        public void Sync()
         {
         }
     }

@@ -209,9 +209,6 @@ namespace Android.Widget
 
         public GridView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
-            NumColumns = attrs?.GetAttributeIntValue(AndroidNs, "numColumns", 1) ?? 1;
         }
-
-        public int NumColumns { get; set; }
     }
 }

@@ -16,10 +16,6 @@ namespace Java.IO
             Path = pathname.Length > 1 ? pathname.TrimEnd('/') : pathname;
         }
 
-        public File(File parent, string child) : this(System.IO.Path.Combine(parent.Path, child))
-        {
-        }
-
         public string Path { get; }
 
         public string AbsolutePath => System.IO.Path.GetFullPath(Path);
@@ -33,16 +29,6 @@ namespace Java.IO
         public bool IsFile => System.IO.File.Exists(Path);
 
         public bool IsDirectory => Directory.Exists(Path);
-
-        public bool Exists()
-        {
-            return IsFile || IsDirectory;
-        }
-
-        public File[] ListFiles()
-        {
-            return ListFiles(null);
-        }
 
         public File[] ListFiles(IFilenameFilter filter)
         {

@@ -12,8 +12,6 @@ namespace Java.Lang
 
         internal Type Type { get; }
 
-        public string Name => Type.FullName;
-
         public static Class FromType(Type type)
         {
             return new Class(type);
@@ -30,11 +28,6 @@ namespace Java.Lang
         public static int Min(int a, int b)
         {
             return System.Math.Min(a, b);
-        }
-
-        public static int Max(int a, int b)
-        {
-            return System.Math.Max(a, b);
         }
     }
 

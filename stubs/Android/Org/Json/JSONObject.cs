@@ -7,11 +7,6 @@ namespace Org.Json
     {
         private readonly JsonObject _json;
 
-        public JSONObject()
-        {
-            _json = new JsonObject();
-        }
-
         public JSONObject(string json)
         {
             _json = JsonNode.Parse(json).AsObject();
@@ -26,17 +21,6 @@ namespace Org.Json
         {
             var value = _json[name] ?? throw new Java.Lang.Exception("No value for " + name);
             return value is JsonValue v && v.TryGetValue(out string s) ? s : value.ToJsonString();
-        }
-
-        public string OptString(string name)
-        {
-            return Has(name) ? GetString(name) : "";
-        }
-
-        public JSONObject Put(string name, string value)
-        {
-            _json[name] = value;
-            return this;
         }
 
         public override string ToString()
