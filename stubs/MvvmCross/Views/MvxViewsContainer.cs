@@ -32,5 +32,19 @@ namespace Cirrious.MvvmCross.Views
             }
             throw new KeyNotFoundException("No view registered for " + viewModelType.FullName);
         }
+
+        /// <summary>The view model type that this view shows, or null.</summary>
+        public Type FindViewModelType(Type viewType)
+        {
+            lock (_lookup)
+            {
+                foreach (var pair in _lookup)
+                {
+                    if (pair.Value == viewType)
+                        return pair.Key;
+                }
+            }
+            return null;
+        }
     }
 }

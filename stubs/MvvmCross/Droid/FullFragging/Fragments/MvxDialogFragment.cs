@@ -1,0 +1,51 @@
+// Stand-in for MvvmCross's MvxDialogFragment of FullFragging (Cirrious.MvvmCross.Droid.FullFragging.Fragments):
+// a dialog fragment with a binding context whose data context is its view model.
+using Android.App;
+using Android.OS;
+using Android.Views;
+using Cirrious.CrossCore.Core;
+using Cirrious.MvvmCross.Binding.BindingContext;
+using Cirrious.MvvmCross.Binding.Droid.BindingContext;
+using Cirrious.MvvmCross.ViewModels;
+
+namespace Cirrious.MvvmCross.Droid.FullFragging.Fragments
+{
+    public class MvxDialogFragment : DialogFragment, IMvxBindingContextOwner, IMvxDataConsumer, IMvxLayoutInflaterHolder
+    {
+        public MvxDialogFragment()
+        {
+            BindingContext = new MvxAndroidBindingContext(null, this);
+        }
+
+        public IMvxBindingContext BindingContext { get; set; }
+
+        public object DataContext
+        {
+            get { return BindingContext.DataContext; }
+            set { BindingContext.DataContext = value; }
+        }
+
+        public IMvxViewModel ViewModel
+        {
+            get { return DataContext as IMvxViewModel; }
+            set { DataContext = value; }
+        }
+
+        LayoutInflater IMvxLayoutInflaterHolder.LayoutInflater
+        {
+            get { return Activity.LayoutInflater; }
+        }
+
+        protected void EnsureBindingContextSet(Bundle savedInstanceState)
+        {
+            if (BindingContext == null)
+                BindingContext = new MvxAndroidBindingContext(Activity, this);
+        }
+
+        public override void OnDestroyView()
+        {
+            BindingContext.ClearAllBindings();
+            base.OnDestroyView();
+        }
+    }
+}
