@@ -1,6 +1,9 @@
 using System;
 using System.IO;
+using Android.App;
+using Android.Content;
 using Cirrious.CrossCore;
+using Cirrious.CrossCore.Droid;
 using Cirrious.CrossCore.IoC;
 using Client.BundleServices.Android.Classes;
 using Client.BundleServices.Portable.Classes;
@@ -11,7 +14,7 @@ using Client.Core.Android.Classes;
 using Client.Core.Android.Classes.Cache.Database;
 using Client.Core.Portable.Interfaces;
 using Client.Core.Portable.Interfaces.Cache;
-using Client.DataProviders.Portable.Classes;
+using Client.DataProviders.Portable.Classes.RestApi;
 using Client.DataProviders.Portable.Interfaces;
 using Client.Security.Android.Classes;
 using Client.Security.Android.Classes.KeyProviders;
@@ -40,6 +43,7 @@ namespace Client.Tests.DeviceCore
             PersonalFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.Create);
             server.WriteSettings(PersonalFolder);
             MvxSimpleIoCContainer.Initialize();
+            Mvx.RegisterSingleton<IMvxAndroidGlobals>(new Globals());
 
             Mvx.LazyConstructAndRegisterSingleton<IHttpStatusCodeValidator, HttpStatusCodeValidator>();
             Mvx.LazyConstructAndRegisterSingleton<ITorrentParser, TorrentParser>();
@@ -106,6 +110,12 @@ namespace Client.Tests.DeviceCore
                 cache.SaveContentItem(new ContentItem { Id = "c1", Title = "A Winter Garden", Authors = new[] { "Ida Sand" } }, "l1", new byte[] { 7 });
             }
             return this;
+        }
+
+        /// <summary>What the app's MvvmCross setup registers as the globals: the application as the context.</summary>
+        private class Globals : IMvxAndroidGlobals
+        {
+            public Context ApplicationContext { get; } = new Application();
         }
 
         public void Dispose()
