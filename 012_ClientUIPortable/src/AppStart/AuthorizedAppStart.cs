@@ -49,12 +49,14 @@ namespace Client.UI.Portable.AppStart
                 async () =>
                 {
                     appState.IsUpdateSuggestionShown = true;
+                    Mvx.Resolve<IAppEnvironment>().SaveState(appState);
                     var webBrowser = Mvx.Resolve<IWebBrowser>();
                     webBrowser.ShowWebPage(AppStrings.PeltenoProUrl);
                 },
                 async () =>
                 {
                     appState.IsUpdateSuggestionShown = true;
+                    Mvx.Resolve<IAppEnvironment>().SaveState(appState);
 
                     userInteractionService.ShowDialog("Вопрос", AppStrings.ShowSuggestionQuestion,
                         () => Task.FromResult(true),

@@ -13,7 +13,7 @@ namespace Client.UI.Portable.Classes
         {
             var navigationViewModel = Mvx.Resolve<INavigationViewModel>();
 
-            if (target == Target.NewTab)
+            if (target == Target.NewTab || navigationViewModel.SelectedTab == null)
             {
                 navigationViewModel.NewTab(uri);
             }

@@ -3,6 +3,8 @@ namespace Client.UI.Portable.Enums
     public enum Target
     {
         Self = 1,
-        NewTab = 2
+        NewTab = 2,
+        Page = 3,
+        Share = 4
     }
 }

@@ -5,6 +5,7 @@ namespace Client.UI.Portable.Interfaces
 {
     public interface ICollectionFilter
     {
+        string Term { get; set; }
         List<CollectionGroupViewModel> Filter(List<CollectionGroupViewModel> sourceCollectionGroups);
     }
 }

@@ -5,6 +5,6 @@ namespace Client.UI.Portable.Interfaces
 {
     public interface INavigator
     {
-        Task Navigate(string uri, Target target);
+        Task Navigate(string uri, Target target = Target.Self);
     }
 }

@@ -345,6 +345,7 @@ namespace Client.UI.Portable.ViewModels
             UnbindCommand.RaiseCanExecuteChanged();
             CancelDownloadCommand.RaiseCanExecuteChanged();
             DownloadCommand.RaiseCanExecuteChanged();
+            DeleteCommand.RaiseCanExecuteChanged();
         }
 
         #endregion

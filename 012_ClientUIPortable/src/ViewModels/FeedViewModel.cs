@@ -157,6 +157,10 @@ namespace Client.UI.Portable.ViewModels
                     {
                         postModelsFromServer = await _restApiSocialProvider.GetPostsFiltered(Uri, null, UnixTimeHelper.Initial);
                     }
+                    foreach (var post in postModelsFromServer)
+                    {
+                        post.Delivered = true;
+                    }
                 }
                 catch (Exception)
                 {
@@ -359,6 +363,7 @@ namespace Client.UI.Portable.ViewModels
                 
                 foreach (var item in postsModels)
                 {
+                    item.Delivered = true;
                     var relatedPostVm = _postConverter.ToViewModel(this, item, Me);
                     PostViewModel postToUpdate = Posts.FirstOrDefault(p => p.Id == item.Id);
 
@@ -491,6 +496,7 @@ namespace Client.UI.Portable.ViewModels
             var createdPost = await _restApiSocialProvider.CreatePost(post.Data, bindingId);
 
             createdPost.Author = Me;
+            createdPost.Delivered = true;
 
             createdPost.Shares = new List<PostShare>();
             createdPost.Comments = new List<Comment>();

@@ -68,6 +68,7 @@ namespace Client.UI.Portable.ViewModels
         {
             InvokeOnMainThread(() => Url = Uri);
             IsLoading = false;
+            IsLoaded = true;
             
             if (IsFeedAllowed)
             {
@@ -112,12 +113,15 @@ namespace Client.UI.Portable.ViewModels
 
         private void PostsOnCollectionChanged(object sender, NotifyCollectionChangedEventArgs args)
         {
+            if (args.Action == NotifyCollectionChangedAction.Reset)
+                OnPostBindingsCleared();
+
             if (args.NewItems != null)
             {
                 var postsViewModels = args.NewItems.OfType<PostViewModel>();
                 foreach (var postViewModel in postsViewModels)
                 {
-                    AsPdfPostBinding(postViewModel.Binding);
+                    OnPostBindingAdded(postViewModel, AsPdfPostBinding(postViewModel.Binding));
                 }
             }
 
@@ -126,9 +130,21 @@ namespace Client.UI.Portable.ViewModels
                 var postsViewModels = args.OldItems.OfType<PostViewModel>();
                 foreach (var postViewModel in postsViewModels)
                 {
-                    AsPdfPostBinding(postViewModel.Binding);
+                    OnPostBindingRemoved(postViewModel, AsPdfPostBinding(postViewModel.Binding));
                 }
             }
+        }
+
+        protected virtual void OnPostBindingAdded(PostViewModel post, PdfPostBinding binding)
+        {
+        }
+
+        protected virtual void OnPostBindingRemoved(PostViewModel post, PdfPostBinding binding)
+        {
+        }
+
+        protected virtual void OnPostBindingsCleared()
+        {
         }
 
         public PdfPostBinding AsPdfPostBinding(PostBinding binding)

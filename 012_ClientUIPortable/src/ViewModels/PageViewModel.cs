@@ -6,7 +6,6 @@ using Client.Standalone.DataProviders.Portable.Interfaces;
 using Client.UI.Portable.Enums;
 using Client.UI.Portable.Interfaces;
 using Client.Core.Portable.Helpers;
-using Client.UI.Portable.Commands;
 using Cirrious.CrossCore;
 using Portable.Localization;
 

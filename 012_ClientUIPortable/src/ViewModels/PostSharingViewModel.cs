@@ -36,7 +36,7 @@ namespace Client.UI.Portable.ViewModels
 				case NotifyCollectionChangedAction.Remove:
 				case NotifyCollectionChangedAction.Reset:
 
-					foreach (var obj in e.OldItems.OfType<ObjectToShareViewModel>())
+					foreach (var obj in (e.OldItems ?? new object[0]).OfType<ObjectToShareViewModel>())
 					{
 						AvailableItems.Add(obj);
 					}

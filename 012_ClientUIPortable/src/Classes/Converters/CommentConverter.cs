@@ -1,7 +1,6 @@
 using Cirrious.CrossCore;
 
 using Client.UI.Portable.Interfaces.Converters;
-using Client.UI.Portable.Interfaces.ViewModels;
 using Client.UI.Portable.ViewModels;
 
 using Portable.Core.Models.Social;

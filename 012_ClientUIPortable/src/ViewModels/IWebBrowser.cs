@@ -1,0 +1,7 @@
+namespace Client.UI.Portable.ViewModels
+{
+    public interface IWebBrowser
+    {
+        void ShowWebPage(string url);
+    }
+}
