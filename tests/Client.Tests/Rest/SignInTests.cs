@@ -112,6 +112,7 @@ namespace Client.Tests.Rest
             await clients.OAuth2.AuthorizeAsync(result.Code);
 
             Assert.Equal(1, clients.StateSaves);
+            Assert.True(clients.State.IsUserLoggedIn);
             Assert.Equal("Anna", (await clients.Social.GetMe()).FirstName);
             var refreshed = await clients.OAuth2.GetTokenAsync(null, clients.State.RefreshToken);
             Assert.NotEqual(clients.State.AccessToken, refreshed.Token);

@@ -1,0 +1,113 @@
+using System.Linq;
+using Client.Core.Portable.Helpers;
+using Client.Core.Portable.Interfaces.Cache.Entities;
+using Client.UI.Portable.Classes;
+using Client.UI.Portable.ViewModels;
+using Portable.Core.Models;
+using Xunit;
+
+namespace Client.Tests.ViewModels
+{
+    public class CollectionTests
+    {
+        private static ContentItem Item(string id, string title)
+        {
+            return new ContentItem { Id = id, Title = title, Authors = new[] { "L. Tolstoy" } };
+        }
+
+        [Fact]
+        public void TheCollectionIsKeptBetweenVisitsAndSearchedByTitle()
+        {
+            using (var host = new AppHost(loggedIn: true))
+            {
+                host.Library[new Subscription { Id = "s1", Name = "Classics" }] = new[] { Item("1", "War and Peace"), Item("2", "Anna Karenina") };
+                host.Library[new Subscription { Id = "s2", Name = "Poetry" }] = new[] { Item("3", "Eugene Onegin") };
+
+                var collection = (CollectionViewModel) host.Open(UriHelper.CollectionUri);
+                Assert.Equal(new[] { "Classics", "Poetry" }, collection.Groups.Select(g => g.Subscription.Name));
+                Assert.Equal("L. Tolstoy", collection.Groups[0].ContentItems[0].AuthorsJoined);
+                collection.Search("KAR");
+                Assert.Equal("Anna Karenina", collection.Groups.Single().ContentItems.Single().Title);
+                collection.Search("");
+                Assert.Equal(3, collection.Groups.Sum(g => g.ContentItems.Count));
+
+                // the same items on the next visit; a refresh, or another user, loads them again
+                var again = (CollectionViewModel) host.Open(UriHelper.CollectionUri);
+                Assert.Same(collection.Groups[0].ContentItems[0], again.Groups[0].ContentItems[0]);
+                Assert.Equal(1, host.CollectionLoads);
+                again.RefreshCommand.Execute();
+                Assert.Equal(2, host.CollectionLoads);
+                host.State.CurrentUserName = "another";
+                host.Open(UriHelper.CollectionUri);
+                Assert.Equal(3, host.CollectionLoads);
+            }
+        }
+
+        [Fact]
+        public void CachedItemsShowWhetherTheyAreBoundDownloadedOrLocked()
+        {
+            using (new AppHost())
+            {
+                var subscription = new Cached { Id = "s1", Name = "Classics", SoftwareKeyId = "KEY" };
+                var items = new[]
+                {
+                    new Cached { Id = "1", Title = "Bound here", AuthorsJson = "[\"A\",\"B\"]", Lease = new Cached { Id = "l1", KeySN = "KEY" },
+                        Bundle = new Cached { DeviceSn = "KEY", LocalPath = "bundles/1" }, IsBoundToDevice = true },
+                    new Cached { Id = "2", Title = "Bound elsewhere", Lease = new Cached { Id = "l2", KeySN = "OTHER" }, Bundle = new Cached(),
+                        IsBoundToDevice = true, IsLocked = true }
+                };
+
+                var group = new CollectionGroupFromCacheConverter().ToViewModel(subscription, items);
+                Assert.Equal("Classics", group.Subscription.Name);
+                var here = group.ContentItems[0];
+                var elsewhere = group.ContentItems[1];
+                Assert.Equal(new object[] { "s1", "l1", "KEY", "A,B" }, new object[] { here.SubscriptionId, here.LeaseId, here.DeviceSn, here.AuthorsJoined });
+                Assert.True(here.IsDownloaded && here.IsBound && here.IsCanOpen && here.DeleteCommand.CanExecute(null));
+                Assert.False(elsewhere.IsDownloaded || elsewhere.IsCanOpen || elsewhere.IsCanDownload || elsewhere.BindCommand.CanExecute(null));
+
+                // the item's menu follows its state
+                var refreshed = 0;
+                here.DeleteCommand.CanExecuteChanged += (s, e) => refreshed++;
+                here.IsBound = false;
+                Assert.Equal(1, refreshed);
+            }
+        }
+
+        private class Cached : ICachedSubscription, ICachedContentItem, ICachedLease, ICachedBundle
+        {
+            public string Id { get; set; }
+            public string Name { get; set; }
+            public string SoftwareKeyId { get; set; }
+            public byte[] SoftwareKeyData { get; set; }
+            public string Title { get; set; }
+            public int Year { get; set; }
+            public byte[] CoverImage { get; set; }
+            public string PublishingHouse { get; set; }
+            public string AuthorsJson { get; set; }
+            public bool IsDemo { get; set; }
+            public bool IsSoftwareKeyExists { get; set; }
+            public bool IsBoundToDevice { get; set; }
+            public bool IsBoundToAnotherDevice { get; set; }
+            public bool IsLocked { get; set; }
+            public bool IsBoundToCurrentDevice { get; set; }
+            public ICachedSubscription Subscription { get; set; }
+            public ICachedLease Lease { get; set; }
+            public ICachedBundle Bundle { get; set; }
+            public string SubscriptionId { get; set; }
+            public string CatalogId { get; set; }
+            public long BeginDate { get; set; }
+            public long Period { get; set; }
+            public string KeySN { get; set; }
+            public byte[] License { get; set; }
+            public string LeaseId { get; set; }
+            public string ContentItemId { get; set; }
+            public string BundleId { get; set; }
+            public string DeviceSn { get; set; }
+            public string SourceUrl { get; set; }
+            public byte[] Signature { get; set; }
+            public string LocalPath { get; set; }
+            public string Version { get; set; }
+            public string Hash { get; set; }
+        }
+    }
+}
