@@ -1,20 +1,35 @@
+using System;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
 using Client.BundleServices.Portable.Classes;
+using Client.Standalone.DataProviders.Portable.Classes;
+using Client.Tests.Rest;
+using Client.Tests.Support;
 using Xunit;
 
 namespace Client.Tests.Bundles
 {
-    public class TorrentParserTests
+    public class TorrentParserTests : IClassFixture<ServerFixture>
     {
-        [Fact]
-        public void TorrentGivesTheBundleIdAndItsDirectAddress()
+        private readonly ServerFixture _server;
+
+        public TorrentParserTests(ServerFixture server)
         {
-            var url = "http://127.0.0.1:5000/bundles/7/bündel-2";
-            var torrent = "d4:infod6:lengthi2048e4:name9:bündel-2e8:url-list" + System.Text.Encoding.UTF8.GetByteCount(url) + ":" + url + "e";
+            _server = server;
+        }
+
+        [Fact]
+        public async Task TorrentFromTheServerGivesTheBundleIdAndItsDirectAddress()
+        {
+            var bundles = new V10RestApiBundleProvider(new RestClients(_server).SignedIn().Api);
+            var torrent = Encoding.UTF8.GetString(await bundles.GetTorrentData("s1", "l1", "c1", new Version(1, 1)));
 
             var result = new TorrentParser().GetDirectUrl(torrent);
 
-            Assert.Equal("bündel-2", result.BundleId);
-            Assert.Equal(url, result.Url);
+            Assert.Equal("b2", result.BundleId);
+            Assert.Equal(_server.Address + "/bundles/c1/b2", result.Url);
+            Assert.NotEmpty(await new HttpClient().GetByteArrayAsync(result.Url));
         }
     }
 }
