@@ -50,11 +50,6 @@ namespace Cirrious.CrossCore
             Container.RegisterType(typeof (TFrom), () => Container.IocConstruct(typeof (TTo)));
         }
 
-        public static void RegisterType<TInterface>(Func<TInterface> constructor) where TInterface : class
-        {
-            Container.RegisterType(typeof (TInterface), () => constructor());
-        }
-
         public static void LazyConstructAndRegisterSingleton<TInterface, TType>() where TInterface : class where TType : class, TInterface
         {
             Container.RegisterSingleton(typeof (TInterface), () => Container.IocConstruct(typeof (TType)));
