@@ -8,7 +8,7 @@
 //   tap <view> [<row> [<view>]] tap a view, a row of a list, or a view in a row
 //   type <view> <text>          type into a field (replacing its text) or a search view
 //   enter <view>                the keyboard's action key (the field's imeOptions, else Done)
-//   link <view> [<n>]           tap the n-th link (from 0) in a text
+//   link <view> [<n>]           tap the n-th link (from 0) in a text, or in the web page in a view
 //   seek <view> <n>             drag a seek bar to n
 //   close <view>                the close button of a search view
 //   menu <item>                 pick an item (id name or title) of the shown popup or options menu
@@ -188,6 +188,9 @@ namespace Client.Device
                         var field = (TextView) view;
                         field.OnEditorAction(field.ImeOptions == ImeAction.Unspecified ? ImeAction.Done : field.ImeOptions);
                     }
+                    break;
+                case "link" when !(view is TextView):
+                    Crosswalk.XWalkScreen.TapLink(view, words.Count > 2 ? int.Parse(words[2]) : 0);
                     break;
                 case "link":
                     var textView = (TextView) view;
@@ -418,7 +421,7 @@ namespace Client.Device
             {
                 return search.Query;
             }
-            var text = (view as TextView)?.Text;
+            var text = view is TextView field ? field.Text : Crosswalk.XWalkScreen.Page(view);
             return string.IsNullOrEmpty(text) ? null : text;
         }
 

@@ -26,6 +26,10 @@ namespace Android.Views
         {
         }
 
+        protected ViewGroup(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
         public int ChildCount => _children.Count;
 
         public View GetChildAt(int index)

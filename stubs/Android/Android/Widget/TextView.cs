@@ -29,7 +29,7 @@ namespace Android.Widget
             _text = new Java.Lang.String(Resources.App.Text(attrs.GetAttributeValue(AndroidNs, "text")));
             Hint = Resources.App.Text(attrs.GetAttributeValue(AndroidNs, "hint"));
             var ime = attrs.GetAttributeValue(AndroidNs, "imeOptions") ?? "";
-            foreach (ImeAction action in Enum.GetValues(typeof(ImeAction)))
+            foreach (ImeAction action in System.Enum.GetValues(typeof(ImeAction)))
             {
                 if (ime.Contains("action" + action))
                 {

@@ -1,11 +1,12 @@
 // Stand-in for Java.Lang.Object of the Android binding: the base of every Java-side object. Here it
-// wraps nothing (Handle is zero); a string converts to it implicitly as in the binding.
+// wraps nothing (Handle is zero) unless it crosses to the Java side of the JNI stand-in (Object.Jni.cs);
+// a string converts to it implicitly as in the binding.
 using System;
 using Android.Runtime;
 
 namespace Java.Lang
 {
-    public class Object : IJavaObject, IDisposable
+    public partial class Object : IJavaObject, IDisposable
     {
         public Object()
         {
@@ -13,7 +14,7 @@ namespace Java.Lang
 
         public Object(IntPtr handle, JniHandleOwnership transfer)
         {
-            Handle = handle;
+            SetHandle(handle, transfer);
         }
 
         public IntPtr Handle { get; protected set; }
