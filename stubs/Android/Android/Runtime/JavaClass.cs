@@ -84,7 +84,7 @@ namespace Android.Runtime
                     var values = javaClass._fields.Values.Select(f => (JavaEnum) f.GetValue(null)).OrderBy(e => e.Ordinal).ToArray<object>();
                     javaClass.Add("values", "()[L" + javaClass.Name + ";", (self, args) => values.Clone(), null);
                     javaClass.Add("valueOf", "(Ljava/lang/String;)L" + javaClass.Name + ";", (self, args) => values.FirstOrDefault(e => ((JavaEnum) e).Name == (string) args[0])
-                        ?? throw new Java.Lang.IllegalArgumentException("No enum constant " + javaClass.Name + "." + args[0]), null);
+                        ?? throw new Java.Lang.IllegalArgumentException("No enum constant " + javaClass.Name.Replace('/', '.') + "." + args[0]), null);
                 }
                 ByName[javaClass.Name] = javaClass;
                 return ByType[type] = javaClass;
