@@ -15,9 +15,13 @@
 //   home                        the action bar's home (up) button
 //   back                        the Back key
 //   open <path>                 another app opens the file with the app
+//   touch <page> <x> <y>        tap a point of a shown PDF page (pages from 1, points from its top-left)
+//   drag <page> <x1> <y1> <x2> <y2>  drag on a shown PDF page (in drawing mode it draws a rectangle)
+//   swipe <n>                   scroll the PDF document to view n (from 0)
 //   wait <text> [<seconds>]     wait until the text is on the screen
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -34,6 +38,7 @@ using Android.Text.Style;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
+using Com.Pelteno.Pdf;
 
 namespace Client.Device
 {
@@ -158,6 +163,24 @@ namespace Client.Device
                         throw new InvalidOperationException("the menu item is disabled");
                     }
                     ActivityThread.SelectMenuItem(item);
+                    return;
+                case "touch":
+                case "drag":
+                case "swipe":
+                    var reader = Roots().SelectMany(Shown).OfType<PeltenoPDFReaderView>().FirstOrDefault() ?? throw new InvalidOperationException("no PDF document on the screen");
+                    var numbers = words.Skip(1).Select(w => float.Parse(w, CultureInfo.InvariantCulture)).ToArray();
+                    if (words[0] == "swipe")
+                    {
+                        reader.Scroll((int) numbers[0]);
+                    }
+                    else if (words[0] == "touch")
+                    {
+                        reader.Tap((int) numbers[0] - 1, numbers[1], numbers[2]);
+                    }
+                    else
+                    {
+                        reader.Draw((int) numbers[0] - 1, numbers[1], numbers[2], numbers[3], numbers[4]);
+                    }
                     return;
             }
             var view = Find(words[1]);
@@ -417,6 +440,10 @@ namespace Client.Device
             if (view is SearchView search)
             {
                 return search.Query;
+            }
+            if (view is PeltenoPDFPageView page)
+            {
+                return page.ToString();
             }
             var text = (view as TextView)?.Text;
             return string.IsNullOrEmpty(text) ? null : text;
