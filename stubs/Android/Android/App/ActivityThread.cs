@@ -69,6 +69,8 @@ namespace Android.App
         public static void Launch(Assembly app, Intent intent)
         {
             _app = app;
+            // the app's personal folder (its files dir on a phone): $HOME/Documents here, made if absent
+            System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal, System.Environment.SpecialFolderOption.Create);
             Android.Content.Res.Resources.Reset();
             ResourceIdManager.UpdateIdValues();
             var type = app.GetTypes().FirstOrDefault(t => typeof(Application).IsAssignableFrom(t) && !t.IsAbstract);
