@@ -109,6 +109,10 @@ namespace Client.UI.Android
 
             Mvx.LazyConstructAndRegisterSingleton<ILeaseProvider, V10RestApiLeaseProvider>();
 
+            Mvx.LazyConstructAndRegisterSingleton<ISubscriptionProvider, V10RestApiSubscriptionProvider>();
+
+            Mvx.LazyConstructAndRegisterSingleton<IContentItemProvider, V10RestApiContentItemProvider>();
+
             Mvx.LazyConstructAndRegisterSingleton<IV10RestApiSoftwareKeyProvider, V10RestApiSoftwareKeyProvider>();
 
             Mvx.LazyConstructAndRegisterSingleton<IV10RestApiBundleProvider, V10RestApiBundleProvider>();

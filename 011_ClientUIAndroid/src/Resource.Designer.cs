@@ -178,6 +178,8 @@ namespace Client.UI.Android
 		public class Drawable
 		{
 			
+			public const int FileIcon = 2130837552;
+			
 			public const int border = 2130837504;
 			
 			public const int bubble = 2130837505;
@@ -303,6 +305,8 @@ namespace Client.UI.Android
 			
 			public const int CollectionItemViewProcessBar = 2131361800;
 			
+			public const int CollectionItemViewDownloadImageView = 2131361911;
+			
 			public const int CollectionMenuRefreshButton = 2131361886;
 			
 			public const int CollectionMenuSearchView = 2131361885;
@@ -356,6 +360,10 @@ namespace Client.UI.Android
 			public const int ItemListPostCommentDataTextView = 2131361831;
 			
 			public const int LoadingLayout = 2131361839;
+			
+			public const int LoginViewPasswordEditText = 2131361913;
+			
+			public const int LoginViewUserNameEditText = 2131361912;
 			
 			public const int MainViewContentFrameLayout = 2131361841;
 			
@@ -870,6 +878,10 @@ namespace Client.UI.Android
 			public const int delete = 2131099737;
 			
 			public const int dismiss = 2131099744;
+			
+			public const int drawer_close = 2131099816;
+			
+			public const int drawer_open = 2131099815;
 			
 			public const int document_has_changes_save_them_ = 2131099756;
 			

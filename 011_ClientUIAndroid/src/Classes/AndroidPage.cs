@@ -35,7 +35,7 @@ namespace Client.UI.Android.Classes
             _fragmentHost = fragmentHost;
         }
 
-        public const int FrameLayoutId = Resource.Id.appFragmentFrame;
+        public const int FrameLayoutId = Resource.Id.MainViewContentFrameLayout;
 
         private readonly IMvxMainThreadDispatcher _mainThreadDispatcher;
         private readonly IMvxAndroidGlobals _globals;
@@ -71,6 +71,11 @@ namespace Client.UI.Android.Classes
         }
 
         public override void Show()
+        {
+            _mainThreadDispatcher.RequestMainThreadAction(ShowFragment);
+        }
+
+        private void ShowFragment()
         {
             if (IsActive)
             {

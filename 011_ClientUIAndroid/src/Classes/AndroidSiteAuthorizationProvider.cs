@@ -40,7 +40,7 @@ namespace Client.UI.Android.Classes
                     + "path=" + cookie.Path + ";"
                     + "expires=" + cookie.Expires + ";";
 
-                cookieManager.SetCookie("http://api.bookshop.example/1.0/admin/sso_login.json", cookieString);
+                cookieManager.SetCookie(AuthUrl, cookieString);
                 CookieSyncManager.Instance.StartSync();
             }
         }

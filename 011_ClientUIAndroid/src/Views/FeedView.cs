@@ -32,10 +32,10 @@ namespace Client.UI.Android.Views
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             var v = base.OnCreateView(inflater, container, savedInstanceState, Resource.Layout.FeedView);
-            _editText = v.FindViewById<EditText>(Resource.Id.editText);
-            _postsListView = v.FindViewById<MvxListView>(Resource.Id.postsListView);
+            _editText = v.FindViewById<EditText>(Resource.Id.FeedViewEditText);
+            _postsListView = v.FindViewById<MvxListView>(Resource.Id.FeedViewListView);
             _postsListView.Adapter = new FeedViewListAdapter(Activity, BindingContext);
-            _editPostSharingImageButton = v.FindViewById<ImageView>(Resource.Id.editPostSharingImageButton);
+            _editPostSharingImageButton = v.FindViewById<ImageView>(Resource.Id.FeedViewOpenSelectUserViewImageView);
             var set = this.CreateBindingSet<FeedView, FeedViewModel>();
             set.Bind(this).For(x => x.IsViewVisible).To(x => x.IsVisible).OneWay();
             set.Bind(this).For(x => x.SelectedIndex).To(x => x.SelectedPost.Index);
@@ -45,7 +45,7 @@ namespace Client.UI.Android.Views
 
         private void OnDrawerClosed(object sender, DrawerLayout.DrawerClosedEventArgs e)
         {
-            var leftView = e.DrawerView.FindViewById<RelativeLayout>(Resource.Id.leftView);
+            var leftView = e.DrawerView.FindViewById<RelativeLayout>(Resource.Id.FeedViewRootRelativeLayout);
             if (leftView != null)
             {
                 ViewModel.IsVisible = false;

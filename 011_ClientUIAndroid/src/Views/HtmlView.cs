@@ -102,8 +102,8 @@ namespace Client.UI.Android.Views
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             var view = base.OnCreateView(inflater, container, savedInstanceState, Resource.Layout.HtmlView);
-            ProgressBar = view.FindViewById<ProgressBar>(Resource.Id.loadProgress);
-            _contentView = view.FindViewById<RelativeLayout>(Resource.Id.webView);
+            ProgressBar = view.FindViewById<ProgressBar>(Resource.Id.HtmlViewProgressBar);
+            _contentView = view.FindViewById<RelativeLayout>(Resource.Id.HtmlViewContentRelativeLayout);
             _xWalkView = new XWalkView(Activity.ApplicationContext, Activity);
             _xWalkView.SetResourceClient(new HtmlResourceClient(_xWalkView, this));
             _xWalkView.SetUIClient(new HtmlUIClient(_xWalkView));
@@ -122,8 +122,8 @@ namespace Client.UI.Android.Views
 
         public override void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater)
         {
-            inflater.Inflate(Resource.Menu.page_html_actions, menu);            
-            var item = menu.FindItem(Resource.Id.action_feed);
+            inflater.Inflate(Resource.Menu.HtmlViewMenu, menu);            
+            var item = menu.FindItem(Resource.Id.htmlViewFeed);
             if (!ViewModel.IsFeedAllowed)
             {
                 item.SetVisible(false);
@@ -139,7 +139,7 @@ namespace Client.UI.Android.Views
         {
             switch (item.ItemId)
             {
-                case Resource.Id.action_feed:
+                case Resource.Id.htmlViewFeed:
                     ViewModel.Feed.IsVisible = !ViewModel.Feed.IsVisible;
                     return true;
             }

@@ -38,10 +38,10 @@ namespace Client.UI.Android.Views
         private const string PromoFileNameRu = "p_ru";
         private const string PromoFileNameEn = "p_en";
         private const string PromoFileName = "promo";
-        public const int RightDrawerResourceId = Resource.Id.right_drawer;
-        public const int LeftDrawerResourceId = Resource.Id.left_drawer;
-        public const int FeedViewDrawerResourceId = Resource.Id.right_drawer;
-        public const int NavigationDrawerResourceId = Resource.Id.left_drawer;
+        public const int RightDrawerResourceId = Resource.Id.MainViewRightDrawerFrameLayout;
+        public const int LeftDrawerResourceId = Resource.Id.MainViewLeftDrawerFrameLayout;
+        public const int FeedViewDrawerResourceId = Resource.Id.MainViewRightDrawerFrameLayout;
+        public const int NavigationDrawerResourceId = Resource.Id.MainViewLeftDrawerFrameLayout;
         private EditText _addressEditText;
         private NavigationMenuDrawerToggle _drawerToggle;
         internal DrawerLayout Drawer { get; set; }
@@ -55,22 +55,22 @@ namespace Client.UI.Android.Views
 
             SetContentView(Resource.Layout.main);
 
-            NavigationMenuView navigationMenu = (NavigationMenuView) FragmentManager.FindFragmentById(Resource.Id.NavigationMenu);
+            NavigationMenuView navigationMenu = (NavigationMenuView) FragmentManager.FindFragmentById(Resource.Id.MainViewNavigationMenu);
             navigationMenu.ViewModel = ViewModel.Navigation;
 
-            Drawer = FindViewById<DrawerLayout>(Resource.Id.drawerLayout);
+            Drawer = FindViewById<DrawerLayout>(Resource.Id.MainViewDrawerLayout);
 
-            _rightDrawerLayout = FindViewById<FrameLayout>(Resource.Id.right_drawer);
+            _rightDrawerLayout = FindViewById<FrameLayout>(Resource.Id.MainViewRightDrawerFrameLayout);
 
             ActionBar.SetDisplayHomeAsUpEnabled(true);
             ActionBar.SetHomeButtonEnabled(true);
 
-            _drawerToggle = new NavigationMenuDrawerToggle(this, Drawer, Resource.Drawable.ic_action_navigation_menu_open, Resource.String.drawer_open, Resource.String.drawer_close);
+            _drawerToggle = new NavigationMenuDrawerToggle(this, Drawer, Resource.Drawable.ic_drawer, Resource.String.drawer_open, Resource.String.drawer_close);
             Drawer.SetDrawerListener(_drawerToggle);
 
-            LockDrawer(Resource.Id.right_drawer);
+            LockDrawer(Resource.Id.MainViewRightDrawerFrameLayout);
 
-            _addressEditText = ActionBar.CustomView.FindViewById<EditText>(Resource.Id.EditTextUrl);
+            _addressEditText = ActionBar.CustomView.FindViewById<EditText>(Resource.Id.ActionBarEditText);
             _addressEditText.EditorAction += AddressEditTextOnEditorAction;
             
             var bindingSet = this.CreateBindingSet<MainView, MainViewModel>();
@@ -232,7 +232,7 @@ namespace Client.UI.Android.Views
         {
             Mvx.Resolve<IAppProcess>().IsActive = true;
 
-            if (FragmentManager.FindFragmentById(Resource.Id.PageViewContainer) == null)
+            if (FragmentManager.FindFragmentById(Resource.Id.MainViewContentFrameLayout) == null)
             {
                 Mvx.Resolve<IMvxAppStart>().Start();
             }
@@ -254,10 +254,10 @@ namespace Client.UI.Android.Views
 
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
-            MenuInflater.Inflate(Resource.Menu.page, menu);
+            MenuInflater.Inflate(Resource.Menu.GeneralMenu, menu);
 
-            var logoutMenuItem = menu.FindItem(Resource.Id.menu_logout);
-            var loginMenuItem = menu.FindItem(Resource.Id.menu_login);
+            var logoutMenuItem = menu.FindItem(Resource.Id.GeneralMenuLogout);
+            var loginMenuItem = menu.FindItem(Resource.Id.GeneralMenuLogin);
 
             if (ViewModel.Page != null)
             {
@@ -281,33 +281,33 @@ namespace Client.UI.Android.Views
         {
             switch (item.ItemId)
             {
-                case Resource.Id.menu_copy_url:
+                case Resource.Id.GeneralMenuCopyLink:
                     if (_addressEditText != null)
                     {
                         var clipboard = (ClipboardManager) GetSystemService(Context.ClipboardService);
                         var clip = ClipData.NewPlainText("url", _addressEditText.Text);
                         clipboard.PrimaryClip = clip;
-                        Toast.MakeText(this, GetString(Resource.String.LinkCopiedText), ToastLength.Short).Show();
+                        Toast.MakeText(this, GetString(Resource.String.LinkCopied), ToastLength.Short).Show();
                     }
                     break;
-                case Resource.Id.menu_bookmarks:
+                case Resource.Id.GeneralMenuCollection:
                     ViewModel.Page.NavigateToCollectionCommand.Execute();
                     break;
-                case Resource.Id.menu_market:
+                case Resource.Id.GeneralMenuMarket:
                     ViewModel.Page.NavigateToMarketCommand.Execute();
                     break;
-                case Resource.Id.menu_open_file:
+                case Resource.Id.GeneralMenuOpenFile:
                     var openFileView = new OpenFileView();
                     openFileView.FileSelected += OnViewFileSelected;
                     openFileView.Show(this.FragmentManager.BeginTransaction(), "open_file_view");
                     break;
-                case Resource.Id.menu_logout:
+                case Resource.Id.GeneralMenuLogout:
                     ViewModel.Page.LogoutRequestCommand.Execute();
                     break;
-                case Resource.Id.menu_login:
+                case Resource.Id.GeneralMenuLogin:
                     ViewModel.Page.NavigateToLoginCommand.Execute();
                     break;
-                case Resource.Id.menu_feed:
+                case Resource.Id.GeneralMenuFeed:
                     ViewModel.Page.NavigateToFeedCommand.Execute();
                     break;
             }
@@ -348,11 +348,16 @@ namespace Client.UI.Android.Views
 
         public override void OnBackPressed()
         {
-            var fragment = FragmentManager.FindFragmentById(Resource.Id.PageViewContainer) as PageView;
+            var fragment = FragmentManager.FindFragmentById(Resource.Id.MainViewContentFrameLayout) as PageView;
             if (fragment != null)
             {
                 if (!fragment.ShouldGoBack())
                     return;
+            }
+            if (ViewModel.Page == null)
+            {
+                base.OnBackPressed();
+                return;
             }
             ViewModel.Page.Back();
         }

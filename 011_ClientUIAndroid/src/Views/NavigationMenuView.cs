@@ -18,8 +18,8 @@ namespace Client.UI.Android.Views
 
             RetainInstance = true;
 
-            var view = this.BindingInflate(Resource.Layout.NavigationMenu, null);
-            _navigationItemsListView = view.FindViewById<MvxListView>(Resource.Id.NavigationItemsListView);
+            var view = this.BindingInflate(Resource.Layout.NavigationMenuView, null);
+            _navigationItemsListView = view.FindViewById<MvxListView>(Resource.Id.NavigationMenuListView);
             
             var set = this.CreateBindingSet<NavigationMenuView, NavigationViewModel>();
             set.Bind(this).For(x => x.SelectedIndex).To(x => x.SelectedTab.Index);

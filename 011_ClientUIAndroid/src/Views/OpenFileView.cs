@@ -52,7 +52,7 @@ namespace Client.UI.Android.Views
         {
             View view = Activity.LayoutInflater.Inflate(Resource.Layout.OpenFileView, null);
 
-            _listView = view.FindViewById<ListView>(Resource.Id.OpenFileViewList);
+            _listView = view.FindViewById<ListView>(Resource.Id.OpenFileViewListView);
             _listView.ItemClick += (sender, e) =>
                 {
                     var file = (Java.IO.File) _fileAdapter.GetItem(e.Position);
@@ -68,7 +68,7 @@ namespace Client.UI.Android.Views
                     }
                 };
 
-            _buttonUp = view.FindViewById<Button>(Resource.Id.OpenFileViewButtonUp);
+            _buttonUp = view.FindViewById<Button>(Resource.Id.OpenFileViewButton);
             _buttonUp.Click += (sender, e) =>
                 {
                     var file = new Java.IO.File(_currentPath);
@@ -80,14 +80,14 @@ namespace Client.UI.Android.Views
                     }
                 };
 
-            View titleView = Activity.LayoutInflater.Inflate(Resource.Layout.OpenFileViewTitle, null);
-            _title = titleView.FindViewById<TextView>(Resource.Id.FileViewTitle);
+            View titleView = Activity.LayoutInflater.Inflate(Resource.Layout.TitleOpenFileView, null);
+            _title = titleView.FindViewById<TextView>(Resource.Id.TitleOpenFileViewTextView);
 
             RebuildFiles();
             var builder = new AlertDialog.Builder(Activity)
                 .SetCustomTitle(titleView)
                 .SetView(view)
-                .SetPositiveButton(Resource.String.ok, PositiveButtonClick)
+                .SetPositiveButton(Resource.String.okay, PositiveButtonClick)
                 .SetNegativeButton(Resource.String.cancel, NegativeButtonClick);
 
             _dialog = builder.Create();
@@ -190,9 +190,9 @@ namespace Client.UI.Android.Views
             public override View GetView(int position, View convertView, ViewGroup parent)
             {
                 var inflater = ((LayoutInflater)_context.GetSystemService("layout_inflater"));
-                View view = inflater.Inflate(Resource.Layout.FileListItem, null);
-                var textView = view.FindViewById<TextView>(Resource.Id.FileItemText);
-                var imageView = view.FindViewById<ImageView>(Resource.Id.FileItemImage);
+                View view = inflater.Inflate(Resource.Layout.ItemListOpenFileView, null);
+                var textView = view.FindViewById<TextView>(Resource.Id.ItemListOpenFileViewTextView);
+                var imageView = view.FindViewById<ImageView>(Resource.Id.ItemListOpenFileViewImageView);
                 
                 var item = (Java.IO.File)GetItem(position);
                 textView.Text = item.Name;

@@ -26,10 +26,10 @@ namespace Client.UI.Android.Views
 
         public override Dialog OnCreateDialog(Bundle savedInstanceState)
         {
-            var root = Activity.LayoutInflater.Inflate(Resource.Layout.view_outline, null);
-            _outlineListView = root.FindViewById<ListView>(Resource.Id.OutlineListView);
-            _progressBar = root.FindViewById<ProgressBar>(Resource.Id.ProgressBar);
-            _textView = root.FindViewById<TextView>(Resource.Id.TextView);
+            var root = Activity.LayoutInflater.Inflate(Resource.Layout.OutlineView, null);
+            _outlineListView = root.FindViewById<ListView>(Resource.Id.OutlineViewListView);
+            _progressBar = root.FindViewById<ProgressBar>(Resource.Id.OutlineViewProgressBar);
+            _textView = root.FindViewById<TextView>(Resource.Id.OutlineViewTextView);
             _outlineListView.Visibility = ViewStates.Invisible;
             _textView.Visibility = ViewStates.Invisible;
             _progressBar.Visibility = ViewStates.Visible;

@@ -201,10 +201,10 @@ namespace Client.UI.Android.Views
         {
             var view = OnCreateView(inflater, container, savedInstanceState, Resource.Layout.PdfView); 
                    
-            _pdfViewContainer = view.FindViewById<RelativeLayout>(Resource.Id.PdfViewContainer);
-            _seekBarLayout = view.FindViewById<RelativeLayout>(Resource.Id.seekBarLayout);
-            SeekBar = view.FindViewById<SeekBar>(Resource.Id.pdfSeekBar);
-            _seekBarTextView = view.FindViewById<TextView>(Resource.Id.seekBarText);
+            _pdfViewContainer = view.FindViewById<RelativeLayout>(Resource.Id.pdfViewContainer);
+            _seekBarLayout = view.FindViewById<RelativeLayout>(Resource.Id.pdfViewSeekBarRelativeLayout);
+            SeekBar = view.FindViewById<SeekBar>(Resource.Id.pdfViewSeekBar);
+            _seekBarTextView = view.FindViewById<TextView>(Resource.Id.pdfViewSeekBarTextView);
 
             _feedView = new FeedView();
 
@@ -230,7 +230,7 @@ namespace Client.UI.Android.Views
 
         private void LoadAnimations()
         {
-            _showSeekBarAnimation = AnimationUtils.LoadAnimation(Activity, Resource.Animation.appearance_down);
+            _showSeekBarAnimation = AnimationUtils.LoadAnimation(Activity, Resource.Animation.translate_from_below);
             _showSeekBarAnimation.AnimationStart += (ss, ee) =>
             {
                 SeekBar.Visibility = ViewStates.Visible;
@@ -240,7 +240,7 @@ namespace Client.UI.Android.Views
                 _seekBarTextView.Visibility = ViewStates.Visible;
             };
 
-            _hideSeekBarAnimation = AnimationUtils.LoadAnimation(Activity, Resource.Animation.disappearance_down);
+            _hideSeekBarAnimation = AnimationUtils.LoadAnimation(Activity, Resource.Animation.translate_to_below);
             _hideSeekBarAnimation.AnimationStart += (ss, ee) =>
             {
                 _seekBarTextView.Visibility = ViewStates.Invisible;
@@ -404,20 +404,20 @@ namespace Client.UI.Android.Views
         {
             inflater.Inflate(Resource.Menu.PdfViewMenu, menu);
 
-            var divide = menu.FindItem(Resource.Id.pdf_view_menu_divide);
+            var divide = menu.FindItem(Resource.Id.pdfViewPagesMode);
             if (_isTwoPages)
                 divide.SetChecked(true);
             else
                 divide.SetChecked(false);
             
-            _drawNote = menu.FindItem(Resource.Id.pdf_view_menu_draw_highlight);
-            _acceptNote = menu.FindItem(Resource.Id.pdf_view_menu_accept_highlight);
-            _cancelNote = menu.FindItem(Resource.Id.pdf_view_menu_cancel_higlight);
+            _drawNote = menu.FindItem(Resource.Id.pdfViewDrawNote);
+            _acceptNote = menu.FindItem(Resource.Id.pdfViewOkNote);
+            _cancelNote = menu.FindItem(Resource.Id.pdfViewCancelNote);
 
-            var searchItem = menu.FindItem(Resource.Id.pdf_view_menu_search);
+            var searchItem = menu.FindItem(Resource.Id.pdfViewSearchView);
             _searchView = (SearchView)searchItem.ActionView;
-            var searchForward = menu.FindItem(Resource.Id.pdf_view_menu_search_forward);
-            var searchBack = menu.FindItem(Resource.Id.pdf_view_menu_search_back);
+            var searchForward = menu.FindItem(Resource.Id.pdfViewSearchForward);
+            var searchBack = menu.FindItem(Resource.Id.pdfViewSearchBack);
             
             _searchView.Close += ((sender, args) =>
             {
@@ -455,7 +455,7 @@ namespace Client.UI.Android.Views
                 }               
             };
 
-            var feed = menu.FindItem(Resource.Id.pdf_view_menu_feed);
+            var feed = menu.FindItem(Resource.Id.pdfViewFeed);
 
             if (!ViewModel.IsFeedAllowed)
             {
@@ -478,7 +478,7 @@ namespace Client.UI.Android.Views
             {
                 switch (item.ItemId)
                 {
-                    case Resource.Id.pdf_view_menu_search_forward:
+                    case Resource.Id.pdfViewSearchForward:
                         if (_searchView != null)
                         {
                             Search(_searchView.Query, 1);
@@ -486,7 +486,7 @@ namespace Client.UI.Android.Views
                         }
                         return true;
 
-                    case Resource.Id.pdf_view_menu_search_back:
+                    case Resource.Id.pdfViewSearchBack:
                         if (_searchView != null)
                         {
                             Search(_searchView.Query, -1);
@@ -494,14 +494,14 @@ namespace Client.UI.Android.Views
                         }
                         return true;
 
-                    case Resource.Id.pdf_view_menu_draw_highlight:
+                    case Resource.Id.pdfViewDrawNote:
                         ReaderView.ViewMode = ReaderMode.Drawing;                        
                         _drawNote.SetVisible(false);
                         _acceptNote.SetVisible(true);
                         _cancelNote.SetVisible(true);
                         return true;
 
-                    case Resource.Id.pdf_view_menu_accept_highlight:
+                    case Resource.Id.pdfViewOkNote:
                         ReaderView.ViewMode = ReaderMode.Viewing;
                         _acceptNote.SetVisible(false);
                         _cancelNote.SetVisible(false);
@@ -528,18 +528,18 @@ namespace Client.UI.Android.Views
                         }
                         return true;
 
-                    case Resource.Id.pdf_view_menu_cancel_higlight:
+                    case Resource.Id.pdfViewCancelNote:
                         ReaderView.CancelDrawingRectangle();
                         _acceptNote.SetVisible(false);
                         _cancelNote.SetVisible(false);
                         _drawNote.SetVisible(true);
                         return true;
 
-                    case Resource.Id.pdf_view_menu_feed:
+                    case Resource.Id.pdfViewFeed:
                         ViewModel.Feed.IsVisible = !ViewModel.Feed.IsVisible;
                         break;                   
 
-                    case Resource.Id.pdf_view_menu_divide:
+                    case Resource.Id.pdfViewPagesMode:
                         if (_isTwoPages)
                         {
                             ReaderView.SetOffset(0);
@@ -561,7 +561,7 @@ namespace Client.UI.Android.Views
                         UpdateSeekBar();
                         return true;
 
-                    case Resource.Id.pdf_view_menu_margins:
+                    case Resource.Id.pdfViewPagesOffset:
                         if (_isTwoPages)
                             if (_offset == 0)
                                 _offset = -1;
@@ -575,7 +575,7 @@ namespace Client.UI.Android.Views
 
                         return true;
 
-                    case Resource.Id.pdf_view_menu_outline:
+                    case Resource.Id.pdfViewBookContents:
                         var outlineFrag = new OutlineDialogFragment(_core);
                         outlineFrag.SetTargetFragment(this, 1);
                         outlineFrag.Show(FragmentManager.BeginTransaction(), "outline");

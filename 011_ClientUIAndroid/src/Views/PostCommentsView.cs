@@ -27,7 +27,7 @@ namespace Client.UI.Android.Views
 
             var view = this.BindingInflate(Resource.Layout.PostCommentsView, null);
 
-            var listView = view.FindViewById<MvxListView>(Resource.Id.PostCommentsList);
+            var listView = view.FindViewById<MvxListView>(Resource.Id.PostCommentsListView);
 
             listView.Adapter = new PostCommentsAdapter(Activity, BindingContext);
 

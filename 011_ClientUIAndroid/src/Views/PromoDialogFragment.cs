@@ -36,8 +36,8 @@ namespace Client.UI.Android.Views
             var builder = new AlertDialog.Builder(Activity)
                   .SetTitle(title)
                   .SetMessage(description)
-                  .SetPositiveButton(Resource.String.Okay, PositiveButtonClick)
-                  .SetNegativeButton(Resource.String.No, NegativeButtonClick)
+                  .SetPositiveButton(Resource.String.Participate, PositiveButtonClick)
+                  .SetNegativeButton(Resource.String.Decline, NegativeButtonClick)
                   .SetNeutralButton(Resource.String.Cancel, NeutralButtonClick);
             return builder.Create();
         }

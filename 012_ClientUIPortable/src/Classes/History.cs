@@ -121,7 +121,11 @@ namespace Client.UI.Portable.Classes
             CurrentPage = page;
             page.IsActive = _isFocused;
             if (start)
+            {
                 page.Start();
+                // told once more: the page has its view model now
+                CurrentPage = CurrentPage;
+            }
             page.Show();
         }
 

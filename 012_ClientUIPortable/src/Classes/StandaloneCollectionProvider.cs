@@ -29,14 +29,16 @@ namespace Client.UI.Portable.Classes
         private readonly ICollectionGroupFromCacheConverter _collectionGroupFromCacheConverter;
 
         public StandaloneCollectionProvider(IV10RestApi restApi,
+            ISubscriptionProvider subscriptionProvider,
+            IContentItemProvider contentItemProvider,
             ILeaseProvider leaseProvider,
             IV10RestApiSoftwareKeyProvider softwareKeyProvider,
             ICacheContextFactory cacheContextFactory,
             ICollectionGroupFromCacheConverter collectionGroupFromCacheConverter)
         {
             _restApi = restApi;
-            _subscriptionProvider = new V10RestApiSubscriptionProvider(restApi);
-            _contentItemProvider = new V10RestApiContentItemProvider(restApi);
+            _subscriptionProvider = subscriptionProvider;
+            _contentItemProvider = contentItemProvider;
             _leaseProvider = leaseProvider;
             _softwareKeyProvider = softwareKeyProvider;
             _cacheContextFactory = cacheContextFactory;

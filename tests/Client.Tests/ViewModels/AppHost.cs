@@ -71,7 +71,7 @@ namespace Client.Tests.ViewModels
             Directory.Delete(Folder, true);
         }
 
-        private class TestApp : App
+        private class TestApp : Client.UI.Portable.App
         {
             private readonly AppHost _host;
 

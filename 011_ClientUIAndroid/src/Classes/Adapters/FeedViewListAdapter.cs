@@ -28,9 +28,9 @@ namespace Client.UI.Android.Classes.Adapters
 
             if (view != null)
             {
-                var bodyTextView = view.FindViewById<TextView>(Resource.Id.bodyTextView);
+                var bodyTextView = view.FindViewById<TextView>(Resource.Id.ItemListFeedViewDataTextView);
                 bodyTextView.MovementMethod = LinkMovementMethod.Instance;
-                var listView = view.FindViewById<MvxListView>(Resource.Id.postCommentsList);
+                var listView = view.FindViewById<MvxListView>(Resource.Id.ItemListFeedViewCommentsListView);
                 listView.Adapter = new PostCommentsAdapter(Context, BindingContext);
             }                            
 

@@ -31,7 +31,7 @@ namespace Client.UI.Android.Classes.Adapters
             if (convertView == null)
             {
                 LayoutInflater inflater = (LayoutInflater)_context.GetSystemService(Context.LayoutInflaterService);
-                convertView = inflater.Inflate(Resource.Layout.view_outline_item, null);
+                convertView = inflater.Inflate(Resource.Layout.ItemListOutlineView, null);
             }
 
             OutlineItem outline = (OutlineItem) GetItem(position);
@@ -44,10 +44,10 @@ namespace Client.UI.Android.Classes.Adapters
                 str += "   ";
             }
 
-            TextView title = convertView.FindViewById<TextView>(Resource.Id.outlineItemTitle);
+            TextView title = convertView.FindViewById<TextView>(Resource.Id.ItemListOutlineViewTitleTextView);
             title.Text = str + outline.Title;
 
-            TextView page = convertView.FindViewById<TextView>(Resource.Id.outlineItemPage);
+            TextView page = convertView.FindViewById<TextView>(Resource.Id.ItemListOutlineViewPageIndexTextView);
             page.Text = "" + (outline.Page+1);
 
             return convertView;

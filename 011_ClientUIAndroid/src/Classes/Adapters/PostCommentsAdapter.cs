@@ -27,7 +27,7 @@ namespace Client.UI.Android.Classes.Adapters
 
             if (view != null)
             {
-                var bodyTextView = view.FindViewById<TextView>(Resource.Id.postCommentBodyTextView);
+                var bodyTextView = view.FindViewById<TextView>(Resource.Id.ItemListPostCommentDataTextView);
                 bodyTextView.MovementMethod = LinkMovementMethod.Instance;
             }
 

@@ -32,7 +32,7 @@ namespace Client.UI.Android.Classes.Adapters
             var rawItem = GetRawItem(position);
 
             if (position == 0)
-                templateId = Resource.Layout.view_feed_post_comment_first;
+                templateId = Resource.Layout.PostCommentsListHeaderView;
 
             return GetBindableView(convertView, rawItem, templateId);
         }
@@ -45,7 +45,7 @@ namespace Client.UI.Android.Classes.Adapters
 
             if (view != null)
             {
-                var bodyTextView = view.FindViewById<TextView >(Resource.Id.postCommentBodyTextView);
+                var bodyTextView = view.FindViewById<TextView >(Resource.Id.ItemListPostCommentDataTextView);
                 bodyTextView.MovementMethod = LinkMovementMethod.Instance;
             }
 

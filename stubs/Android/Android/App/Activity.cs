@@ -200,6 +200,8 @@ namespace Android.App
 
         internal void PerformStart(bool restart)
         {
+            // As on Android, transactions committed before the start run now.
+            FragmentManager.ExecutePendingTransactions();
             if (restart)
             {
                 OnRestart();

@@ -17,7 +17,13 @@ namespace Cirrious.MvvmCross.Droid.FullFragging.Fragments
             BindingContext = new MvxAndroidBindingContext(null, this);
         }
 
-        public IMvxBindingContext BindingContext { get; set; }
+        public IMvxAndroidBindingContext BindingContext { get; set; }
+
+        IMvxBindingContext IMvxBindingContextOwner.BindingContext
+        {
+            get { return BindingContext; }
+            set { BindingContext = (IMvxAndroidBindingContext) value; }
+        }
 
         public object DataContext
         {
