@@ -110,7 +110,7 @@ namespace Client.BundleServices.Classes
         public async Task<Stream> ReadFile(string path)
         {
             var filePath = GetDataPath(path);
-            var stream = await ReadFileInternal(filePath, false);
+            var stream = await ReadFileInternal(filePath, true);
 
             return stream;
         }

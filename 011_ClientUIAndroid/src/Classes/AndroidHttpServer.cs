@@ -74,7 +74,8 @@ namespace Client.UI.Android.Classes
                             to = origSize - 1;
                         }
 
-                        if (from < 0 || to >= origSize || from > to)
+                        to = Math.Min(to, origSize - 1);
+                        if (from < 0 || from > to)
                         {
                             fileStream.Close();
                             Trace.WriteLine("Return RangeNotSatisfiable");
@@ -101,6 +102,7 @@ namespace Client.UI.Android.Classes
                             stream = fileStream;
                         }
 
+                        stream.SetLength(to + 1);
                         response = new Response(Response.Status.PartialContent, mimeType, stream);
                         response.AddHeader("content-range", string.Format("bytes {0}-{1}/{2}", from, to, origSize));
                         size = (int)(to - from) + 1;

@@ -64,9 +64,8 @@ namespace Client.UI.Android.Classes
         }
         private string FeedUrl(string url)
         {
-            var uriBuilder = new UriBuilder(ReplacementHostInUrl(url));
-            uriBuilder.Query = null;
-            return uriBuilder.ToString();
+            var uri = new Uri(ReplacementHostInUrl(url));
+            return uri.GetLeftPart(UriPartial.Path) + uri.Fragment;
         }
 
 
@@ -84,7 +83,7 @@ namespace Client.UI.Android.Classes
                     
                   
                     var stream = reader.ReadContent(url).Result;
-                    if (!stream.CanSeek)
+                    if (stream.CanSeek)
                     {
                         var size = reader.ReadContentSize(url).Result;
                         if (size <= 0)

@@ -24,6 +24,7 @@ namespace Client.UI.Android.Views
         private RelativeLayout _contentView;
         private FeedView _feedView;
         private XWalkView _xWalkView;
+        private AndroidHttpServer _server;
         #endregion
 
         #region public methods
@@ -77,7 +78,7 @@ namespace Client.UI.Android.Views
             }
             try
             {
-                Server = new AndroidHttpServer();
+                Server = _server = new AndroidHttpServer();
                 Server.Start();
             }
             catch (Exception ex)
@@ -88,6 +89,10 @@ namespace Client.UI.Android.Views
 
         private void StopServer()
         {
+            if (Server != _server)
+            {
+                return;
+            }
             if (Server != null)
             {
                 Server.Stop();
