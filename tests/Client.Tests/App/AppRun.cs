@@ -8,8 +8,8 @@ namespace Client.Tests.App
 {
     /// <summary>
     /// The app on the Device, started as a phone starts it, in a home folder of its own whose settings
-    /// point at the server stand-in. Unless it is the very first start, the update suggestion has been
-    /// answered and the promo offer declined before. Start again for the app's next start.
+    /// point at the server stand-in. Unless told otherwise, the update suggestion has been answered and
+    /// the promo offer declined at an earlier start. Start again for the app's next start.
     /// </summary>
     internal sealed class AppRun : IDisposable
     {
@@ -17,14 +17,17 @@ namespace Client.Tests.App
         private readonly string _home = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
         private bool _running;
 
-        public AppRun(ServerFixture server, bool firstStart = false)
+        public AppRun(ServerFixture server, bool updateAnswered = true, bool promoDeclined = true)
         {
             Environment.SetEnvironmentVariable("HOME", _home);
             Folder = Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.Create);
             server.WriteSettings(Folder);
-            if (!firstStart)
+            if (updateAnswered)
             {
                 File.WriteAllText(Path.Combine(Folder, "state.json"), "{\"IsUpdateSuggestionShown\":true}");
+            }
+            if (promoDeclined)
+            {
                 Directory.CreateDirectory(Path.Combine(Folder, "shared_prefs"));
                 File.WriteAllText(Path.Combine(Folder, "shared_prefs", "promo.xml"), "<map><boolean name=\"SPRING\" value=\"true\" /></map>");
             }
@@ -68,6 +71,15 @@ namespace Client.Tests.App
             Send("type LoginViewUserNameEditText " + userName);
             Send("type LoginViewPasswordEditText " + password);
             return Send("tap \"Sign in\"");
+        }
+
+        /// <summary>Starts, signs in as anna and waits for her collection</summary>
+        public string StartSignedIn()
+        {
+            Start();
+            WaitFor("LoginViewUserNameEditText");
+            Login("anna", "anna-reads");
+            return WaitFor("Field Notes (sample)");
         }
 
         public void Dispose()

@@ -1,6 +1,6 @@
 // Stand-in for MvvmCross's property target bindings (Cirrious.MvvmCross.Binding.Bindings.Target): sets a
 // property of the view; when the view has an event that tells of the user's changes to it (TextChanged
-// for Text, ...), the binding is two-way by default and reports them.
+// for Text, ...), the binding is two-way by default, reports them, and leaves an equal value as it is.
 using System;
 using System.Reflection;
 
@@ -42,7 +42,7 @@ namespace Cirrious.MvvmCross.Binding.Bindings.Target
         public void SetValue(object value)
         {
             value = MvxBindingValues.Coerce(value, _property.PropertyType);
-            if (_property.CanRead && Equals(_property.GetValue(_target), value))
+            if (_changedEvent != null && Equals(_property.GetValue(_target), value))
                 return;
             _settingValue = true;
             try
