@@ -55,8 +55,6 @@ namespace Client.Device
 
         public static void Start(Assembly app, string openPath = null)
         {
-            // The app's personal folder ($HOME/Documents here) exists on a phone before the app starts.
-            Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal, System.Environment.SpecialFolderOption.DoNotVerify));
             using (var ready = new ManualResetEventSlim())
             {
                 _uiThread = new Thread(() =>

@@ -31,6 +31,9 @@ namespace Client.Tests.App
                 Assert.Contains("EditText ActionBarEditText \"pelteno://market\"", screen);
                 Assert.Contains("TextView \"" + AppStrings.BlankTitle + "\"", screen);
 
+                app.Send("menu GeneralMenuFeed");
+                Assert.Contains("EditText ActionBarEditText \"pelteno://feed\"", app.WaitFor("FeedViewListView"));
+
                 app.Send("menu GeneralMenuCollection");
                 Assert.Contains("EditText ActionBarEditText \"pelteno://collection\"", app.WaitFor("Field Notes (sample)"));
 
