@@ -1,7 +1,6 @@
 // Stand-in for MvvmCross's property target bindings (Cirrious.MvvmCross.Binding.Bindings.Target): sets a
 // property of the view; when the view has an event that tells of the user's changes to it (TextChanged
-// for Text, ...), the binding is two-way by default and reports them, and such a view is not given again the
-// value that it holds.
+// for Text, ...), the binding is two-way by default, reports them, and leaves an equal value as it is.
 using System;
 using System.Reflection;
 
