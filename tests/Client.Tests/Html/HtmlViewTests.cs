@@ -66,10 +66,8 @@ namespace Client.Tests.Html
                     ["Id"] = "p-html", ["Author"] = "u1", ["Data"] = "About the second page", ["Date"] = 1717200000, ["LastUpdate"] = 1717200000,
                     ["ContentBindingId"] = "cb-html", ["Comments"] = new JArray(), ["Shares"] = new JArray(),
                 });
-                app.Start();
-                app.Login("anna", "anna-reads");
-                app.WaitFor("City library");
-                app.Start(book.BundlePath);
+                app.StartSignedIn();
+                app.Send("open " + book.BundlePath);
                 app.WaitFor("XWalkView \"First page (");
                 var screen = app.Send("menu htmlViewFeed");
                 Assert.Contains("FeedViewListView", screen);
