@@ -28,8 +28,7 @@ namespace Client.UI.Android.Customization
 
         public override void VisitInternal(LinkInfoInternal link)
         {
-            if (link.PageNumber > 0)
-                _pdfView.GoToPage(link.PageNumber);
+            _pdfView.GoToPage(link.PageNumber + 1);
         }
 
         public override void VisitRemote(LinkInfoRemote link)

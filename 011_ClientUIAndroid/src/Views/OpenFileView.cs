@@ -134,7 +134,7 @@ namespace Client.UI.Android.Views
         {
             if (_listView != null && _dialog != null)
             {
-                _dialog.GetButton((int) DialogButtonType.Positive).Enabled = _listView.CheckedItemCount > 0;
+                _dialog.GetButton((int) DialogButtonType.Positive).Enabled = _selectedIndex > -1;
             }
         }
 

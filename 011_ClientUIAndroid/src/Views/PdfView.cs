@@ -187,7 +187,7 @@ namespace Client.UI.Android.Views
                     if (selection == null)
                         ReaderView.UnSelectRectangle();
                     else
-                        ReaderView.SelectRectangle(selection.PageNumberAsInt, selection.Id);
+                        ReaderView.SelectRectangle(selection.PageNumberAsInt - 1, selection.Id);
                 });
 
            }
@@ -303,8 +303,8 @@ namespace Client.UI.Android.Views
                 if (_seekBarTextView != null)
                     _seekBarTextView.Text = string.Format("{0} / {1}", label, pagesCount);
 
-                SeekBar.Progress = currentPageIndex;
                 SeekBar.Max = maxValue;
+                SeekBar.Progress = currentPageIndex;
             }
         }
 
@@ -677,7 +677,7 @@ namespace Client.UI.Android.Views
 
         public override void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {
-            if (requestCode == 1 && resultCode >= Result.Ok && data != null)
+            if (requestCode == 1 && resultCode == Result.Ok && data != null && data.Extras != null)
             {
                 var link = data.Extras.GetString("LINK");
                 if (link != null)
