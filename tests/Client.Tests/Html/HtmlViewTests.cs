@@ -52,7 +52,7 @@ namespace Client.Tests.Html
         }
 
         [Fact]
-        public void ALinkToAnotherPageStaysInTheWebViewAndRefreshesTheFeedAndTheFeedDrawerOpensAndClosesFromTheMenu()
+        public void LinksToAPageStayInTheWebViewAndRefreshTheFeedAndToAPdfOpenTheReaderAndTheFeedDrawerOpensAndClosesFromTheMenu()
         {
             using (var book = Book(""))
             using (var app = new AppRun(_server))
@@ -79,12 +79,19 @@ namespace Client.Tests.Html
                 Assert.Contains("ActionBarEditText \"azbundle://" + book.BundlePath + "/second.html\"", screen);
                 app.Send("menu htmlViewFeed");
                 app.WaitFor("About the second page");
+
+                app.Send("link " + WebPage + " 0");
+                screen = app.WaitFor("PeltenoPDFPageView \"page 1");
+                Assert.Contains("ActionBarEditText \"azbundle://" + book.BundlePath + "/doc.pdf\"", screen);
+                app.Send("back");
+                app.WaitFor("XWalkView \"");
             }
         }
 
         [Fact]
         public void TheSignInRedirectFinishesTheOAuthSignInAndOpensTheCollection()
         {
+            // The sign-in page's form, sent as the user would; the web view follows where it redirects.
             string redirect;
             using (var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }))
             {
