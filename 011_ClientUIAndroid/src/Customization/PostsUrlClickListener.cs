@@ -28,7 +28,7 @@ namespace Client.UI.Android.Customization
         {
             if (url.StartsWith("www."))
                 url = "http://" + url;
-            _navigator.Navigate(url, Target.Share);
+            _navigator.Navigate(url, Target.Self);
         }
     }
 }

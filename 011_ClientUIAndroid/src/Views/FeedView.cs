@@ -122,7 +122,15 @@ namespace Client.UI.Android.Views
         {
             _editPostSharingImageButton.Click += OnNewPostShartingEditStarted;
             ViewModel.Posts.CollectionChanged += OnPostsCollectionChanged;
+            foreach (var item in ViewModel.Posts)
+            {
+                item.NewCommentEditStarted += OnPostNewCommentEditStarted;
+            }
             MainView.Drawer.DrawerClosed += OnDrawerClosed;
+            if (!ViewModel.IsLoaded && !ViewModel.IsLoading && ViewModel.Uri != null)
+            {
+                ViewModel.Load();
+            }
             base.OnStart();
         }
 

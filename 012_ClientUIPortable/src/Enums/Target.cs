@@ -4,7 +4,6 @@ namespace Client.UI.Portable.Enums
     {
         Self = 1,
         NewTab = 2,
-        Page = 3,
-        Share = 4
+        Page = 3
     }
 }

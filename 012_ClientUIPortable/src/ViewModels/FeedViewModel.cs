@@ -359,7 +359,7 @@ namespace Client.UI.Portable.ViewModels
                 
                 IEnumerable<Post> postsModels = null;
                 
-                postsModels = await _restApiSocialProvider.GetPostsFiltered(Uri, null, dateTimeLastUpdate);
+                postsModels = await _restApiSocialProvider.GetPostsFiltered(IsGlobal ? null : Uri, null, dateTimeLastUpdate);
                 
                 foreach (var item in postsModels)
                 {

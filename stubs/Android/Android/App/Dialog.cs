@@ -1,5 +1,5 @@
 // Stand-in for Android's Dialog and AlertDialog (Android.App): a window over the activity whose
-// views the Device shows. An AlertDialog lays out its title (android:id/title), message
+// views the Device shows; they leave it when it is dismissed. An AlertDialog lays out its title (android:id/title), message
 // (android:id/message), custom view and buttons (android:id/button1 positive, button2 negative,
 // button3 neutral); a button runs its handler and dismisses the dialog.
 using System;
@@ -63,6 +63,7 @@ namespace Android.App
                 OnCreate(null);
             }
             IsShowing = true;
+            Window.DecorView.AttachedTo = Window;
             ActivityThread.Show(this);
         }
 
@@ -78,6 +79,7 @@ namespace Android.App
                 return;
             }
             IsShowing = false;
+            Window.DecorView.AttachedTo = null;
             ActivityThread.Hide(this);
             DismissEvent?.Invoke(this, EventArgs.Empty);
         }

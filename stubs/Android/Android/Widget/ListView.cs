@@ -154,9 +154,14 @@ namespace Android.Widget
         }
 
         // One child per row; the row that was at a position is handed back to the adapter as convertView.
+        // As on Android, a list that is in no window (e.g. of a dismissed dialog) is not laid out.
         private void LayoutRows()
         {
             _layoutPending = false;
+            if (Window == null)
+            {
+                return;
+            }
             var old = new List<View>();
             for (var i = 0; i < ChildCount; i++)
             {
