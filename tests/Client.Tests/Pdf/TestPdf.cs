@@ -49,12 +49,12 @@ namespace Client.Tests.Pdf
             return path;
         }
 
-        /// <summary>A zip bundle whose main file is the PDF, stored: the reader seeks in it</summary>
+        /// <summary>A zip bundle whose main file is the PDF</summary>
         public static string WriteBundle(string path)
         {
             using (var zip = new ZipOutputStream(File.Create(path)))
             {
-                zip.PutNextEntry(new ZipEntry("data/book.pdf") { CompressionMethod = CompressionMethod.Stored });
+                zip.PutNextEntry(new ZipEntry("data/book.pdf"));
                 zip.Write(Make("file:///nowhere.pdf"));
                 zip.PutNextEntry(new ZipEntry("meta/.bundleprops"));
                 zip.Write(Encoding.UTF8.GetBytes(Bundles.TestBundle.Attribute("main_file", "string", "\"/book.pdf\"")));
