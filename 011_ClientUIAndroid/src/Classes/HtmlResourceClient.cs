@@ -59,6 +59,8 @@ namespace Client.UI.Android.Classes
 
         private async void UpdateFeed(string url)
         {
+            if (!_htmlView.ViewModel.IsFeedAllowed)
+                return;
             _htmlView.ViewModel.Feed.IsLoaded = false;
             await _htmlView.ViewModel.LoadFeed(FeedUrl(url));
         }

@@ -48,6 +48,10 @@ namespace Client.Tests.Html
                 Assert.Equal("206 bytes 6-11/" + length + " <head>", Fetch(file, "bytes=6-11"));
                 Assert.Equal("206 bytes 60-" + (length - 1) + "/" + length + " " + SecondPage.Substring(60), Fetch(file, "bytes=60-1000"));
                 Assert.Equal("416  ", Fetch(file, "bytes=" + length + "-"));
+
+                // signed out, a link stays in the web view with no feed to refresh and no error
+                app.Send("link " + WebPage + " 0");
+                Assert.DoesNotContain("dialog:", app.WaitFor("XWalkView \"Second page"));
             }
         }
 
