@@ -14,6 +14,7 @@
 //   menu <item>                 pick an item (id name or title) of the shown popup or options menu
 //   home                        the action bar's home (up) button
 //   back                        the Back key
+//   leave, return               the phone's Home key (the app goes to the background), then the app's icon
 //   open <path>                 another app opens the file with the app
 //   touch <page> <x> <y>        tap a point of a shown PDF page (pages from 1, points from its top-left)
 //   drag <page> <x1> <y1> <x2> <y2>  drag on a shown PDF page (in drawing mode it draws a rectangle)
@@ -141,6 +142,12 @@ namespace Client.Device
                     return;
                 case "back":
                     ActivityThread.Back();
+                    return;
+                case "leave":
+                    ActivityThread.Leave();
+                    return;
+                case "return":
+                    ActivityThread.Return();
                     return;
                 case "home":
                     if (!ActivityThread.Home())

@@ -2,7 +2,7 @@
 // creates the Application, starts activities (by class, or by the [IntentFilter] that an intent
 // matches) and drives their lifecycle on the UI thread, keeps the task's activity stack, the shown
 // dialogs and toasts, and the intents that no activity of the app takes (e.g. a web page for the
-// browser). The Device host uses it to start the app, read the screen and pass on Back, the home
+// browser). The Device host uses it to start the app, read the screen and pass on Back, the Home key, the home
 // button and menu choices. Exceptions on the UI thread are kept in Errors (a device would end the app).
 using System;
 using System.Collections.Generic;
@@ -192,6 +192,20 @@ namespace Android.App
                 return;
             }
             top?.OnBackPressed();
+        }
+
+        // The phone's Home key: the app goes to the background, its top activity paused and stopped.
+        public static void Leave()
+        {
+            TopActivity.PerformPause();
+            TopActivity.PerformStop();
+        }
+
+        // The app's icon in the launcher after Leave: its top activity is restarted and resumed.
+        public static void Return()
+        {
+            TopActivity.PerformStart(true);
+            TopActivity.PerformResume();
         }
 
         // The home (up) button of the action bar.
