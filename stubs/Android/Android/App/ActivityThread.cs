@@ -2,8 +2,9 @@
 // creates the Application, starts activities (by class, or by the [IntentFilter] that an intent
 // matches) and drives their lifecycle on the UI thread, keeps the task's activity stack, the shown
 // dialogs and toasts, and the intents that no activity of the app takes (e.g. a web page for the
-// browser). The Device host uses it to start the app, read the screen and pass on Back, the Home key, the home
-// button and menu choices. Exceptions on the UI thread are kept in Errors (a device would end the app).
+// browser). The Device host uses it to start the app, read the screen and pass on Back, the Home
+// key, the home button and menu choices. Exceptions on the UI thread are kept in Errors (a device
+// would end the app).
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,7 @@
 // Stand-in for Android's Dialog and AlertDialog (Android.App): a window over the activity whose
-// views the Device shows; they leave it when it is dismissed. An AlertDialog lays out its title (android:id/title), message
-// (android:id/message), custom view and buttons (android:id/button1 positive, button2 negative,
-// button3 neutral); a button runs its handler and dismisses the dialog.
+// views the Device shows; they leave it when it is dismissed. An AlertDialog lays out its title
+// (android:id/title), message (android:id/message), custom view and buttons (android:id/button1
+// positive, button2 negative, button3 neutral); a button runs its handler and dismisses the dialog.
 using System;
 using Android.Content;
 using Android.OS;
