@@ -1,9 +1,11 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
+using Client.BundleServices.Android.Classes;
 using Client.BundleServices.Portable.Classes;
 using Client.BundleServices.Portable.Classes.Attributes;
 using Client.BundleServices.Portable.Helpers;
+using Client.Core.Android.Classes;
 using Client.Core.Portable.Enums;
 using Client.Security.Portable.Classes;
 using Xunit;
@@ -47,8 +49,8 @@ namespace Client.Tests.Bundles
                 },
                 new Dictionary<string, string> { ["data/index.html"] = "{\"title\": {\"type\": \"string\", \"value\": \"Chapter 1\"}, \"size\": {\"type\": \"int\", \"value\": 10}}" }))
             {
-                var converter = new BundleRequestConverter(new DefaultBundleRequestHandler(new LocalBundleSourceTypeResolver(), new TestBundle.DiskFileManager()));
-                var manager = new BundleManager(null, new TestBundle.ZipSourceFactory(), new NullKeyProviderFactory(), new IdenticalCryptorFactory(), new AttributeSerializerFactory());
+                var converter = new BundleRequestConverter(new DefaultBundleRequestHandler(new LocalBundleSourceTypeResolver(), new FileManager()));
+                var manager = new BundleManager(null, new StandaloneBundleSourceFactory(), new NullKeyProviderFactory(), new IdenticalCryptorFactory(), new AttributeSerializerFactory());
                 var uriHandler = new UriHandler(manager, converter);
                 var provider = new BundleContentProvider(converter, manager);
 

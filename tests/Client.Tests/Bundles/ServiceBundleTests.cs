@@ -6,7 +6,6 @@ using Client.BundleServices.Portable.Classes.Attributes;
 using Client.BundleServices.Portable.Helpers;
 using Client.DataProviders.Portable.Classes.RestApi;
 using Client.Security.Portable.Classes;
-using Client.Tests.Rest;
 using Client.Tests.Support;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -25,6 +24,7 @@ namespace Client.Tests.Bundles
         [Fact]
         public async Task ServiceBundleReadsItsFilesFromTheServer()
         {
+            using (var app = new AppServices(_server))
             using (var book = new TestBundle(new Dictionary<string, string>
             {
                 ["data/index.html"] = "<p>one</p>",
@@ -35,7 +35,7 @@ namespace Client.Tests.Bundles
                 {
                     _server.Server.Store.List("Bundles").Add(new JObject { ["Id"] = "t1", ["CatalogId"] = "c1", ["VersionMajor"] = 9, ["VersionMinor"] = 0, ["Path"] = book.BundlePath });
                 }
-                var api = new RestClients(_server).RestSignedIn().RestApi;
+                var api = app.RestApiSignedIn();
                 var factory = new ServiceBundleSourceFactory(new RestApiBundleProvider(api), new RestApiBundleFileProvider(api));
                 var request = BundleUriHelper.ToBundleRequest(BundleUriHelper.BundleUriForService("c1") + "/index.html");
                 request.BundleId = "t1";

@@ -2,12 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using Client.BundleServices.Classes;
-using Client.BundleServices.Portable.Interfaces;
-using Client.Core.Portable.Enums;
-using Client.Core.Portable.Exceptions;
-using Client.Core.Portable.Interfaces;
-using Client.Core.Portable.Models;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace Client.Tests.Bundles
@@ -51,28 +45,6 @@ namespace Client.Tests.Bundles
         public void Dispose()
         {
             Directory.Delete(Folder, true);
-        }
-
-        /// <summary>Opens local zip bundles the way the device's source factory does.</summary>
-        public class ZipSourceFactory : IBundleSourceFactory
-        {
-            public IBundleSource Create(BundleRequest request)
-            {
-                if (request.SourceType != BundleSourceType.Zip2)
-                    throw new InvalidBundleSourceTypeException();
-                return new ZipBundleSource(request.Path);
-            }
-        }
-
-        public class DiskFileManager : IFileManager
-        {
-            public void CreateDirectoryIfNotExists(string directoryPath) { Directory.CreateDirectory(directoryPath); }
-            public void Write(string filePath, Stream stream) { using (var file = File.Create(filePath)) stream.CopyTo(file); }
-            public void WriteAllText(string filePath, string text) { File.WriteAllText(filePath, text); }
-            public Stream Read(string filePath) { return File.OpenRead(filePath); }
-            public string ReadAllText(string filePath) { return File.ReadAllText(filePath); }
-            public void Delete(string filePath) { File.Delete(filePath); }
-            public bool Exists(string filePath) { return File.Exists(filePath); }
         }
     }
 }

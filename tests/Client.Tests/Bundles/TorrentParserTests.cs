@@ -2,9 +2,9 @@ using System;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
-using Client.BundleServices.Portable.Classes;
-using Client.Standalone.DataProviders.Portable.Classes;
-using Client.Tests.Rest;
+using Cirrious.CrossCore;
+using Client.Core.Portable.Interfaces;
+using Client.Standalone.DataProviders.Portable.Interfaces;
 using Client.Tests.Support;
 using Xunit;
 
@@ -22,14 +22,17 @@ namespace Client.Tests.Bundles
         [Fact]
         public async Task TorrentFromTheServerGivesTheBundleIdAndItsDirectAddress()
         {
-            var bundles = new V10RestApiBundleProvider(new RestClients(_server).SignedIn().Api);
-            var torrent = Encoding.UTF8.GetString(await bundles.GetTorrentData("s1", "l1", "c1", new Version(1, 1)));
+            using (new AppServices(_server).SignedIn())
+            {
+                var bundles = Mvx.Resolve<IV10RestApiBundleProvider>();
+                var torrent = Encoding.UTF8.GetString(await bundles.GetTorrentData("s1", "l1", "c1", new Version(1, 1)));
 
-            var result = new TorrentParser().GetDirectUrl(torrent);
+                var result = Mvx.Resolve<ITorrentParser>().GetDirectUrl(torrent);
 
-            Assert.Equal("b2", result.BundleId);
-            Assert.Equal(_server.Address + "/bundles/c1/b2", result.Url);
-            Assert.NotEmpty(await new HttpClient().GetByteArrayAsync(result.Url));
+                Assert.Equal("b2", result.BundleId);
+                Assert.Equal(_server.Address + "/bundles/c1/b2", result.Url);
+                Assert.NotEmpty(await new HttpClient().GetByteArrayAsync(result.Url));
+            }
         }
     }
 }

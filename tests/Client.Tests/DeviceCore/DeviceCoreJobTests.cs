@@ -6,7 +6,7 @@ using System.Text;
 using System.Threading.Tasks;
 using Cirrious.CrossCore;
 using Client.BundleServices.Android.Classes;
-using Client.BundleServices.Portable.Classes;
+using Client.BundleServices.Portable.Interfaces;
 using Client.BundleServices.Portable.Interfaces.BundleDownload;
 using Client.Core.Android.Classes;
 using Client.Core.Portable.Exceptions.NotFound;
@@ -33,7 +33,7 @@ namespace Client.Tests.DeviceCore
         [Fact]
         public void CacheKeepsTheCollectionAndFindsTheLeaseInDateWithABundle()
         {
-            using (var app = new DeviceCoreApp(_server))
+            using (var app = new AppServices(_server))
             {
                 var now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                 using (var cache = app.Cache())
@@ -68,7 +68,7 @@ namespace Client.Tests.DeviceCore
         [Fact]
         public void CredentialsAreReadBackForTheUserThatSavedThem()
         {
-            using (var app = new DeviceCoreApp(_server))
+            using (var app = new AppServices(_server))
             {
                 Mvx.Resolve<IUserCredentialsManager>().SaveCredentials(new UserCredentials { UserName = "anna", Password = "anna-reads" });
                 Mvx.Resolve<IUserCredentialsManager>().SaveCredentials(new UserCredentials { UserName = "boris", Password = "boris-reads" });
@@ -87,7 +87,7 @@ namespace Client.Tests.DeviceCore
         [Fact]
         public void EnvironmentLaysOutItsFilesUnderThePersonalFolderAndClearsThem()
         {
-            using (var app = new DeviceCoreApp(_server))
+            using (var app = new AppServices(_server))
             {
                 Assert.Equal(_server.Address, Mvx.Resolve<IAppSettings>().ServiceUri);
                 Assert.True(File.Exists(Path.Combine(app.PersonalFolder, "cache.db")));
@@ -96,7 +96,7 @@ namespace Client.Tests.DeviceCore
                 File.WriteAllText(bundle, "bundle");
                 File.WriteAllText(cover, "cover");
 
-                app.AppEnvironment.Clear();
+                Mvx.Resolve<IStandaloneAppEnvironment>().Clear();
 
                 Assert.False(File.Exists(bundle));
                 Assert.False(File.Exists(cover));
@@ -107,7 +107,7 @@ namespace Client.Tests.DeviceCore
         [Fact]
         public void CoversAndBundleFilesLandInTheirCaches()
         {
-            using (var app = new DeviceCoreApp(_server))
+            using (var app = new AppServices(_server))
             {
                 var covers = Mvx.Resolve<IImageFileCache>();
                 covers.Save("c1.png", new MemoryStream(new byte[] { 1, 2, 3, 4 }));
@@ -126,10 +126,10 @@ namespace Client.Tests.DeviceCore
         [Fact]
         public async Task BundleManagerOpensALocalZipBundleAndReadsAFile()
         {
-            using (var app = new DeviceCoreApp(_server))
+            using (var app = new AppServices(_server))
             using (var book = new TestBundle(new Dictionary<string, string> { ["data/index.html"] = "<p>one</p>" }))
             {
-                var reader = Mvx.IocConstruct<BundleContentProvider>();
+                var reader = Mvx.Resolve<IBundleContentReader>();
 
                 var content = await reader.ReadContent("azbundle://" + book.BundlePath + "/index.html");
 
@@ -140,7 +140,7 @@ namespace Client.Tests.DeviceCore
         [Fact]
         public async Task DownloadRunsUntilTheLicenceServerRefusesItsSignature()
         {
-            using (var app = new DeviceCoreApp(_server).WithCollection())
+            using (var app = new AppServices(_server).WithCollection())
             {
                 var session = (StandaloneBundleDownloadSession)Mvx.Resolve<IBundleDownloadSessionFactory>().Create();
                 var events = new List<string>();
@@ -167,11 +167,11 @@ namespace Client.Tests.DeviceCore
         [Fact]
         public async Task BindAndUnbindReachTheLicenceServerAndReportItsRefusal()
         {
-            using (var app = new DeviceCoreApp(_server).WithCollection())
+            using (var app = new AppServices(_server).WithCollection())
             using (var cache = app.Cache())
             {
-                await Assert.ThrowsAsync<HttpForbiddenException>(() => app.BundleManager.Bind(cache, "s1", "l1", "c1"));
-                await Assert.ThrowsAsync<HttpForbiddenException>(() => app.BundleManager.Unbind(cache, "s1", "l1", "c1"));
+                await Assert.ThrowsAsync<HttpForbiddenException>(() => Mvx.Resolve<IStandaloneBundleManager>().Bind(cache, "s1", "l1", "c1"));
+                await Assert.ThrowsAsync<HttpForbiddenException>(() => Mvx.Resolve<IStandaloneBundleManager>().Unbind(cache, "s1", "l1", "c1"));
 
                 var lease = cache.GetLease("s1", "l1");
                 Assert.Null(lease.License);
@@ -182,25 +182,25 @@ namespace Client.Tests.DeviceCore
         [Fact]
         public async Task DeleteRemovesADownloadedBundlesFileAndRow()
         {
-            using (var app = new DeviceCoreApp(_server).WithCollection())
+            using (var app = new AppServices(_server).WithCollection())
             using (var cache = app.Cache())
             {
                 cache.SaveBundle("s1", "l1", "c1", new Version(1, 1), new byte[] { 9 }, "b2", "b2", "http://x/b2", "bundles/l1.pelteno", "c1b2", "SFW_K1");
-                var file = app.AppEnvironment.MapPath("bundles/l1.pelteno");
+                var file = Mvx.Resolve<IStandaloneAppEnvironment>().MapPath("bundles/l1.pelteno");
                 File.WriteAllText(file, "PELTENO");
 
-                await app.BundleManager.Delete(cache, "s1", "l1", "c1");
+                await Mvx.Resolve<IStandaloneBundleManager>().Delete(cache, "s1", "l1", "c1");
 
                 Assert.False(File.Exists(file));
                 Assert.Null(cache.GetBundle("s1", "l1", "c1"));
-                await Assert.ThrowsAsync<CachedBundleNotFoundException>(() => app.BundleManager.Delete(cache, "s1", "l1", "c1"));
+                await Assert.ThrowsAsync<CachedBundleNotFoundException>(() => Mvx.Resolve<IStandaloneBundleManager>().Delete(cache, "s1", "l1", "c1"));
             }
         }
 
         [Fact]
         public void DeviceDataIsTheSameAtEveryStart()
         {
-            using (var app = new DeviceCoreApp(_server))
+            using (var app = new AppServices(_server))
             {
                 var data = Mvx.Resolve<IDeviceInfoProvider>().GetData();
 

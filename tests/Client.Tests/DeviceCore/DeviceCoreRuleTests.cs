@@ -7,6 +7,7 @@ using Client.BundleServices.Portable.Classes;
 using Client.BundleServices.Portable.Helpers;
 using Client.BundleServices.Portable.Interfaces;
 using Client.Core.Portable.Exceptions.NotFound;
+using Client.Core.Portable.Interfaces;
 using Client.Security.Android.Classes;
 using Client.Security.Android.Classes.KeyProviders;
 using Client.Security.Portable.Classes;
@@ -30,7 +31,7 @@ namespace Client.Tests.DeviceCore
         [Fact]
         public void CacheFindsNothingAsNullAndMovesALeaseWithItsBundle()
         {
-            using (var app = new DeviceCoreApp(_server).WithCollection())
+            using (var app = new AppServices(_server).WithCollection())
             using (var cache = app.Cache())
             {
                 Assert.Null(cache.GetSubscription("s9"));
@@ -54,10 +55,10 @@ namespace Client.Tests.DeviceCore
         [Fact]
         public async Task ADownloadedBundleOpensOnlyWithItsRowsAndTheNativeLibrary()
         {
-            using (var app = new DeviceCoreApp(_server).WithCollection())
+            using (var app = new AppServices(_server).WithCollection())
             {
                 var converter = Mvx.Resolve<IBundleRequestConverter>();
-                Func<string, Task<IBundle>> open = id => app.BundleManager.Open(converter.Convert(BundleUriHelper.BundleUriForService(id) + "/index.html"));
+                Func<string, Task<IBundle>> open = id => Mvx.Resolve<IStandaloneBundleManager>().Open(converter.Convert(BundleUriHelper.BundleUriForService(id) + "/index.html"));
 
                 await Assert.ThrowsAsync<CachedContentItemNotFoundException>(() => open("c9"));
                 await Assert.ThrowsAsync<CachedLeaseNotFoundException>(() => open("c1"));
@@ -68,7 +69,7 @@ namespace Client.Tests.DeviceCore
                 }
                 await Assert.ThrowsAsync<PeltenoBundleSourceNotFoundException>(() => open("c1"));
 
-                File.WriteAllText(app.AppEnvironment.MapPath("bundles/l1.pelteno"), "PELTENO");
+                File.WriteAllText(Mvx.Resolve<IStandaloneAppEnvironment>().MapPath("bundles/l1.pelteno"), "PELTENO");
                 var noLibrary = await Assert.ThrowsAsync<BaseException>(() => open("c1"));
                 Assert.Equal("DLL_NOT_FOUND", noLibrary.Code);
             }
@@ -104,7 +105,7 @@ namespace Client.Tests.DeviceCore
         [Fact]
         public async Task SoftwareKeyThatGivesNoMasterKeyRefusesTheLicence()
         {
-            using (var app = new DeviceCoreApp(_server))
+            using (var app = new AppServices(_server))
             {
                 using (var service = Mvx.Resolve<ISoftwareKeyServiceFactory>().Create(Encoding.UTF8.GetBytes("var loaded = true;")))
                 {

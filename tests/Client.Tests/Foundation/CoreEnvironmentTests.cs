@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Threading.Tasks;
+using Client.Core.Android.Classes;
 using Client.Core.Portable.Classes;
 using Client.Core.Portable.Exceptions;
 using Client.Core.Portable.Helpers;
@@ -47,7 +48,7 @@ namespace Client.Tests.Foundation
             Directory.CreateDirectory(folder);
             try
             {
-                var environment = new AppEnvironment(new DiskFileManager()) { AppDirectoryPath = folder };
+                var environment = new AppEnvironment(new FileManager()) { AppDirectoryPath = folder };
 
                 var defaults = environment.GetSettings();
                 Assert.True(Uri.IsWellFormedUriString(defaults.ServiceUri, UriKind.Absolute));
@@ -60,7 +61,7 @@ namespace Client.Tests.Foundation
                 state.CurrentUserName = "reader";
                 environment.SaveState(state);
 
-                var again = new AppEnvironment(new DiskFileManager()) { AppDirectoryPath = folder };
+                var again = new AppEnvironment(new FileManager()) { AppDirectoryPath = folder };
                 Assert.Equal("http://127.0.0.1:5005", again.GetSettings().ServiceUri);
                 Assert.Equal(defaults.RequestTimeout, again.GetSettings().RequestTimeout);
                 Assert.True(again.GetState().IsUserLoggedIn);
@@ -72,15 +73,5 @@ namespace Client.Tests.Foundation
             }
         }
 
-        private class DiskFileManager : IFileManager
-        {
-            public void CreateDirectoryIfNotExists(string directoryPath) { Directory.CreateDirectory(directoryPath); }
-            public void Write(string filePath, Stream stream) { using (var file = File.Create(filePath)) stream.CopyTo(file); }
-            public void WriteAllText(string filePath, string text) { File.WriteAllText(filePath, text); }
-            public Stream Read(string filePath) { return File.OpenRead(filePath); }
-            public string ReadAllText(string filePath) { return File.ReadAllText(filePath); }
-            public void Delete(string filePath) { File.Delete(filePath); }
-            public bool Exists(string filePath) { return File.Exists(filePath); }
-        }
     }
 }

@@ -1,8 +1,10 @@
 using System;
 using System.Threading.Tasks;
+using Cirrious.CrossCore;
 using Client.DataProviders.Portable.Classes.RestApi;
 using Client.DataProviders.Portable.Exceptions;
-using Client.Standalone.DataProviders.Portable.Classes;
+using Client.DataProviders.Portable.Interfaces;
+using Client.Standalone.DataProviders.Portable.Interfaces;
 using Client.Tests.Support;
 using Xunit;
 
@@ -21,42 +23,42 @@ namespace Client.Tests.Rest
         [Fact]
         public async Task EveryLicenceCallOfTheStandaloneProvidersIsRefused()
         {
-            var clients = new RestClients(_server).SignedIn();
-            var leases = clients.Leases;
-            var bundles = new V10RestApiBundleProvider(clients.Api);
-            var softwareKeys = new V10RestApiSoftwareKeyProvider(clients.Api, new DeviceData());
+            using (new AppServices(_server).SignedIn())
+            {
+                var leases = Mvx.Resolve<ILeaseProvider>();
+                var bundles = Mvx.Resolve<IV10RestApiBundleProvider>();
+                var softwareKeys = Mvx.Resolve<IV10RestApiSoftwareKeyProvider>();
 
-            await Assert.ThrowsAsync<HttpForbiddenException>(() => softwareKeys.Get("s1"));
-            await Assert.ThrowsAsync<HttpForbiddenException>(() => leases.Bind("s1", "l1", "key-1"));
-            await Assert.ThrowsAsync<HttpForbiddenException>(() => leases.Unbind("s1", "l1"));
-            await Assert.ThrowsAsync<HttpForbiddenException>(() => leases.GetLicense("s1", "l1"));
-            await Assert.ThrowsAsync<HttpForbiddenException>(() => leases.GetLeaseTicket("s2", "l3"));
-            await Assert.ThrowsAsync<HttpForbiddenException>(() => leases.GetDeviceTicket("DEMO"));
-            await Assert.ThrowsAsync<HttpForbiddenException>(() => bundles.GetSignatureData("s1", "l1", "c1", new Version(1, 1)));
-            await Assert.ThrowsAsync<HttpForbiddenException>(() => bundles.GetSignatureData("c3b3", "device", "lease", "DEMO", "c3"));
+                await Assert.ThrowsAsync<HttpForbiddenException>(() => softwareKeys.Get("s1"));
+                await Assert.ThrowsAsync<HttpForbiddenException>(() => leases.Bind("s1", "l1", "key-1"));
+                await Assert.ThrowsAsync<HttpForbiddenException>(() => leases.Unbind("s1", "l1"));
+                await Assert.ThrowsAsync<HttpForbiddenException>(() => leases.GetLicense("s1", "l1"));
+                await Assert.ThrowsAsync<HttpForbiddenException>(() => leases.GetLeaseTicket("s2", "l3"));
+                await Assert.ThrowsAsync<HttpForbiddenException>(() => leases.GetDeviceTicket("DEMO"));
+                await Assert.ThrowsAsync<HttpForbiddenException>(() => bundles.GetSignatureData("s1", "l1", "c1", new Version(1, 1)));
+                await Assert.ThrowsAsync<HttpForbiddenException>(() => bundles.GetSignatureData("c3b3", "device", "lease", "DEMO", "c3"));
+            }
         }
 
         [Fact]
         public async Task EveryLicenceCallOfTheRestApiProvidersIsRefused()
         {
-            var api = new RestClients(_server).RestSignedIn().RestApi;
-            var subscriptions = new RestApiSubscriptionProvider(api);
-            var leases = new RestApiLeaseProvider(api);
-            var bundles = new RestApiBundleProvider(api);
+            using (var app = new AppServices(_server))
+            {
+                var api = app.RestApiSignedIn();
+                var subscriptions = new RestApiSubscriptionProvider(api);
+                var leases = new RestApiLeaseProvider(api);
+                var bundles = new RestApiBundleProvider(api);
 
-            await Assert.ThrowsAsync<HttpForbiddenException>(() => subscriptions.GetSoftwareKeys("s1"));
-            await Assert.ThrowsAsync<HttpForbiddenException>(() => subscriptions.GetSoftwareKey("s1", "k1"));
-            await Assert.ThrowsAsync<HttpForbiddenException>(() => subscriptions.GetSoftwareKeyData("s1", "k1"));
-            await Assert.ThrowsAsync<HttpForbiddenException>(() => leases.GetLicense("s1", "l1"));
-            await Assert.ThrowsAsync<HttpForbiddenException>(() => leases.Bind("s1", "l1", "key-1"));
-            await Assert.ThrowsAsync<HttpForbiddenException>(() => leases.Unbind("s1", "l1"));
-            await Assert.ThrowsAsync<HttpForbiddenException>(() => bundles.GetSignatures("c1", "b1"));
-            await Assert.ThrowsAsync<HttpForbiddenException>(() => bundles.GetSignature("c1", "b1", "device"));
-        }
-
-        private class DeviceData : Client.Core.Portable.Interfaces.IDeviceInfoProvider
-        {
-            public byte[] GetData() => new byte[] { 1, 2, 3 };
+                await Assert.ThrowsAsync<HttpForbiddenException>(() => subscriptions.GetSoftwareKeys("s1"));
+                await Assert.ThrowsAsync<HttpForbiddenException>(() => subscriptions.GetSoftwareKey("s1", "k1"));
+                await Assert.ThrowsAsync<HttpForbiddenException>(() => subscriptions.GetSoftwareKeyData("s1", "k1"));
+                await Assert.ThrowsAsync<HttpForbiddenException>(() => leases.GetLicense("s1", "l1"));
+                await Assert.ThrowsAsync<HttpForbiddenException>(() => leases.Bind("s1", "l1", "key-1"));
+                await Assert.ThrowsAsync<HttpForbiddenException>(() => leases.Unbind("s1", "l1"));
+                await Assert.ThrowsAsync<HttpForbiddenException>(() => bundles.GetSignatures("c1", "b1"));
+                await Assert.ThrowsAsync<HttpForbiddenException>(() => bundles.GetSignature("c1", "b1", "device"));
+            }
         }
     }
 }

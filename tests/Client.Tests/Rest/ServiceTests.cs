@@ -2,10 +2,12 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
+using Cirrious.CrossCore;
 using Client.Core.Portable.Exceptions;
 using Client.DataProviders.Portable.Classes.RestApi;
 using Client.DataProviders.Portable.Exceptions;
-using Client.Standalone.DataProviders.Portable.Classes;
+using Client.DataProviders.Portable.Interfaces;
+using Client.Standalone.DataProviders.Portable.Interfaces;
 using Client.Tests.Support;
 using Portable.Core.Models;
 using Xunit;
@@ -24,8 +26,11 @@ namespace Client.Tests.Rest
         [Fact]
         public async Task PromoCodeStatusIsTheSignedInUsers()
         {
-            var anna = new V10RestApiPromoCodeProvider(new RestClients(_server).SignedIn().Api);
-            var boris = new V10RestApiPromoCodeProvider(new RestClients(_server).SignedIn("boris", "boris-reads").Api);
+            // two devices, one signed in as anna, one as boris
+            using var annasDevice = new AppServices(_server).SignedIn();
+            var anna = Mvx.Resolve<IV10RestApiPromoCodeProvider>();
+            using var borisDevice = new AppServices(_server).SignedIn("boris", "boris-reads");
+            var boris = Mvx.Resolve<IV10RestApiPromoCodeProvider>();
 
             Assert.False(await anna.Get("SPRING"));
             Assert.True(await boris.Get("SPRING"));
@@ -35,24 +40,30 @@ namespace Client.Tests.Rest
         [Fact]
         public async Task ProxySettingsAreSetAndReadBack()
         {
-            var proxy = new RestApiProxyProvider(new RestClients(_server).RestApi);
+            using (new AppServices(_server))
+            {
+                var proxy = new RestApiProxyProvider(Mvx.Resolve<IRestApi>());
 
-            var set = await proxy.Set(ProxyType.Http, "proxy.local", 3128, "reader", "secret");
-            var read = await proxy.Get();
+                var set = await proxy.Set(ProxyType.Http, "proxy.local", 3128, "reader", "secret");
+                var read = await proxy.Get();
 
-            Assert.Equal(ProxyType.Http, read.Type);
-            Assert.Equal("proxy.local", read.Hostname);
-            Assert.Equal(3128, read.Port);
-            Assert.Equal("reader", read.Username);
-            Assert.Equal(set.Password, read.Password);
+                Assert.Equal(ProxyType.Http, read.Type);
+                Assert.Equal("proxy.local", read.Hostname);
+                Assert.Equal(3128, read.Port);
+                Assert.Equal("reader", read.Username);
+                Assert.Equal(set.Password, read.Password);
+            }
         }
 
         [Fact]
         public async Task InstallationStatisticReachesTheServer()
         {
-            var statistics = new RestApiStatisticsProvider(new RestClients(_server).RestApi);
+            using (new AppServices(_server))
+            {
+                var statistics = new RestApiStatisticsProvider(Mvx.Resolve<IRestApi>());
 
-            await statistics.AddInstallationStatistic("tablet", "armv7", "Android 4.4", new DateTime(2014, 3, 1, 12, 0, 0));
+                await statistics.AddInstallationStatistic("tablet", "armv7", "Android 4.4", new DateTime(2014, 3, 1, 12, 0, 0));
+            }
 
             lock (_server.Server.Store)
             {

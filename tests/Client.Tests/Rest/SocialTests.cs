@@ -1,10 +1,13 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Cirrious.CrossCore;
 using Client.Core.Portable.Exceptions;
 using Client.Core.Portable.Helpers;
 using Client.DataProviders.Portable.Classes.RestApi;
 using Client.DataProviders.Portable.Exceptions;
+using Client.DataProviders.Portable.Interfaces;
+using Client.Standalone.DataProviders.Portable.Interfaces;
 using Client.Tests.Support;
 using Xunit;
 
@@ -24,8 +27,11 @@ namespace Client.Tests.Rest
         [Fact]
         public async Task PostsCommentsSharesAndBindingsRoundTripPerUser()
         {
-            var anna = new RestClients(_server).SignedIn().Social;
-            var clara = new RestClients(_server).SignedIn("clara", "clara-reads").Social;
+            // two devices, one signed in as anna, one as clara
+            using var annasDevice = new AppServices(_server).SignedIn();
+            var anna = Mvx.Resolve<ISocialProvider>();
+            using var clarasDevice = new AppServices(_server).SignedIn("clara", "clara-reads");
+            var clara = Mvx.Resolve<ISocialProvider>();
 
             var binding = await anna.CreateContentBinding(Page, "default", "page=2");
             var post = await anna.CreatePost("Spring comes in chapter 2.", binding.Id);
@@ -58,37 +64,42 @@ namespace Client.Tests.Rest
         [Fact]
         public async Task FeedIsFilteredByUriGroupAndDate()
         {
-            var boris = new RestClients(_server).SignedIn("boris", "boris-reads").Social;
-            var binding = await boris.CreateContentBinding(Page, "default", "");
-            var post = await boris.CreatePost("Page two.", binding.Id);
-            var since = UnixTimeHelper.GetDateTime(post.LastUpdate);
+            using (new AppServices(_server).SignedIn("boris", "boris-reads"))
+            {
+                var boris = Mvx.Resolve<ISocialProvider>();
+                var binding = await boris.CreateContentBinding(Page, "default", "");
+                var post = await boris.CreatePost("Page two.", binding.Id);
+                var since = UnixTimeHelper.GetDateTime(post.LastUpdate);
 
-            Assert.Equal(new[] { post.Id, "p2", "p1" }, (await boris.GetPostsFiltered(null, null, UnixTimeHelper.Initial)).Select(p => p.Id));
-            Assert.Equal(new[] { post.Id }, (await boris.GetPostsFiltered(Page, null, UnixTimeHelper.Initial)).Select(p => p.Id));
-            Assert.Equal(new[] { "p2" }, (await boris.GetPostsFiltered(null, "g2", UnixTimeHelper.Initial)).Select(p => p.Id));
-            Assert.Equal(new[] { post.Id }, (await boris.GetPostsFiltered(null, null, since)).Select(p => p.Id));
-            Assert.Empty(await boris.GetPostsFiltered(null, null, since.AddMinutes(1)));
+                Assert.Equal(new[] { post.Id, "p2", "p1" }, (await boris.GetPostsFiltered(null, null, UnixTimeHelper.Initial)).Select(p => p.Id));
+                Assert.Equal(new[] { post.Id }, (await boris.GetPostsFiltered(Page, null, UnixTimeHelper.Initial)).Select(p => p.Id));
+                Assert.Equal(new[] { "p2" }, (await boris.GetPostsFiltered(null, "g2", UnixTimeHelper.Initial)).Select(p => p.Id));
+                Assert.Equal(new[] { post.Id }, (await boris.GetPostsFiltered(null, null, since)).Select(p => p.Id));
+                Assert.Empty(await boris.GetPostsFiltered(null, null, since.AddMinutes(1)));
 
-            await boris.DeletePost(post.Id);
+                await boris.DeletePost(post.Id);
+            }
         }
 
         [Fact]
         public async Task RestApiSocialProviderTakesItsTokenFromTheOAuthProvider()
         {
-            var clients = new RestClients(_server).SignedIn("boris", "boris-reads");
-            var social = new RestApiSocialProvider(clients.RestApi, clients.OAuth2);
+            using (new AppServices(_server).SignedIn("boris", "boris-reads"))
+            {
+                var social = new RestApiSocialProvider(Mvx.Resolve<IRestApi>(), (IOAuthAuthorizationProvider)Mvx.Resolve<IOAuth2Provider>());
 
-            Assert.Equal("Holm", (await social.GetMe()).LastName);
-            Assert.Equal(new[] { "u2", "u3" }, (await social.GetGroupUsers("g2")).Select(u => u.Id));
-            Assert.Equal(new[] { "g1", "g2" }, (await social.GetGroups()).Select(g => g.Id));
-            var binding = await social.CreateContentBinding(Page + "?x=1&y=2", "default", "");
-            var post = await social.CreatePost("Through the other door.", binding.Id);
+                Assert.Equal("Holm", (await social.GetMe()).LastName);
+                Assert.Equal(new[] { "u2", "u3" }, (await social.GetGroupUsers("g2")).Select(u => u.Id));
+                Assert.Equal(new[] { "g1", "g2" }, (await social.GetGroups()).Select(g => g.Id));
+                var binding = await social.CreateContentBinding(Page + "?x=1&y=2", "default", "");
+                var post = await social.CreatePost("Through the other door.", binding.Id);
 
-            Assert.Equal(new[] { post.Id }, (await social.GetPostsFiltered(Page + "?x=1&y=2", null, DateTime.UtcNow.AddHours(-1))).Select(p => p.Id));
-            Assert.Equal(new[] { "p1" }, (await social.GetPostsFiltered(null, "g1", default(DateTime))).Select(p => p.Id));
+                Assert.Equal(new[] { post.Id }, (await social.GetPostsFiltered(Page + "?x=1&y=2", null, DateTime.UtcNow.AddHours(-1))).Select(p => p.Id));
+                Assert.Equal(new[] { "p1" }, (await social.GetPostsFiltered(null, "g1", default(DateTime))).Select(p => p.Id));
 
-            await social.DeletePost(post.Id);
-            await social.DeleteContentBinding(binding.Id);
+                await social.DeletePost(post.Id);
+                await social.DeleteContentBinding(binding.Id);
+            }
         }
     }
 }

@@ -1,6 +1,7 @@
 using Cirrious.CrossCore;
 using Cirrious.MvvmCross.ViewModels;
 using Client.Core.Portable.Interfaces;
+using Client.Tests.Support;
 using Client.UI.Portable.Interfaces;
 using Client.UI.Portable.ViewModels;
 using Portable.Localization;
@@ -8,12 +9,19 @@ using Xunit;
 
 namespace Client.Tests.ViewModels
 {
-    public class AppStartTests
+    public class AppStartTests : IClassFixture<ServerFixture>
     {
+        private readonly ServerFixture _server;
+
+        public AppStartTests(ServerFixture server)
+        {
+            _server = server;
+        }
+
         [Fact]
         public void TheStartShowsTheMainWindowThenTheSignInOrTheCollection()
         {
-            using (var host = new AppHost())
+            using (var host = new AppHost(_server))
             {
                 host.State.DontShowUpdateSuggestion = true;
                 var start = Mvx.Resolve<IMvxAppStart>();
@@ -25,7 +33,7 @@ namespace Client.Tests.ViewModels
                 Mvx.Resolve<IAppProcess>().IsActive = true;
                 start.Start();
                 Assert.IsType<LoginViewModel>(main.Page);
-                host.State.IsUserLoggedIn = true;
+                host.SignIn();
                 start.Start();
                 Assert.IsType<CollectionViewModel>(main.Page);
                 Assert.Equal(2, main.Navigation.Tabs.Count);
@@ -38,7 +46,7 @@ namespace Client.Tests.ViewModels
         [InlineData(false)]
         public void TheUpdateSuggestionIsShownOnce(bool go)
         {
-            using (var host = new AppHost())
+            using (var host = new AppHost(_server))
             {
                 var main = host.Main;
                 Mvx.Resolve<IAppProcess>().IsActive = true;

@@ -1,52 +1,51 @@
 using System.Linq;
 using Client.Core.Portable.Helpers;
 using Client.Core.Portable.Interfaces.Cache.Entities;
+using Client.Tests.Support;
 using Client.UI.Portable.Classes;
 using Client.UI.Portable.ViewModels;
-using Portable.Core.Models;
 using Xunit;
 
 namespace Client.Tests.ViewModels
 {
-    public class CollectionTests
+    public class CollectionTests : IClassFixture<ServerFixture>
     {
-        private static ContentItem Item(string id, string title)
+        private readonly ServerFixture _server;
+
+        public CollectionTests(ServerFixture server)
         {
-            return new ContentItem { Id = id, Title = title, Authors = new[] { "L. Tolstoy" } };
+            _server = server;
         }
 
         [Fact]
         public void TheCollectionIsKeptBetweenVisitsAndSearchedByTitle()
         {
-            using (var host = new AppHost(loggedIn: true))
+            using (var host = new AppHost(_server, loggedIn: true))
             {
-                host.Library[new Subscription { Id = "s1", Name = "Classics" }] = new[] { Item("1", "War and Peace"), Item("2", "Anna Karenina") };
-                host.Library[new Subscription { Id = "s2", Name = "Poetry" }] = new[] { Item("3", "Eugene Onegin") };
-
-                var collection = (CollectionViewModel) host.Open(UriHelper.CollectionUri);
-                Assert.Equal(new[] { "Classics", "Poetry" }, collection.Groups.Select(g => g.Subscription.Name));
-                Assert.Equal("L. Tolstoy", collection.Groups[0].ContentItems[0].AuthorsJoined);
-                collection.Search("KAR");
-                Assert.Equal("Anna Karenina", collection.Groups.Single().ContentItems.Single().Title);
+                var collection = host.Loaded((CollectionViewModel) host.Open(UriHelper.CollectionUri));
+                Assert.Equal(new[] { "City library", "University press" }, collection.Groups.Select(g => g.Subscription.Name));
+                Assert.Equal("Ida M. Sand", collection.Groups[0].ContentItems[0].AuthorsJoined);
+                collection.Search("TIDES");
+                Assert.Equal("Tides and Harbours", collection.Groups.Single().ContentItems.Single().Title);
                 collection.Search("");
                 Assert.Equal(3, collection.Groups.Sum(g => g.ContentItems.Count));
 
                 // the same items on the next visit; a refresh, or another user, loads them again
-                var again = (CollectionViewModel) host.Open(UriHelper.CollectionUri);
-                Assert.Same(collection.Groups[0].ContentItems[0], again.Groups[0].ContentItems[0]);
-                Assert.Equal(1, host.CollectionLoads);
+                var again = host.Loaded((CollectionViewModel) host.Open(UriHelper.CollectionUri));
+                var first = collection.Groups[0].ContentItems[0];
+                Assert.Same(first, again.Groups[0].ContentItems[0]);
                 again.RefreshCommand.Execute();
-                Assert.Equal(2, host.CollectionLoads);
+                var refreshed = host.Loaded(again).Groups[0].ContentItems[0];
+                Assert.NotSame(first, refreshed);
                 host.State.CurrentUserName = "another";
-                host.Open(UriHelper.CollectionUri);
-                Assert.Equal(3, host.CollectionLoads);
+                Assert.NotSame(refreshed, host.Loaded((CollectionViewModel) host.Open(UriHelper.CollectionUri)).Groups[0].ContentItems[0]);
             }
         }
 
         [Fact]
         public void CachedItemsShowWhetherTheyAreBoundDownloadedOrLocked()
         {
-            using (new AppHost())
+            using (new AppHost(_server))
             {
                 var subscription = new Cached { Id = "s1", Name = "Classics", SoftwareKeyId = "KEY" };
                 var items = new[]

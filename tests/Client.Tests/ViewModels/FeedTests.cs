@@ -3,14 +3,22 @@ using System.Reflection;
 using Client.Core.Portable.Enums;
 using Client.Core.Portable.Helpers;
 using Client.Core.Portable.Models;
+using Client.Tests.Support;
 using Client.UI.Portable.ViewModels;
 using Portable.Localization;
 using Xunit;
 
 namespace Client.Tests.ViewModels
 {
-    public class FeedTests
+    public class FeedTests : IClassFixture<ServerFixture>
     {
+        private readonly ServerFixture _server;
+
+        public FeedTests(ServerFixture server)
+        {
+            _server = server;
+        }
+
         private static void Refresh(FeedViewModel feed)
         {
             // what the feed's timer calls every 30 seconds
@@ -20,7 +28,7 @@ namespace Client.Tests.ViewModels
         [Fact]
         public void RefreshMergesNewCommentsAndNewPosts()
         {
-            using (var host = new AppHost(loggedIn: true))
+            using (var host = new AppHost(_server, loggedIn: true))
             {
                 var page = host.WriteFile("page.html", "<p/>");
                 var first = host.Social.AddPost("first", page);
@@ -46,7 +54,7 @@ namespace Client.Tests.ViewModels
         [Fact]
         public void WhatIsWrittenOfflineIsSentOnTheNextVisitAndOnlyThat()
         {
-            using (var host = new AppHost(loggedIn: true))
+            using (var host = new AppHost(_server, loggedIn: true))
             {
                 var page = host.WriteFile("page.html", "<p/>");
                 host.Social.AddPost("from the server", page);
@@ -75,7 +83,7 @@ namespace Client.Tests.ViewModels
         [Fact]
         public void RecipientsAreAddedAndRemovedAndGetTheNewPost()
         {
-            using (var host = new AppHost(loggedIn: true))
+            using (var host = new AppHost(_server, loggedIn: true))
             {
                 var feed = (FeedViewModel) host.Open(UriHelper.FeedUri);
                 var sharing = feed.NewPostSharing;
@@ -109,7 +117,7 @@ namespace Client.Tests.ViewModels
         [Fact]
         public void PdfHighlightsComeFromPostsAndBecomeNewPosts()
         {
-            using (var host = new AppHost(loggedIn: true))
+            using (var host = new AppHost(_server, loggedIn: true))
             {
                 var pdf = host.WriteFile("book.pdf", "%PDF");
                 var binding = new PdfPostBinding { Type = "pdf", PageNumber = "3", Rect = new RectF(10, 20, 30, 40) };

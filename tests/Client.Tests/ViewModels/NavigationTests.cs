@@ -1,7 +1,7 @@
 using System.Linq;
 using Cirrious.CrossCore;
-using Cirrious.MvvmCross.ViewModels;
 using Client.Core.Portable.Helpers;
+using Client.Tests.Support;
 using Client.UI.Portable.Interfaces;
 using Client.UI.Portable.ViewModels;
 using Portable.Localization;
@@ -9,12 +9,19 @@ using Xunit;
 
 namespace Client.Tests.ViewModels
 {
-    public class NavigationTests
+    public class NavigationTests : IClassFixture<ServerFixture>
     {
+        private readonly ServerFixture _server;
+
+        public NavigationTests(ServerFixture server)
+        {
+            _server = server;
+        }
+
         [Fact]
         public void EachAddressOpensTheViewModelOfItsContent()
         {
-            using (var host = new AppHost(loggedIn: true))
+            using (var host = new AppHost(_server, loggedIn: true))
             {
                 Assert.IsType<LoginViewModel>(host.Open(UriHelper.LoginUri));
                 Assert.IsType<CollectionViewModel>(host.Open(UriHelper.CollectionUri));
@@ -44,9 +51,9 @@ namespace Client.Tests.ViewModels
         [Fact]
         public void HistoryKeepsTheLoadedPagesBackAndForward()
         {
-            using (var host = new AppHost())
+            using (var host = new AppHost(_server))
             {
-                var collection = host.Open(UriHelper.CollectionUri);
+                var collection = host.Loaded(host.Open(UriHelper.CollectionUri));
                 // as the views mark a page whose content has loaded
                 collection.History.CurrentPage.IsShouldNotBeRemoved = true;
                 collection.Navigate(UriHelper.MarketUri);
@@ -75,10 +82,10 @@ namespace Client.Tests.ViewModels
         [Fact]
         public void TabsAreOpenedSelectedAndClosed()
         {
-            using (var host = new AppHost())
+            using (var host = new AppHost(_server))
             {
                 var navigation = host.Main.Navigation;
-                var pages = new[] { UriHelper.LoginUri, UriHelper.CollectionUri, UriHelper.MarketUri }.Select(host.Open).ToList();
+                var pages = new[] { UriHelper.LoginUri, UriHelper.CollectionUri, UriHelper.MarketUri }.Select(uri => host.Loaded(host.Open(uri))).ToList();
                 var tabs = navigation.Tabs.ToList();
                 Assert.Same(tabs[2], navigation.SelectedTab);
                 Assert.Equal(new[] { false, false, true }, tabs.Select(t => t.Page.IsActive));
