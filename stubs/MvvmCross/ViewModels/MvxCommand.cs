@@ -2,11 +2,10 @@
 // optional can-execute test; Execute runs only when CanExecute, and CanExecuteChanged is raised on the UI thread.
 using System;
 using System.Windows.Input;
-using Cirrious.CrossCore.Core;
 
 namespace Cirrious.MvvmCross.ViewModels
 {
-    public class MvxCommand : MvxMainThreadDispatchingObject, ICommand
+    public class MvxCommand : MvxCommandBase, ICommand
     {
         private readonly Action _execute;
         private readonly Func<bool> _canExecute;
@@ -16,8 +15,6 @@ namespace Cirrious.MvvmCross.ViewModels
             _execute = execute;
             _canExecute = canExecute;
         }
-
-        public event EventHandler CanExecuteChanged;
 
         public bool CanExecute()
         {
@@ -38,16 +35,6 @@ namespace Cirrious.MvvmCross.ViewModels
         public void Execute(object parameter)
         {
             Execute();
-        }
-
-        public void RaiseCanExecuteChanged()
-        {
-            InvokeOnMainThread(() =>
-            {
-                var handler = CanExecuteChanged;
-                if (handler != null)
-                    handler(this, EventArgs.Empty);
-            });
         }
     }
 }

@@ -2,11 +2,10 @@
 // the command parameter; Execute runs only when CanExecute.
 using System;
 using System.Windows.Input;
-using Cirrious.CrossCore.Core;
 
 namespace Cirrious.MvvmCross.ViewModels
 {
-    public class MvxCommand<T> : MvxMainThreadDispatchingObject, ICommand
+    public class MvxCommand<T> : MvxCommandBase, ICommand
     {
         private readonly Action<T> _execute;
         private readonly Func<T, bool> _canExecute;
@@ -17,8 +16,6 @@ namespace Cirrious.MvvmCross.ViewModels
             _canExecute = canExecute;
         }
 
-        public event EventHandler CanExecuteChanged;
-
         public bool CanExecute(object parameter)
         {
             return _canExecute == null || _canExecute(Cast(parameter));
@@ -28,16 +25,6 @@ namespace Cirrious.MvvmCross.ViewModels
         {
             if (CanExecute(parameter))
                 _execute(Cast(parameter));
-        }
-
-        public void RaiseCanExecuteChanged()
-        {
-            InvokeOnMainThread(() =>
-            {
-                var handler = CanExecuteChanged;
-                if (handler != null)
-                    handler(this, EventArgs.Empty);
-            });
         }
 
         private static T Cast(object parameter)

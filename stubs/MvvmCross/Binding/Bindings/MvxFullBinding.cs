@@ -78,7 +78,7 @@ namespace Cirrious.MvvmCross.Binding.Bindings
                 }
             }
 
-            OnMainThread(() =>
+            MvxMainThreadDispatchingObject.OnMainThread(() =>
             {
                 if (_disposed)
                     return;
@@ -156,15 +156,6 @@ namespace Cirrious.MvvmCross.Binding.Bindings
             {
                 Mvx.Warning("Binding: setting {0} from {1} failed: {2}", _description.SourcePath, _description.TargetName, exception);
             }
-        }
-
-        private static void OnMainThread(Action action)
-        {
-            IMvxMainThreadDispatcher dispatcher;
-            if (Mvx.TryResolve(out dispatcher))
-                dispatcher.RequestMainThreadAction(action);
-            else
-                action();
         }
 
         public void Dispose()

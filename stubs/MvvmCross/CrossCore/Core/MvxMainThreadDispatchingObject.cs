@@ -8,6 +8,11 @@ namespace Cirrious.CrossCore.Core
     {
         protected void InvokeOnMainThread(Action action)
         {
+            OnMainThread(action);
+        }
+
+        internal static void OnMainThread(Action action)
+        {
             IMvxMainThreadDispatcher dispatcher;
             if (Mvx.TryResolve(out dispatcher))
                 dispatcher.RequestMainThreadAction(action);

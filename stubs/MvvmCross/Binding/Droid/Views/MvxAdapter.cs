@@ -1,12 +1,14 @@
 // Stand-in for MvvmCross's MvxAdapter (Cirrious.MvvmCross.Binding.Droid.Views): a list adapter over
 // ItemsSource whose rows are item templates bound to their items; it follows INotifyCollectionChanged.
+using System;
 using System.Collections;
 using System.Collections.Specialized;
 using System.Linq;
+using System.Windows.Input;
 using Android.Content;
+using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Cirrious.CrossCore;
 using Cirrious.CrossCore.Core;
 using Cirrious.MvvmCross.Binding.Droid.BindingContext;
 
@@ -102,11 +104,35 @@ namespace Cirrious.MvvmCross.Binding.Droid.Views
 
         private void OnItemsSourceCollectionChanged(object sender, NotifyCollectionChangedEventArgs args)
         {
-            IMvxMainThreadDispatcher dispatcher;
-            if (Mvx.TryResolve(out dispatcher))
-                dispatcher.RequestMainThreadAction(NotifyDataSetChanged);
-            else
-                NotifyDataSetChanged();
+            MvxMainThreadDispatchingObject.OnMainThread(NotifyDataSetChanged);
+        }
+
+        // The adapter of an MvxListView or MvxGridView: its rows are the layout's local:MvxItemTemplate, and a click on
+        // a row runs the view's ItemClick command with the row's item.
+        internal static MvxAdapter ForView(AbsListView view, Context context, IAttributeSet attrs, Func<ICommand> itemClick)
+        {
+            var adapter = new MvxAdapter(context);
+            if (attrs != null)
+                adapter.ItemTemplateId = attrs.GetAttributeResourceValue(MvxBindingLayoutFactory.ResAuto, "MvxItemTemplate", 0);
+            view.ItemClick += (sender, args) =>
+            {
+                var item = ((MvxAdapter) view.Adapter).GetRawItem(args.Position);
+                var command = itemClick();
+                if (command != null && command.CanExecute(item))
+                    command.Execute(item);
+            };
+            return adapter;
+        }
+
+        // An adapter set on the view later takes over the items and the template of the one before.
+        internal static MvxAdapter TakingOver(MvxAdapter old, MvxAdapter value)
+        {
+            if (old != null && value != null && !ReferenceEquals(old, value))
+            {
+                value.ItemTemplateId = old.ItemTemplateId;
+                value.ItemsSource = old.ItemsSource;
+            }
+            return value;
         }
     }
 }

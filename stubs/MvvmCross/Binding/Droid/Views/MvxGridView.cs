@@ -6,7 +6,6 @@ using System.Windows.Input;
 using Android.Content;
 using Android.Util;
 using Android.Widget;
-using Cirrious.MvvmCross.Binding.Droid.BindingContext;
 
 namespace Cirrious.MvvmCross.Binding.Droid.Views
 {
@@ -15,31 +14,13 @@ namespace Cirrious.MvvmCross.Binding.Droid.Views
         public MvxGridView(Context context, IAttributeSet attrs)
             : base(context, attrs)
         {
-            var adapter = new MvxAdapter(context);
-            if (attrs != null)
-                adapter.ItemTemplateId = attrs.GetAttributeResourceValue(MvxBindingLayoutFactory.ResAuto, "MvxItemTemplate", 0);
-            Adapter = adapter;
-            base.ItemClick += (sender, args) =>
-            {
-                var item = Adapter.GetRawItem(args.Position);
-                if (ItemClick != null && ItemClick.CanExecute(item))
-                    ItemClick.Execute(item);
-            };
+            Adapter = MvxAdapter.ForView(this, context, attrs, () => ItemClick);
         }
 
         public new MvxAdapter Adapter
         {
             get { return base.Adapter as MvxAdapter; }
-            set
-            {
-                var old = Adapter;
-                if (old != null && value != null && !ReferenceEquals(old, value))
-                {
-                    value.ItemTemplateId = old.ItemTemplateId;
-                    value.ItemsSource = old.ItemsSource;
-                }
-                base.Adapter = value;
-            }
+            set { base.Adapter = MvxAdapter.TakingOver(Adapter, value); }
         }
 
         public IEnumerable ItemsSource
