@@ -58,23 +58,24 @@ namespace Client.Tests.Feed
                 screen = app.Send("tap SelectUsersViewSelectedListView 0");
                 Assert.Contains("SelectUsersViewSelectedListView\n    [0] MvxListItemView\n      TextView \"Boris Holm\"\n", screen);
                 Assert.Contains("SelectUsersViewAvailableListView\n    [0] MvxListItemView\n      TextView \"Reading circle\"\n", screen);
+                app.Send("tap SelectUsersViewAvailableListView 0");
                 app.Send("back");
-                app.Send("type FeedViewEditText For Boris only");
+                app.Send("type FeedViewEditText For Boris and the circle");
                 app.Send("tap FeedViewPostSendImageView");
-                app.WaitFor("\"For Boris only\"\n          TextView \"Available: Boris Holm\"");
-                Assert.Equal("u2", (string) ServerPost("For Boris only")["Shares"].Single()["UserId"]);
+                app.WaitFor("\"For Boris and the circle\"\n          TextView \"Available: Boris Holm, Reading circle\"");
+                Assert.Equal(new[] { "u2", "g1" }, ServerPost("For Boris and the circle")["Shares"].Select(s => (string) s["UserId"] ?? (string) s["GroupId"]));
             }
             using (var app = new AppRun(_server))
             {
                 var screen = OpenFeed(app, "boris");
-                Assert.Contains("\"For Boris only\"", screen);
+                Assert.Contains("\"For Boris and the circle\"", screen);
                 Assert.Contains("\"Proofs are due on Friday.\"", screen);
                 Assert.DoesNotContain("A note for myself", screen);
 
                 var anna = new RestClients(_server).SignedIn().Social;
                 anna.SharePostToGroup(anna.CreatePost("Written while boris reads", null).Result.Id, "g1").Wait();
                 screen = app.WaitFor("Written while boris reads", 45);
-                Assert.True(screen.IndexOf("Written while boris reads") < screen.IndexOf("For Boris only"), screen);
+                Assert.True(screen.IndexOf("Written while boris reads") < screen.IndexOf("For Boris and the circle"), screen);
             }
         }
 
