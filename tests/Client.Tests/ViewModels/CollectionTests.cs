@@ -1,6 +1,6 @@
 using System.Linq;
 using Client.Core.Portable.Helpers;
-using Client.Core.Portable.Interfaces.Cache.Entities;
+using Client.Core.Android.Classes.Cache.Database.Entities;
 using Client.Tests.Support;
 using Client.UI.Portable.Classes;
 using Client.UI.Portable.ViewModels;
@@ -47,13 +47,13 @@ namespace Client.Tests.ViewModels
         {
             using (new AppHost(_server))
             {
-                var subscription = new Cached { Id = "s1", Name = "Classics", SoftwareKeyId = "KEY" };
+                var subscription = new DbSubscription { Id = "s1", Name = "Classics", SoftwareKeyId = "KEY" };
                 var items = new[]
                 {
-                    new Cached { Id = "1", Title = "Bound here", AuthorsJson = "[\"A\",\"B\"]", Lease = new Cached { Id = "l1", KeySN = "KEY" },
-                        Bundle = new Cached { DeviceSn = "KEY", LocalPath = "bundles/1" }, IsBoundToDevice = true },
-                    new Cached { Id = "2", Title = "Bound elsewhere", Lease = new Cached { Id = "l2", KeySN = "OTHER" }, Bundle = new Cached(),
-                        IsBoundToDevice = true, IsLocked = true }
+                    new DbContentItem { Id = "1", Title = "Bound here", AuthorsJson = "[\"A\",\"B\"]", Subscription = subscription,
+                        Lease = new DbLease { Id = "l1", KeySN = "KEY" }, Bundle = new DbBundle { DeviceSn = "KEY", LocalPath = "bundles/1" } },
+                    new DbContentItem { Id = "2", Title = "Bound elsewhere", Subscription = subscription,
+                        Lease = new DbLease { Id = "l2", KeySN = "OTHER" }, Bundle = new DbBundle() }
                 };
 
                 var group = new CollectionGroupFromCacheConverter().ToViewModel(subscription, items);
@@ -70,43 +70,6 @@ namespace Client.Tests.ViewModels
                 here.IsBound = false;
                 Assert.Equal(1, refreshed);
             }
-        }
-
-        private class Cached : ICachedSubscription, ICachedContentItem, ICachedLease, ICachedBundle
-        {
-            public string Id { get; set; }
-            public string Name { get; set; }
-            public string SoftwareKeyId { get; set; }
-            public byte[] SoftwareKeyData { get; set; }
-            public string Title { get; set; }
-            public int Year { get; set; }
-            public byte[] CoverImage { get; set; }
-            public string PublishingHouse { get; set; }
-            public string AuthorsJson { get; set; }
-            public bool IsDemo { get; set; }
-            public bool IsSoftwareKeyExists { get; set; }
-            public bool IsBoundToDevice { get; set; }
-            public bool IsBoundToAnotherDevice { get; set; }
-            public bool IsLocked { get; set; }
-            public bool IsBoundToCurrentDevice { get; set; }
-            public ICachedSubscription Subscription { get; set; }
-            public ICachedLease Lease { get; set; }
-            public ICachedBundle Bundle { get; set; }
-            public string SubscriptionId { get; set; }
-            public string CatalogId { get; set; }
-            public long BeginDate { get; set; }
-            public long Period { get; set; }
-            public string KeySN { get; set; }
-            public byte[] License { get; set; }
-            public string LeaseId { get; set; }
-            public string ContentItemId { get; set; }
-            public string BundleId { get; set; }
-            public string DeviceSn { get; set; }
-            public string SourceUrl { get; set; }
-            public byte[] Signature { get; set; }
-            public string LocalPath { get; set; }
-            public string Version { get; set; }
-            public string Hash { get; set; }
         }
     }
 }
