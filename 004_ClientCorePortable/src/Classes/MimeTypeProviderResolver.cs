@@ -6,7 +6,7 @@ namespace Client.Core.Portable.Classes
     /// <summary>
     /// The type of content with a known extension comes from its path; a web address without one is asked of the net
     /// </summary>
-    public class MimeTypeProviderResolver : ContentProviderResolver, IMimeTypeProviderResolver
+    public class MimeTypeProviderResolver : IMimeTypeProviderResolver
     {
         private readonly IFileMimeTypeProvider _fileMimeTypeProvider;
         private readonly IHttpMimeTypeProvider _httpMimeTypeProvider;
