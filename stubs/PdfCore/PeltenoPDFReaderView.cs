@@ -2,6 +2,8 @@
 // one view of the document at a time, its page views got from the adapter: in PagesMode.Single view i
 // is page i; in PagesMode.Multiply view i is the spread of pages 2i + offset and 2i + offset + 1 that
 // exist, with offset 0 (pages 0-1, 2-3, ...) or -1 (page 0 alone, then 1-2, 3-4, ...). Pages are 0-based.
+// A change of PagesMode or offset shows the view that holds the first page of the view last set
+// (DisplayedViewIndex, a swipe).
 // The user's touches come in through Tap, Draw and Scroll (the Device calls them), with points in page
 // points from the page's top-left corner; they report to the listeners and the link visitors.
 using System;
@@ -22,6 +24,7 @@ namespace Com.Pelteno.Pdf
         private PagesMode _pagesMode;
         private int _offset;
         private int _displayedViewIndex;
+        private int _firstPage;
         private bool _linksEnabled;
         private int _selectedPage = -1;
         private string _selectedId;
@@ -59,6 +62,7 @@ namespace Com.Pelteno.Pdf
             {
                 _displayedViewIndex = value;
                 Show(false);
+                _firstPage = PageViews().FirstOrDefault()?.Page ?? 0;
             }
         }
 
@@ -186,6 +190,7 @@ namespace Com.Pelteno.Pdf
         {
             if (ChildCount > 0)
             {
+                _displayedViewIndex = _pagesMode == PagesMode.Multiply ? (_firstPage - _offset) / 2 : _firstPage;
                 Show(false);
             }
         }

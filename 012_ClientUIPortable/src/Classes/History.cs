@@ -120,7 +120,8 @@ namespace Client.UI.Portable.Classes
         {
             CurrentPage = page;
             page.IsActive = _isFocused;
-            if (start)
+            // a page whose view model was stopped with its view (a PDF's) is started again
+            if (start || !page.ViewModel.IsLoaded)
             {
                 page.Start();
                 // told once more: the page has its view model now

@@ -75,6 +75,42 @@ namespace Client.Tests.Pdf
         }
 
         [Fact]
+        public void PagesModeAndOffsetKeepTheFirstPageOnScreen()
+        {
+            using (var app = new AppRun(_server))
+            {
+                TestPdf.Write(Path.Combine(app.Folder, "..", "book.pdf"));
+                app.Start();
+                Open(app, "book.pdf");
+                app.Send("swipe 1");
+                Assert.Equal("page 3", Pages(app.Send("menu pdfViewPagesMode")));
+                Assert.Equal("page 3|page 4", Pages(app.Send("menu pdfViewPagesMode")));
+                app.Send("menu pdfViewPagesOffset");
+                Assert.Equal("page 4|page 5", Pages(app.Send("swipe 2")));
+                Assert.Equal("page 3|page 4", Pages(app.Send("menu pdfViewPagesOffset")));
+            }
+        }
+
+        [Fact]
+        public void BackToAPdfPageShowsTheDocumentAgainAtItsPage()
+        {
+            using (var app = new AppRun(_server))
+            {
+                var path = TestPdf.Write(Path.GetFullPath(Path.Combine(app.Folder, "..", "book.pdf")));
+                app.StartSignedIn();
+                Open(app, "book.pdf");
+                app.Send("swipe 1");
+                app.Send("menu GeneralMenuFeed");
+                app.WaitFor("FeedViewListView");
+                app.Send("back");
+                var screen = app.WaitFor("PeltenoPDFPageView");
+                Assert.Equal("page 3|page 4", Pages(screen));
+                Assert.Contains("ActionBarEditText \"file://" + path + "\"", screen);
+                Assert.Contains("pdfViewPagesMode", screen);
+            }
+        }
+
+        [Fact]
         public void OutlineAndLinksInThePageLeadToPagesAndToOtherDocuments()
         {
             using (var app = new AppRun(_server))
