@@ -82,7 +82,6 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 		public async Task AuthorizeAsync(string code)
 		{
 			var tokenResponse = await GetTokenAsync(code);
-			_appState.IsUserLoggedIn = true;
 			_appState.AccessToken = tokenResponse.Token;
 			_appState.RefreshToken = tokenResponse.RefreshToken;
 			_appEnvironment.SaveState(_appState);

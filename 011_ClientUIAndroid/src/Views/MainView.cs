@@ -88,6 +88,13 @@ namespace Client.UI.Android.Views
                 .To(x => x.Page.IsLoading);
 
             bindingSet.Apply();
+
+            // with its last tab closed, the window is left as Back leaves it with no tab
+            ViewModel.Navigation.PropertyChanged += (sender, args) =>
+            {
+                if (args.PropertyName == "SelectedTab" && ViewModel.Navigation.SelectedTab == null)
+                    base.OnBackPressed();
+            };
                                                                         
             if (Intent.Data != null)
             {

@@ -45,7 +45,7 @@ namespace Client.Tests.App
         }
 
         [Fact]
-        public void TabsDrawerSelectsAndClosesTabsAndBackLeavesTheTabThenTheApp()
+        public void TabsDrawerSelectsAndClosesTabsAndClosingTheLastTabLeavesTheAppWhichStartsAgain()
         {
             using (var app = new AppRun(_server))
             {
@@ -55,19 +55,14 @@ namespace Client.Tests.App
                 Assert.Contains("[0] MvxListItemView (checked)\n        TextView \"" + AppStrings.CollectionTitle + "\"", screen);
                 Assert.DoesNotContain(Drawer, app.Send("tap NavigationMenuListView 0"));
 
+                // Back on a page with nothing kept behind it closes the only tab, and the app with it
                 app.Send("menu GeneralMenuMarket");
-                screen = app.Send("back");
-                Assert.DoesNotContain(AppStrings.BlankTitle, screen);
-                Assert.DoesNotContain("MvxListItemView", app.Send("home"));
-                app.Send("back");
                 Assert.Contains("(no activity: the app is closed)", app.Send("back"));
 
-                app.Start();
+                app.Send("return");
                 app.WaitFor("Field Notes (sample)");
                 app.Send("home");
-                screen = app.Send("tap NavigationMenuListView 0 Close");
-                Assert.DoesNotContain("MvxListItemView", screen);
-                Assert.DoesNotContain("ActionBarEditText \"", screen);
+                Assert.Contains("(no activity: the app is closed)", app.Send("tap NavigationMenuListView 0 Close"));
             }
         }
 
@@ -91,8 +86,7 @@ namespace Client.Tests.App
                 Assert.Contains("book.pelteno\"", app.WaitFor(ErrorMessages.AtContentOpening));
                 app.Send("back");
                 app.Send("back");
-                app.Send("back");
-                Assert.Contains("EditText ActionBarEditText \"pelteno://collection\"", app.Send("screen"));
+                Assert.Contains("EditText ActionBarEditText \"pelteno://collection\"", app.WaitFor("CollectionViewListView"));
             }
         }
     }

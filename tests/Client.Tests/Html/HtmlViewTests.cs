@@ -3,6 +3,8 @@ using System.Net.Http;
 using Android.App;
 using Android.Views;
 using Android.Widget;
+using Cirrious.CrossCore;
+using Client.Core.Portable.Interfaces;
 using Client.Tests.App;
 using Client.Tests.Bundles;
 using Client.Tests.Support;
@@ -93,24 +95,45 @@ namespace Client.Tests.Html
         }
 
         [Fact]
-        public void TheSignInRedirectFinishesTheOAuthSignInAndOpensTheCollection()
+        public void TheSignInRedirectTradesItsCodeForANewTokenAndOpensTheCollection()
         {
-            // The sign-in page's form, sent as the user would; the web view follows where it redirects.
-            string redirect;
-            using (var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }))
+            using (var book = Book("<a href=\"" + SignInRedirect() + "\">signed in</a>"))
+            using (var app = new AppRun(_server))
             {
-                var form = new FormUrlEncodedContent(new Dictionary<string, string> { ["username"] = "anna", ["password"] = "anna-reads" });
-                redirect = http.PostAsync(_server.Address + "/oauth", form).Result.Headers.Location.ToString();
+                app.StartSignedIn();
+                var token = Mvx.Resolve<IAppState>().AccessToken;
+                app.Send("open " + book.BundlePath);
+                app.WaitFor("XWalkView \"First page (");
+                app.Send("link " + WebPage + " 1");
+                Assert.Contains("ActionBarEditText \"pelteno://collection\"", app.WaitFor("City library"));
+                var state = Mvx.Resolve<IAppEnvironment>().GetState();
+                Assert.NotEqual(token, state.AccessToken);
+                Assert.Equal("anna", _server.Server.Store.UserOfToken(state.AccessToken)["Login"].ToString());
             }
-            using (var book = Book("<a href=\"" + redirect + "\">signed in</a>"))
+        }
+
+        [Fact]
+        public void AWebSignInLeavesASignedOutUserSignedOut()
+        {
+            using (var book = Book("<a href=\"" + SignInRedirect() + "\">signed in</a>"))
             using (var app = new AppRun(_server))
             {
                 app.Start(book.BundlePath);
                 app.WaitFor("XWalkView \"First page (");
                 app.Send("link " + WebPage + " 1");
-                var screen = app.WaitFor("City library");
-                Assert.Contains("ActionBarEditText \"pelteno://collection\"", screen);
-                Assert.Contains("GeneralMenuLogout", screen);
+                var screen = app.WaitFor("ActionBarEditText \"pelteno://collection\"");
+                Assert.Contains("GeneralMenuLogin", screen);
+                Assert.DoesNotContain("GeneralMenuLogout", screen);
+            }
+        }
+
+        // The sign-in page's form, sent as the user would: the redirect with the code that it gives.
+        private string SignInRedirect()
+        {
+            using (var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }))
+            {
+                var form = new FormUrlEncodedContent(new Dictionary<string, string> { ["username"] = "anna", ["password"] = "anna-reads" });
+                return http.PostAsync(_server.Address + "/oauth", form).Result.Headers.Location.ToString();
             }
         }
 

@@ -130,8 +130,9 @@ namespace Client.Tests.Rest
 
                 await oAuth2.AuthorizeAsync(result.Code);
 
-                Assert.Equal(state.AccessToken, Mvx.Resolve<IAppEnvironment>().GetState().AccessToken);
-                Assert.True(state.IsUserLoggedIn);
+                var saved = Mvx.Resolve<IAppEnvironment>().GetState();
+                Assert.Equal(AppServices.Anna, _server.Server.Store.UserOfToken(saved.AccessToken)["Login"].ToString());
+                Assert.Equal(state.RefreshToken, saved.RefreshToken);
                 Assert.Equal("Anna", (await Mvx.Resolve<ISocialProvider>().GetMe()).FirstName);
                 var refreshed = await oAuth2.GetTokenAsync(null, state.RefreshToken);
                 Assert.NotEqual(state.AccessToken, refreshed.Token);

@@ -79,8 +79,13 @@ namespace Android.App
                 : (Application) (type.GetConstructor(new[] {typeof(IntPtr), typeof(JniHandleOwnership)})?.Invoke(new object[] {IntPtr.Zero, JniHandleOwnership.DoNotTransfer}) ?? Activator.CreateInstance(type));
             Application.Context = application;
             application.OnCreate();
-            var launcher = app.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
-            Start(intent ?? new Intent(application, launcher) {Action = Intent.ActionMain}.AddCategory(Intent.CategoryLauncher));
+            Start(intent ?? LauncherIntent());
+        }
+
+        private static Intent LauncherIntent()
+        {
+            var launcher = _app.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
+            return new Intent(Application.Context, launcher) {Action = Intent.ActionMain}.AddCategory(Intent.CategoryLauncher);
         }
 
         // Finishes every activity and forgets the app's state; the UI loop is left to its owner.
@@ -202,9 +207,15 @@ namespace Android.App
             TopActivity.PerformStop();
         }
 
-        // The app's icon in the launcher after Leave: its top activity is restarted and resumed.
+        // The app's icon in the launcher after Leave: its top activity is restarted and resumed; once
+        // its last activity is finished, its launcher activity starts.
         public static void Return()
         {
+            if (TopActivity == null)
+            {
+                Start(LauncherIntent());
+                return;
+            }
             TopActivity.PerformStart(true);
             TopActivity.PerformResume();
         }
