@@ -71,7 +71,8 @@ namespace Client.BundleServices.Portable.Classes
 		{
 			using (Stream stream = await filePropertiesSource.ReadFileProperties(filePath))
 			{
-				var dictionary = await GetAttributesDictionary(stream);
+				var decryptedStream = DecryptFileAttributesStream(stream, filePath);
+				var dictionary = await GetAttributesDictionary(decryptedStream);
 				return (string)dictionary["title"];
 			}
 		}

@@ -109,6 +109,7 @@ namespace Client.BundleServices.Portable.Classes
             session.BundleDownloadingProgress += bundleDownloadingProgressCallback;
             session.BundleDownloadingCompleted += bundleDownloadingCompletedCallback;
             await session.Start(subscriptionId, leaseId, contentItemId, deviceSn);
+            canceledSource.BundleDownloadCanceled -= cancelCallback;
             session.BundleDownloadingCanceled -= bundleDownloadingCanceledCallback;
             session.BundleDownloadingStarted -= bundleDownloadingStartedCallback;
             session.BundleDownloadingProgress -= bundleDownloadingProgressCallback;

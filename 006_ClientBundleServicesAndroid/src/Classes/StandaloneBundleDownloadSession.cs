@@ -143,6 +143,7 @@ namespace Client.BundleServices.Android.Classes
         {
             _webClient.DownloadProgressChanged -= DownloadProgressChanged;
             _webClient.DownloadFileCompleted -= OnDownloadCompleted;
+            _webClient.Dispose();
 
             using (var c = _cacheContextFactory.Create())
             {

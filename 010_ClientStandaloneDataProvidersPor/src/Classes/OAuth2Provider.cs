@@ -48,7 +48,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 		{
 			var data = new { cid = ClientId, scope = scope };
 			string jsonData = JsonConvert.SerializeObject(data);
-			var authFormatUri = Path.Combine(IdServiceUri, "oauth?data={data}");
+			var authFormatUri = IdServiceUri.TrimEnd('/') + "/oauth?data={data}";
 			return UriHelper.ParamsUri(authFormatUri, new { data = jsonData });
 		}
 
@@ -73,7 +73,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 
 		public async Task<OAuth2TokenResponse> GetTokenAsync(string code, string refreshToken = null)
 		{
-			var uri = Path.Combine(IdServiceUri,"oauth/token");
+			var uri = IdServiceUri.TrimEnd('/') + "/oauth/token";
 			var request = CreateRequest(code, refreshToken);
 			var tokenResponse = await _restApiClient.Post<OAuth2TokenResponse>(uri, request);
 			return tokenResponse;

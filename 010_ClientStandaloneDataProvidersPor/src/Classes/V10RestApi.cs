@@ -256,7 +256,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
                 // поэтому он передаётся в адресе.
                 var accessToken = d["access_token"];
                 d.Remove("access_token");
-                url = url + "&access_token=" + accessToken;
+                url = url + (url.Contains("?") ? "&" : "?") + "access_token=" + accessToken;
             }
 
             var requestMessage = new HttpRequestMessage(method, url);
@@ -435,7 +435,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
             var d = ToDictionary(o);
             // Each {Name} is replaced with the matching property value, inserted without escaping.
             // Placeholders with no matching property stay in the URL as they are.
-            var url = d.Aggregate(template, (current, parameter) => current.Replace(string.Format("{{{0}}}", parameter.Key), parameter.Value.ToString()));
+            var url = d.Aggregate(template, (current, parameter) => current.Replace(string.Format("{{{0}}}", parameter.Key), parameter.Value ?? string.Empty));
             return url;
         }
         public string ToQueryString(IDictionary<string, string> parametersDictionary)

@@ -38,7 +38,7 @@ namespace Client.UI.Android.Classes
                 var cookieString = cookie.Name + "=" + cookie.Value + ";"
                     + "domain=" + cookie.Domain + ";"
                     + "path=" + cookie.Path + ";"
-                    + "expires=" + cookie.Expires + ";";
+                    + (cookie.Expires == DateTime.MinValue ? "" : "expires=" + cookie.Expires.ToUniversalTime().ToString("R") + ";");
 
                 cookieManager.SetCookie(AuthUrl, cookieString);
                 CookieSyncManager.Instance.StartSync();

@@ -66,7 +66,7 @@ namespace Client.UI.Android.Customization
         {
            
             _activity.ActionBar.Show();
-            ((MainView)_activity).LockNavigation();
+            ((MainView)_activity).UnlockNavigation();
             _videoView.RemoveView(_view);
             _videoView.Visibility =  ViewStates.Gone;
             _contentView.Visibility=  ViewStates.Visible;

@@ -23,6 +23,7 @@ namespace Client.UI.Android.Customization{
 				DrawerClosed (this, new NavigationMenuDrawerChangedEventArgs { DrawerView = drawerView });
 
 			base.OnDrawerClosed (drawerView);
+			_isDrawerVisible = false;
 		}
 		public override void OnDrawerOpened(View drawerView)
 		{

@@ -388,7 +388,7 @@ namespace Client.UI.Android.Views
                 catch (Exception)
                 {
                 }
-                return string.Format("https://www.google.com/search?q={0}", url);
+                return string.Format("https://www.google.com/search?q={0}", Uri.EscapeDataString(url));
             }
             return url;
         }

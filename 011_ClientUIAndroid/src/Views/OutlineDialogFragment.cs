@@ -76,9 +76,9 @@ namespace Client.UI.Android.Views
             });
         }
 
-        public override void OnStop()
+        public override void OnDestroy()
         {
-            base.OnStop();
+            base.OnDestroy();
             _outlineListView.ItemClick -= OutlineListViewOnItemClick;
             _core = null;
         }

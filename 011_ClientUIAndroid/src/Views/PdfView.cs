@@ -140,7 +140,10 @@ namespace Client.UI.Android.Views
 
                 GoToPage(_startPage);
             }
-
+            catch (Exception e)
+            {
+                ViewModel.HandleError(e, global::Portable.Localization.ErrorMessages.AtPdfContentRendering);
+            }
             finally
             {
                 _semaphore.Release();
@@ -636,6 +639,7 @@ namespace Client.UI.Android.Views
             ViewModel.Selections.CollectionChanged -= OnSelectionsChanged;
             ViewModel.NewSelectionCleared -= OnNewSelectionCleared;
             ViewModel.ActiveSelectionChanged -= OnActiveSelectionChanged;
+            ViewModel.CurrentPageChanged -= OnCurrentPageChanged;
             ViewModel.Stop();
 
             if (_feedView != null && FragmentManager != null)

@@ -171,7 +171,7 @@ namespace Client.UI.Portable.ViewModels
                     postModelsFromServer = (await _postsCache.GetPosts()).Where(x => !x.Deleted);
                 }
 
-                postModelsFromServer = postModelsFromServer.OrderByDescending(x => x.Date);
+                postModelsFromServer = postModelsFromServer.Where(x => !postModels.Any(p => p.Deleted && p.Id == x.Id)).OrderByDescending(x => x.Date);
 
 
                 NewPostSharing.AvailableItems.Clear();
@@ -239,7 +239,8 @@ namespace Client.UI.Portable.ViewModels
                     InvokeOnMainThread(() => Posts.Add(postVm));
                 }
 
-                await _postsCache.SavePosts(postModelsFromServer);
+                // posts not yet sent, and deletions not yet done, stay in the cache for the next load
+                await _postsCache.SavePosts(postModels.Where(x => x.Deleted || !x.Delivered).Concat(postModelsFromServer.Where(x => x.Delivered)));
 
                 Start();
 
@@ -685,6 +686,7 @@ namespace Client.UI.Portable.ViewModels
         {
             while (_sendingCommentsToServer)
             {
+                await Task.Delay(100);
             }
             _sendingCommentsToServer = true;
             if (_postsCache != null)
@@ -709,6 +711,7 @@ namespace Client.UI.Portable.ViewModels
         {
             while (_sendingCommentsToServer)
             {
+                await Task.Delay(100);
             }
             _sendingCommentsToServer = true;
             if (_postsCache != null)
@@ -749,6 +752,7 @@ namespace Client.UI.Portable.ViewModels
         {
             while (_sendingCommentsToServer)
             {
+                await Task.Delay(100);
             }
             _sendingCommentsToServer = true;
             if (_postsCache != null)
@@ -764,6 +768,7 @@ namespace Client.UI.Portable.ViewModels
         {
             while (_sendingCommentsToServer)
             {
+                await Task.Delay(100);
             }
             _sendingCommentsToServer = true;
             if (_postsCache != null)
@@ -783,6 +788,7 @@ namespace Client.UI.Portable.ViewModels
         {
                 while (_sendingCommentsToServer)
                 {
+                    await Task.Delay(100);
                 }
                 _sendingCommentsToServer = true;
 

@@ -265,6 +265,7 @@ namespace Client.UI.Portable.ViewModels
             }
             catch (Exception ex)
             {
+                IsLoading = false;
                 HandleError(ex, ErrorMessages.AtLoggingOut);
             }
         }

@@ -40,6 +40,9 @@ namespace Client.Tests.DeviceCore
                 Assert.Null(cache.GetBundle("s1", "l1", "c1"));
                 Assert.Null(cache.SetBundleDeviceSN("s1", "l1", "c1", "SFW_K1"));
 
+                // a lease with no bundle moves as well
+                cache.ChangeLeaseId("s1", "l1", "l4");
+                cache.ChangeLeaseId("s1", "l4", "l1");
                 cache.AttachLicense("s1", "l1", new byte[] { 3 });
                 cache.SaveBundle("s1", "l1", "c1", new Version(1, 1), new byte[] { 9 }, "b2", "b2", "http://x/b2", "bundles/l1.pelteno", "c1b2", "SFW_K1");
                 cache.ChangeLeaseId("s1", "l1", "l5");

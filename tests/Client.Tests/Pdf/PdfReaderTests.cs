@@ -122,6 +122,9 @@ namespace Client.Tests.Pdf
                 app.Send("menu pdfViewBookContents");
                 var screen = app.WaitFor("Three");
                 Assert.Contains("TextView ItemListOutlineViewTitleTextView \"   Site\"", screen);
+                // the contents still lead to their pages when the app was left with them open
+                app.Send("leave");
+                app.Send("return");
                 Assert.Equal("page 3|page 4", Pages(app.Send("tap OutlineViewListView 0")));
                 app.Send("menu pdfViewBookContents");
                 app.WaitFor("Three");
@@ -140,6 +143,21 @@ namespace Client.Tests.Pdf
                 app.Send("swipe 0");
                 app.Send("touch 1 50 240");
                 app.WaitFor("ActionBarEditText \"file://" + other + "\"");
+            }
+        }
+
+        [Fact]
+        public void ADamagedPdfIsReportedAsAnError()
+        {
+            using (var app = new AppRun(_server))
+            {
+                File.WriteAllText(Path.Combine(app.Folder, "..", "broken.pdf"), "%PDF-1.4 not a document");
+                app.Start();
+                app.Send("menu GeneralMenuOpenFile");
+                app.Send("tap OpenFileViewButton");
+                app.Send("tap broken.pdf");
+                app.Send("tap OK");
+                app.WaitFor("AT_PDF_CONTENT_RENDERING");
             }
         }
 

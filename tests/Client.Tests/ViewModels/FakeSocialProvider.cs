@@ -9,7 +9,8 @@ using Portable.Core.Models.Social;
 namespace Client.Tests.ViewModels
 {
     /// <summary>
-    /// The social part of the server, in memory; Offline makes every call fail as a lost connection does.
+    /// The social part of the server, in memory; Offline makes every call fail as a lost connection does,
+    /// RefuseWrites only the writing and deleting of posts.
     /// </summary>
     public class FakeSocialProvider : ISocialProvider
     {
@@ -19,6 +20,7 @@ namespace Client.Tests.ViewModels
         public readonly List<Post> Posts = new List<Post>();
         public readonly List<string> Sent = new List<string>();
         public bool Offline;
+        public bool RefuseWrites;
         private readonly Dictionary<string, ContentBinding> _bindings = new Dictionary<string, ContentBinding>();
         private int _ids;
 
@@ -59,7 +61,7 @@ namespace Client.Tests.ViewModels
 
         public async Task<Post> CreatePost(string data, string contentBindingId)
         {
-            await Answer(() => 0);
+            await Answer(() => RefuseWrites ? throw new System.Net.Http.HttpRequestException("refused") : 0);
             Sent.Add(data);
             return Copy(AddPost(data, _bindings[contentBindingId], Me));
         }
@@ -76,7 +78,7 @@ namespace Client.Tests.ViewModels
             return comment;
         });
 
-        public Task DeletePost(string postId) => Answer(() => Posts.RemoveAll(p => p.Id == postId));
+        public Task DeletePost(string postId) => Answer(() => RefuseWrites ? throw new System.Net.Http.HttpRequestException("refused") : Posts.RemoveAll(p => p.Id == postId));
         public Task DeletePostComment(string postId, string commentId) => Answer(() => Posts.Single(p => p.Id == postId).Comments.RemoveAll(c => c.Id == commentId));
 
         private static Post Copy(Post post)

@@ -70,13 +70,25 @@ namespace Client.Tests.ViewModels
                 Assert.Equal("commented offline", serverPost.AllComments.Single().Data);
                 Assert.Empty(host.Social.Sent);
 
+                // a visit whose posts the server refuses keeps them for the next one
                 host.Social.Offline = false;
+                host.Social.RefuseWrites = true;
+                host.Open(page);
+                host.Social.RefuseWrites = false;
                 var again = ((HtmlViewModel) host.Open(page)).Feed;
                 Assert.Equal(new[] { "written offline", "from the server" }, again.Posts.Select(p => p.Data));
                 Assert.Equal("commented offline", host.Social.Posts[0].Comments.Single().Data);
-                host.Open(page);
+                var last = ((HtmlViewModel) host.Open(page)).Feed;
                 Assert.Equal(new[] { "written offline" }, host.Social.Sent);
                 Assert.Empty(host.Interaction.Errors);
+
+                // and so does a deletion: the post stays hidden until the server takes it
+                host.Social.RefuseWrites = true;
+                last.Posts[0].DeleteCommand.Execute();
+                Assert.Equal(new[] { "from the server" }, ((HtmlViewModel) host.Open(page)).Feed.Posts.Select(p => p.Data));
+                host.Social.RefuseWrites = false;
+                host.Open(page);
+                Assert.Equal(new[] { "from the server" }, host.Social.Posts.Select(p => p.Data));
             }
         }
 

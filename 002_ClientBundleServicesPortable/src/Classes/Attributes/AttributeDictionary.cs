@@ -64,7 +64,10 @@ namespace Client.BundleServices.Portable.Classes.Attributes
         /// <returns>List of attribute names</returns>
         public List<string> GetNames()
         {
-            return _attributes.Keys.ToList();
+            lock (Lock)
+            {
+                return _attributes.Keys.ToList();
+            }
         }
 
         /// <summary>
@@ -72,7 +75,10 @@ namespace Client.BundleServices.Portable.Classes.Attributes
         /// </summary>
         public void Clear()
         {
-            _attributes.Clear();
+            lock (Lock)
+            {
+                _attributes.Clear();
+            }
         }
     }
 }

@@ -53,6 +53,7 @@ namespace Client.DataProviders.Portable.Classes.RestApi
                 {
                     _restApi.HttpClient.DefaultRequestHeaders.Remove("X-Access-Token");
                 }
+                Profile = null;
                 throw;
             }
         }

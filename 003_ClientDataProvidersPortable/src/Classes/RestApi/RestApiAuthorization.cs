@@ -23,6 +23,7 @@ namespace Client.DataProviders.Portable.Classes.RestApi
 
             if (!string.IsNullOrEmpty(token))
             {
+                _restApi.HttpClient.DefaultRequestHeaders.Remove(XAccessToken);
                 _restApi.HttpClient.DefaultRequestHeaders.Add(XAccessToken, token);
             }
             return response;

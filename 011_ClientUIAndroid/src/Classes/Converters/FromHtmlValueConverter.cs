@@ -29,7 +29,7 @@ namespace Client.UI.Android.Classes.Converters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
            
-                string text = value.ToString();
+                string text = value?.ToString() ?? string.Empty;
                 text = Regex.Replace(text, ReUrl, "<a href='$1'>$1</a>");
 
 

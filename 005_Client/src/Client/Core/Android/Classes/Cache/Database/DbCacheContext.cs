@@ -38,6 +38,7 @@ namespace Client.Core.Android.Classes.Cache.Database
         /// </summary>
         public DbCacheContext(string databaseFilePath, IFileManager fileManager)
         {
+            _standaloneAppEnvironment = Mvx.Resolve<IStandaloneAppEnvironment>();
             _fileManager = fileManager;
 
             _dbConnection = new SQLiteConnection(databaseFilePath);
