@@ -153,11 +153,7 @@ namespace Client.Tests.Pdf
             {
                 File.WriteAllText(Path.Combine(app.Folder, "..", "broken.pdf"), "%PDF-1.4 not a document");
                 app.Start();
-                app.Send("menu GeneralMenuOpenFile");
-                app.Send("tap OpenFileViewButton");
-                app.Send("tap broken.pdf");
-                app.Send("tap OK");
-                app.WaitFor("AT_PDF_CONTENT_RENDERING");
+                Open(app, "broken.pdf", "AT_PDF_CONTENT_RENDERING");
             }
         }
 
@@ -198,13 +194,13 @@ namespace Client.Tests.Pdf
             }
         }
 
-        private static string Open(AppRun app, string file)
+        private static string Open(AppRun app, string file, string shown = "PeltenoPDFPageView")
         {
             app.Send("menu GeneralMenuOpenFile");
             app.Send("tap OpenFileViewButton");
             app.Send("tap " + file);
             app.Send("tap OK");
-            return app.WaitFor("PeltenoPDFPageView");
+            return app.WaitFor(shown);
         }
 
         private static string Pages(string screen)
