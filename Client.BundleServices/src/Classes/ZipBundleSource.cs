@@ -110,9 +110,7 @@ namespace Client.BundleServices.Classes
         public async Task<Stream> ReadFile(string path)
         {
             var filePath = GetDataPath(path);
-            var stream = await ReadFileInternal(filePath, true);
-
-            return stream;
+            return await ReadFileInternal(filePath, true);
         }
 
         // IBundleFileNameProvider
@@ -147,9 +145,7 @@ namespace Client.BundleServices.Classes
         public async Task<Stream> ReadProperties()
         {
             var filePath = GetMetaPath(PropertiesFile);
-            var stream = await ReadFileInternal(filePath, false);
-
-            return stream;
+            return await ReadFileInternal(filePath, false);
         }
 
 
@@ -158,9 +154,7 @@ namespace Client.BundleServices.Classes
         public async Task<Stream> ReadInfo()
         {
             var filePath = GetMetaPath(InfoFile);
-            var stream = await ReadFileInternal(filePath, false);
-
-            return stream;
+            return await ReadFileInternal(filePath, false);
         }
 
         // IBundleFilePropertiesSource
@@ -168,9 +162,7 @@ namespace Client.BundleServices.Classes
         public async Task<Stream> ReadFileProperties(string filePath)
         {
             var resultFilePath = GetDataPath(filePath);
-            var stream = await ReadFilePropertiesInternal(resultFilePath);
-
-            return stream;
+            return await ReadFilePropertiesInternal(resultFilePath);
         }
         #endregion
     }
