@@ -43,7 +43,7 @@ namespace Client.BundleServices.Classes
 
         #endregion
 
-        #region Private methods
+        #region Protected methods
 
         protected string GetDataPath(string filePath)
         {
