@@ -43,8 +43,8 @@ namespace Client.BundleServices.Portable.Classes
 		
 		public async Task<Stream> ReadFile(string path)
 		{
-			byte[] fileKey = ((IBundleKeyProvider)KeyProvider).GetFileKey(path);
-			Stream stream = await ((IBundleFileSource)Source).ReadFile(path);
+			byte[] fileKey = KeyProvider.GetFileKey(path);
+			Stream stream = await Source.ReadFile(path);
 			return Decryptor.Decrypt(fileKey, stream);
 		}
 
@@ -147,10 +147,10 @@ namespace Client.BundleServices.Portable.Classes
 			switch (type)
 			{
 				case BundleAttributeDictionaryType.Properties:
-					return await ((IBundlePropertiesSource)Source).ReadProperties();
+					return await Source.ReadProperties();
 
 				case BundleAttributeDictionaryType.Information:
-					return await ((IBundleInfoSource)Source).ReadInfo();
+					return await Source.ReadInfo();
 
 				default:
 					throw new ArgumentException("Invalid type.", "type");
@@ -159,13 +159,13 @@ namespace Client.BundleServices.Portable.Classes
 
 		protected Stream DecryptAttributesStream(Stream stream)
 		{
-			byte[] key = ((IBundleKeyProvider)KeyProvider).GetAttributesKey();
+			byte[] key = KeyProvider.GetAttributesKey();
 			return Decryptor.Decrypt(key, stream);
 		}
 
 		protected Stream DecryptFileAttributesStream(Stream stream, string filePath)
 		{
-			byte[] key = ((IBundleKeyProvider)KeyProvider).GetFileKey(filePath);
+			byte[] key = KeyProvider.GetFileKey(filePath);
 			return Decryptor.Decrypt(key, stream);
 		}
 

@@ -32,7 +32,7 @@ namespace Client.BundleServices.Portable.Classes
             BundleRequest request = _bundleRequestConverter.Convert(uri);
             var bundle = await _bundleManager.Open(request);
 
-            return await ((IBundleFileTitleSource)bundle).GetFileTitle(request.FilePath);
+            return await bundle.GetFileTitle(request.FilePath);
         }
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace Client.BundleServices.Portable.Classes
             BundleRequest request = _bundleRequestConverter.Convert(uri);
             var bundle = await _bundleManager.Open(request);
 
-            return await ((IBundleFileSource)bundle).ReadFile(request.FilePath);
+            return await bundle.ReadFile(request.FilePath);
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace Client.BundleServices.Portable.Classes
             BundleRequest request = _bundleRequestConverter.Convert(uri);
             var bundle = await _bundleManager.Open(request);
 
-            return await ((IBundleFileSizeSource)bundle).GetFileSize(request.FilePath);
+            return await bundle.GetFileSize(request.FilePath);
         }
     }
 }

@@ -41,7 +41,7 @@ namespace Client.BundleServices.Portable.Classes
                 {
                     var bundle = await _bundleManager.Open(request);
 
-                    path = await ((IBundleStartFileNameSource)bundle).GetStartFileName();
+                    path = await bundle.GetStartFileName();
                     uri = uri.TrimEnd('/') + "/" + path.TrimStart('/');
                 }
 
