@@ -57,9 +57,7 @@ namespace Client.BundleServices.Portable.Classes
                 var serializer = _serializerFactory.Resolve(request.AttributeSerializerType);
                 var cryptor = _cryptorFactory.Create(request.CryptorType, 4096);
                 var keyProvider = _keyProviderFactory.Create(request.KeyProviderType);
-                var bundle = new Bundle(request, source, keyProvider, cryptor, serializer);
-
-                return bundle;
+                return new Bundle(request, source, keyProvider, cryptor, serializer);
             });
         }
 
