@@ -171,14 +171,14 @@ namespace Client.BundleServices.Portable.Classes
 
 		protected async Task<IAttributeDictionary> GetAttributesDictionary(Stream stream)
 		{
-			byte[] pbBuf;
+			byte[] data;
 
-			// Read dictionatry data.
+			// Read dictionary data.
 
-			pbBuf = StreamConverter.ToMemoryBytes(stream);
+			data = StreamConverter.ToMemoryBytes(stream);
 
 			// Create the dictionary wrapper.
-			return (AttributeSerializer.Deserialize(pbBuf));
+			return AttributeSerializer.Deserialize(data);
 		}
 	}
 }
