@@ -17,7 +17,7 @@ namespace Client.BundleServices.Portable.Helpers
         /// <param name="leaseId">Lease ID</param>
         /// <param name="contentItemId">Content ID</param>
         /// <returns>Bundle URI</returns>
-        [System.Obsolete("Please, use FromService(contentItemId)")]
+        [System.Obsolete("Please, use BundleUriForService(contentItemId)")]
         public static string BundleUriForService(string subscriptionId, string leaseId, string contentItemId)
         {
             return string.Format("{0}:///subscription/{1}/lease/{2}/catalog/{3}/", "azbundle", subscriptionId, leaseId, contentItemId);
