@@ -16,14 +16,12 @@ namespace Client.Security.Portable.Helpers
 
         public static ByteBuffer Allocate(int size)
         {
-            var buf = new ByteBuffer {_buffer = new byte[size]};
-            return buf;
+            return new ByteBuffer {_buffer = new byte[size]};
         }
 
         public static ByteBuffer Wrap(byte[] bytes)
         {
-            var buf = new ByteBuffer {_buffer = bytes};
-            return buf;
+            return new ByteBuffer {_buffer = bytes};
         }
 
         public void Order(ByteOrder byteOrder)
