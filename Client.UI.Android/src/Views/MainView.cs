@@ -164,14 +164,14 @@ namespace Client.UI.Android.Views
 
         private bool GetPromoUsed(string promoCode)
         {
-            var preferences = GetSharedPreferences(PromoFileName, 0);
+            var preferences = GetSharedPreferences(PromoFileName, FileCreationMode.Private);
             var used = preferences.GetBoolean(promoCode, false);
             return used;
         }
 
         private void SetPromoUsed(string promoCode, bool used)
         {
-            var preferences = GetSharedPreferences(PromoFileName, 0);
+            var preferences = GetSharedPreferences(PromoFileName, FileCreationMode.Private);
             preferences.Edit().PutBoolean(promoCode, used).Commit();
         }
 

@@ -189,7 +189,7 @@ namespace Client.UI.Android.Views
 
             public override View GetView(int position, View convertView, ViewGroup parent)
             {
-                var inflater = ((LayoutInflater)_context.GetSystemService("layout_inflater"));
+                var inflater = ((LayoutInflater)_context.GetSystemService(Context.LayoutInflaterService));
                 View view = inflater.Inflate(Resource.Layout.ItemListOpenFileView, null);
                 var textView = view.FindViewById<TextView>(Resource.Id.ItemListOpenFileViewTextView);
                 var imageView = view.FindViewById<ImageView>(Resource.Id.ItemListOpenFileViewImageView);

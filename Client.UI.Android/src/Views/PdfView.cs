@@ -580,7 +580,7 @@ namespace Client.UI.Android.Views
 
                     case Resource.Id.pdfViewBookContents:
                         var outlineFrag = new OutlineDialogFragment(_core);
-                        outlineFrag.SetTargetFragment(this, 1);
+                        outlineFrag.SetTargetFragment(this, OutlineDialogFragment.OutlineRequest);
                         outlineFrag.Show(FragmentManager.BeginTransaction(), "outline");
                         return true;
                 }
@@ -681,7 +681,7 @@ namespace Client.UI.Android.Views
 
         public override void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {
-            if (requestCode == 1 && resultCode == Result.Ok && data != null && data.Extras != null)
+            if (requestCode == OutlineDialogFragment.OutlineRequest && resultCode == Result.Ok && data != null && data.Extras != null)
             {
                 var link = data.Extras.GetString("LINK");
                 if (link != null)
