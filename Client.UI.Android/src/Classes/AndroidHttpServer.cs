@@ -45,9 +45,8 @@ namespace Client.UI.Android.Classes
                         origSize = (int) fileStream.Length;
 
                     var size = origSize;
-                    var stream = fileStream;
-                    if (stream.CanSeek)
-                        stream.SetLength(origSize);
+                    if (fileStream.CanSeek)
+                        fileStream.SetLength(origSize);
 
                     Response response;
                     var rx = new Regex("bytes=(?<from>\\d*)-(?<to>\\d*)");
@@ -91,28 +90,24 @@ namespace Client.UI.Android.Classes
                             var seekSize = skip - skip%16;
                             var tailSize = skip - seekSize;
 
-                            stream.Seek(seekSize, SeekOrigin.Begin);
+                            fileStream.Seek(seekSize, SeekOrigin.Begin);
                             var tail = new byte[tailSize];
-                            stream.Read(tail, 0, (int) tailSize);
+                            fileStream.Read(tail, 0, (int) tailSize);
 
                             Trace.WriteLine(string.Format("Seek size = {0}, Tail size = {1}", seekSize, tailSize));
                         }
-                        else
-                        {
-                            stream = fileStream;
-                        }
 
-                        stream.SetLength(to + 1);
-                        response = new Response(Response.Status.PartialContent, mimeType, stream);
+                        fileStream.SetLength(to + 1);
+                        response = new Response(Response.Status.PartialContent, mimeType, fileStream);
                         response.AddHeader("content-range", string.Format("bytes {0}-{1}/{2}", from, to, origSize));
                         size = (int)(to - from) + 1;
                     }
                     else
                     {
                         Trace.WriteLine("Simple request");
-                        if (origSize != stream.Length)
-                            stream.SetLength(origSize);
-                        response = new Response(Response.Status.Ok, mimeType, stream);                        
+                        if (origSize != fileStream.Length)
+                            fileStream.SetLength(origSize);
+                        response = new Response(Response.Status.Ok, mimeType, fileStream);                        
                     }
 
                     Trace.WriteLine("Before headers");
