@@ -12,8 +12,7 @@ namespace Client.UI.Android.Views
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            var view = base.OnCreateView(inflater, container, savedInstanceState, Resource.Layout.LoginView);
-            return view;
+            return base.OnCreateView(inflater, container, savedInstanceState, Resource.Layout.LoginView);
         }
 
         public override void OnResume()

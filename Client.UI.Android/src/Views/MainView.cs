@@ -165,8 +165,7 @@ namespace Client.UI.Android.Views
         private bool GetPromoUsed(string promoCode)
         {
             var preferences = GetSharedPreferences(PromoFileName, FileCreationMode.Private);
-            var used = preferences.GetBoolean(promoCode, false);
-            return used;
+            return preferences.GetBoolean(promoCode, false);
         }
 
         private void SetPromoUsed(string promoCode, bool used)

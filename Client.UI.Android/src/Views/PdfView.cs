@@ -431,11 +431,11 @@ namespace Client.UI.Android.Views
                 if (ReaderView != null) ReaderView.ResetupChildren();
                 args.Handled = false;
             });
-            _searchView.QueryTextSubmit += new EventHandler<SearchView.QueryTextSubmitEventArgs>((sender, args) =>
+            _searchView.QueryTextSubmit += (sender, args) =>
             {
                 Search(_searchView.Query, 0);
                     _searchView.ClearFocus();
-            });
+            };
             _searchView.QueryTextChange += (sender, args) =>
             {
                 if (_searchView.Query.Trim() != "")
@@ -571,8 +571,7 @@ namespace Client.UI.Android.Views
                             else
                                 _offset = 0;
                         
-                        var inset = (_isTwoPages ? _offset : 0);
-                        ReaderView.SetOffset(inset);
+                        ReaderView.SetOffset(_isTwoPages ? _offset : 0);
 
                         UpdateSeekBar();
 
@@ -722,8 +721,7 @@ namespace Client.UI.Android.Views
             {
                 if(ReaderView != null)
                 {
-                    var pageNumber = PageNumber(ReaderView.DisplayedViewIndex);
-                    return pageNumber;
+                    return PageNumber(ReaderView.DisplayedViewIndex);
                 }
                 return 1;
             }
@@ -771,8 +769,7 @@ namespace Client.UI.Android.Views
 
         private string UriWithoutQuery(string uri)
         {
-            var newUri = new UriBuilder(uri) {Query = null};
-            return newUri.ToString();            
+            return new UriBuilder(uri) {Query = null}.ToString();            
         }        
         #endregion
     }
