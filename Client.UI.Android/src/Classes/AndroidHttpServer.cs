@@ -50,7 +50,7 @@ namespace Client.UI.Android.Classes
 
                     Response response;
                     var rx = new Regex("bytes=(?<from>\\d*)-(?<to>\\d*)");
-                    Trace.WriteLine("Regex buit");
+                    Trace.WriteLine("Regex built");
 
                     if (session.Headers.ContainsKey("range") && session.Headers["range"] != null && rx.IsMatch(session.Headers["range"]))
                     {

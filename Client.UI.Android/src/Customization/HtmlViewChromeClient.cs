@@ -17,7 +17,7 @@ namespace Client.UI.Android.Customization
         private View _view;
         private ICustomViewCallback _callback;
        
-        private StatusBarVisibility _originalUiSystemisibility;
+        private StatusBarVisibility _originalSystemUiVisibility;
 
         public HtmlViewChromeClient(ProgressBar progressBar, Activity activity, FrameLayout videoView, RelativeLayout contentView)
         {

@@ -120,7 +120,7 @@ namespace Client.UI.Android.Views
 
         public override void OnStart()
         {
-            _editPostSharingImageButton.Click += OnNewPostShartingEditStarted;
+            _editPostSharingImageButton.Click += OnNewPostSharingEditStarted;
             ViewModel.Posts.CollectionChanged += OnPostsCollectionChanged;
             foreach (var item in ViewModel.Posts)
             {
@@ -136,7 +136,7 @@ namespace Client.UI.Android.Views
 
         public override void OnStop()
         {
-            _editPostSharingImageButton.Click -= OnNewPostShartingEditStarted;
+            _editPostSharingImageButton.Click -= OnNewPostSharingEditStarted;
             ViewModel.Posts.CollectionChanged -= OnPostsCollectionChanged;
             MainView.Drawer.DrawerClosed -= OnDrawerClosed;
             if (ViewModel.Posts != null)
@@ -192,7 +192,7 @@ namespace Client.UI.Android.Views
         }
 
 
-        public void OnNewPostShartingEditStarted(object s, EventArgs e)
+        public void OnNewPostSharingEditStarted(object s, EventArgs e)
         {
             var view = new SelectUsersView(ViewModel.NewPostSharing);
             view.Show(FragmentManager, "select_user_view");

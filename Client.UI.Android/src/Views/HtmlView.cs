@@ -70,7 +70,7 @@ namespace Client.UI.Android.Views
 
         #region protected methods
 
-        private void InitilizeServer()
+        private void InitializeServer()
         {
             if (Server != null)
             {
@@ -113,7 +113,7 @@ namespace Client.UI.Android.Views
             _xWalkView.SetResourceClient(new HtmlResourceClient(_xWalkView, this));
             _xWalkView.SetUIClient(new HtmlUIClient(_xWalkView));
             _contentView.AddView(_xWalkView);
-            InitilizeServer();
+            InitializeServer();
 
             _feedView = new FeedView();
 
@@ -177,7 +177,7 @@ namespace Client.UI.Android.Views
             }
             if (Server == null)
             {
-                InitilizeServer();
+                InitializeServer();
             }
         }
 

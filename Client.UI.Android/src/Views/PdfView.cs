@@ -198,7 +198,7 @@ namespace Client.UI.Android.Views
 
         #endregion
 
-        #region OverridedMethods
+        #region OverriddenMethods
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {

@@ -8,7 +8,7 @@ namespace Client.UI.Android.Views
     public class PromoDialogFragment : DialogFragment
     {
         const string PromoTitle = "title";
-        const string PromoDescrition = "description";
+        const string PromoDescription = "description";
         const string PromoUrl = "url";
         const string PromoCode = "promo_code";
         string _url;
@@ -19,7 +19,7 @@ namespace Client.UI.Android.Views
             var newFragment = new PromoDialogFragment();
             var args = new Bundle();
             args.PutString(PromoTitle, title);
-            args.PutString(PromoDescrition, description);
+            args.PutString(PromoDescription, description);
             args.PutString(PromoUrl, url);
             args.PutString(PromoCode, promoCode);
             newFragment.Arguments = args;
@@ -29,7 +29,7 @@ namespace Client.UI.Android.Views
         public override Dialog OnCreateDialog(Bundle savedInstanceState)
         {
             var title = Arguments.GetString(PromoTitle);
-            var description = Arguments.GetString(PromoDescrition);
+            var description = Arguments.GetString(PromoDescription);
             _url = Arguments.GetString(PromoUrl);
             _promoCode = Arguments.GetString(PromoCode);
 
