@@ -15,9 +15,9 @@ namespace Client.UI.Android
 
         public void Include(ImageView imageView)
         {
-            var progress = imageView.Enabled;
-            progress = !progress;
-            imageView.Enabled = progress;
+            var enabled = imageView.Enabled;
+            enabled = !enabled;
+            imageView.Enabled = enabled;
         }
 
         public void Include(CheckBox checkBox)

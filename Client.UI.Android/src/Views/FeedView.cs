@@ -31,22 +31,22 @@ namespace Client.UI.Android.Views
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            var v = base.OnCreateView(inflater, container, savedInstanceState, Resource.Layout.FeedView);
-            _editText = v.FindViewById<EditText>(Resource.Id.FeedViewEditText);
-            _postsListView = v.FindViewById<MvxListView>(Resource.Id.FeedViewListView);
+            var view = base.OnCreateView(inflater, container, savedInstanceState, Resource.Layout.FeedView);
+            _editText = view.FindViewById<EditText>(Resource.Id.FeedViewEditText);
+            _postsListView = view.FindViewById<MvxListView>(Resource.Id.FeedViewListView);
             _postsListView.Adapter = new FeedViewListAdapter(Activity, BindingContext);
-            _editPostSharingImageButton = v.FindViewById<ImageView>(Resource.Id.FeedViewOpenSelectUserViewImageView);
+            _editPostSharingImageButton = view.FindViewById<ImageView>(Resource.Id.FeedViewOpenSelectUserViewImageView);
             var set = this.CreateBindingSet<FeedView, FeedViewModel>();
             set.Bind(this).For(x => x.IsViewVisible).To(x => x.IsVisible).OneWay();
             set.Bind(this).For(x => x.SelectedIndex).To(x => x.SelectedPost.Index);
             set.Apply();
-            return v;
+            return view;
         }
 
         private void OnDrawerClosed(object sender, DrawerLayout.DrawerClosedEventArgs e)
         {
-            var leftView = e.DrawerView.FindViewById<RelativeLayout>(Resource.Id.FeedViewRootRelativeLayout);
-            if (leftView != null)
+            var feedLayout = e.DrawerView.FindViewById<RelativeLayout>(Resource.Id.FeedViewRootRelativeLayout);
+            if (feedLayout != null)
             {
                 ViewModel.IsVisible = false;
             }

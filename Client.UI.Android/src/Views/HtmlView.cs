@@ -27,7 +27,7 @@ namespace Client.UI.Android.Views
         private AndroidHttpServer _server;
         #endregion
 
-        #region public methods
+        #region public properties
         
         public string Url
         {
@@ -68,7 +68,7 @@ namespace Client.UI.Android.Views
 
         #endregion
 
-        #region protected methods
+        #region private methods
 
         private void InitializeServer()
         {
@@ -202,12 +202,12 @@ namespace Client.UI.Android.Views
             {
                 if (url.StartsWith(AndroidUriHelper.LocalHostUriWithPort))
                 {
-                    var local = ViewModel.Uri;
-                    if (local.StartsWith("pelteno"))
+                    var pageUri = ViewModel.Uri;
+                    if (pageUri.StartsWith("pelteno"))
                     {
                         url = url.Replace(AndroidUriHelper.LocalHostUriWithPort, "pelteno://");
                     }
-                    else if (local.StartsWith("azbundle"))
+                    else if (pageUri.StartsWith("azbundle"))
                     {
                         url = url.Replace(AndroidUriHelper.LocalHostUriWithPort, "azbundle:///");
                     }

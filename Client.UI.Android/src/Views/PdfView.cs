@@ -407,11 +407,11 @@ namespace Client.UI.Android.Views
         {
             inflater.Inflate(Resource.Menu.PdfViewMenu, menu);
 
-            var divide = menu.FindItem(Resource.Id.pdfViewPagesMode);
+            var pagesModeItem = menu.FindItem(Resource.Id.pdfViewPagesMode);
             if (_isTwoPages)
-                divide.SetChecked(true);
+                pagesModeItem.SetChecked(true);
             else
-                divide.SetChecked(false);
+                pagesModeItem.SetChecked(false);
             
             _drawNote = menu.FindItem(Resource.Id.pdfViewDrawNote);
             _acceptNote = menu.FindItem(Resource.Id.pdfViewOkNote);

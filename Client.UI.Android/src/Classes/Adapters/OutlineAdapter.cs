@@ -38,14 +38,14 @@ namespace Client.UI.Android.Classes.Adapters
             int level = outline.Level;
             if (level > 8)
                 level = 8;
-            string str = "";
+            string indent = "";
             for (int i = 0; i < level; i++)
             {
-                str += "   ";
+                indent += "   ";
             }
 
             TextView title = convertView.FindViewById<TextView>(Resource.Id.ItemListOutlineViewTitleTextView);
-            title.Text = str + outline.Title;
+            title.Text = indent + outline.Title;
 
             TextView page = convertView.FindViewById<TextView>(Resource.Id.ItemListOutlineViewPageIndexTextView);
             page.Text = "" + (outline.Page+1);
