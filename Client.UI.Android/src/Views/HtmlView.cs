@@ -27,7 +27,7 @@ namespace Client.UI.Android.Views
         private AndroidHttpServer _server;
         #endregion
 
-        #region public methods
+        #region public properties
         
         public string Url
         {
@@ -68,9 +68,9 @@ namespace Client.UI.Android.Views
 
         #endregion
 
-        #region protected methods
+        #region private methods
 
-        private void InitilizeServer()
+        private void InitializeServer()
         {
             if (Server != null)
             {
@@ -113,7 +113,7 @@ namespace Client.UI.Android.Views
             _xWalkView.SetResourceClient(new HtmlResourceClient(_xWalkView, this));
             _xWalkView.SetUIClient(new HtmlUIClient(_xWalkView));
             _contentView.AddView(_xWalkView);
-            InitilizeServer();
+            InitializeServer();
 
             _feedView = new FeedView();
 
@@ -177,7 +177,7 @@ namespace Client.UI.Android.Views
             }
             if (Server == null)
             {
-                InitilizeServer();
+                InitializeServer();
             }
         }
 
@@ -202,12 +202,12 @@ namespace Client.UI.Android.Views
             {
                 if (url.StartsWith(AndroidUriHelper.LocalHostUriWithPort))
                 {
-                    var local = ViewModel.Uri;
-                    if (local.StartsWith("pelteno"))
+                    var pageUri = ViewModel.Uri;
+                    if (pageUri.StartsWith("pelteno"))
                     {
                         url = url.Replace(AndroidUriHelper.LocalHostUriWithPort, "pelteno://");
                     }
-                    else if (local.StartsWith("azbundle"))
+                    else if (pageUri.StartsWith("azbundle"))
                     {
                         url = url.Replace(AndroidUriHelper.LocalHostUriWithPort, "azbundle:///");
                     }

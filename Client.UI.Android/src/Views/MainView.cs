@@ -164,14 +164,13 @@ namespace Client.UI.Android.Views
 
         private bool GetPromoUsed(string promoCode)
         {
-            var preferences = GetSharedPreferences(PromoFileName, 0);
-            var used = preferences.GetBoolean(promoCode, false);
-            return used;
+            var preferences = GetSharedPreferences(PromoFileName, FileCreationMode.Private);
+            return preferences.GetBoolean(promoCode, false);
         }
 
         private void SetPromoUsed(string promoCode, bool used)
         {
-            var preferences = GetSharedPreferences(PromoFileName, 0);
+            var preferences = GetSharedPreferences(PromoFileName, FileCreationMode.Private);
             preferences.Edit().PutBoolean(promoCode, used).Commit();
         }
 

@@ -198,7 +198,7 @@ namespace Client.UI.Android.Views
 
         #endregion
 
-        #region OverridedMethods
+        #region OverriddenMethods
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
@@ -407,11 +407,11 @@ namespace Client.UI.Android.Views
         {
             inflater.Inflate(Resource.Menu.PdfViewMenu, menu);
 
-            var divide = menu.FindItem(Resource.Id.pdfViewPagesMode);
+            var pagesModeItem = menu.FindItem(Resource.Id.pdfViewPagesMode);
             if (_isTwoPages)
-                divide.SetChecked(true);
+                pagesModeItem.SetChecked(true);
             else
-                divide.SetChecked(false);
+                pagesModeItem.SetChecked(false);
             
             _drawNote = menu.FindItem(Resource.Id.pdfViewDrawNote);
             _acceptNote = menu.FindItem(Resource.Id.pdfViewOkNote);
@@ -431,11 +431,11 @@ namespace Client.UI.Android.Views
                 if (ReaderView != null) ReaderView.ResetupChildren();
                 args.Handled = false;
             });
-            _searchView.QueryTextSubmit += new EventHandler<SearchView.QueryTextSubmitEventArgs>((sender, args) =>
+            _searchView.QueryTextSubmit += (sender, args) =>
             {
                 Search(_searchView.Query, 0);
                     _searchView.ClearFocus();
-            });
+            };
             _searchView.QueryTextChange += (sender, args) =>
             {
                 if (_searchView.Query.Trim() != "")
@@ -571,8 +571,7 @@ namespace Client.UI.Android.Views
                             else
                                 _offset = 0;
                         
-                        var inset = (_isTwoPages ? _offset : 0);
-                        ReaderView.SetOffset(inset);
+                        ReaderView.SetOffset(_isTwoPages ? _offset : 0);
 
                         UpdateSeekBar();
 
@@ -580,7 +579,7 @@ namespace Client.UI.Android.Views
 
                     case Resource.Id.pdfViewBookContents:
                         var outlineFrag = new OutlineDialogFragment(_core);
-                        outlineFrag.SetTargetFragment(this, 1);
+                        outlineFrag.SetTargetFragment(this, OutlineDialogFragment.OutlineRequest);
                         outlineFrag.Show(FragmentManager.BeginTransaction(), "outline");
                         return true;
                 }
@@ -681,7 +680,7 @@ namespace Client.UI.Android.Views
 
         public override void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {
-            if (requestCode == 1 && resultCode == Result.Ok && data != null && data.Extras != null)
+            if (requestCode == OutlineDialogFragment.OutlineRequest && resultCode == Result.Ok && data != null && data.Extras != null)
             {
                 var link = data.Extras.GetString("LINK");
                 if (link != null)
@@ -722,8 +721,7 @@ namespace Client.UI.Android.Views
             {
                 if(ReaderView != null)
                 {
-                    var pageNumber = PageNumber(ReaderView.DisplayedViewIndex);
-                    return pageNumber;
+                    return PageNumber(ReaderView.DisplayedViewIndex);
                 }
                 return 1;
             }
@@ -771,8 +769,7 @@ namespace Client.UI.Android.Views
 
         private string UriWithoutQuery(string uri)
         {
-            var newUri = new UriBuilder(uri) {Query = null};
-            return newUri.ToString();            
+            return new UriBuilder(uri) {Query = null}.ToString();            
         }        
         #endregion
     }
