@@ -237,11 +237,11 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         /// </summary>
         public virtual HttpRequestMessage CreateRequestMessage(HttpMethod method, string url, object oRequest, bool withToken, bool isPostJson = false)
         {
-            var d = ToDictionary(oRequest, withToken);
+            var parameters = ToDictionary(oRequest, withToken);
 
             if (new[] { HttpMethod.Get, HttpMethod.Delete, HttpMethod.Head }.Contains(method))
             {
-                var query = ToQueryString(d);
+                var query = ToQueryString(parameters);
                 if (!string.IsNullOrEmpty(query))
                 {
                     url = string.Format("{0}?{1}", url, query);
@@ -254,8 +254,8 @@ namespace Client.Standalone.DataProviders.Portable.Classes
             {
                 // Сервер не принимает access_token в теле запроса при передаче application/json,
                 // поэтому он передаётся в адресе.
-                var accessToken = d["access_token"];
-                d.Remove("access_token");
+                var accessToken = parameters["access_token"];
+                parameters.Remove("access_token");
                 url = url + (url.Contains("?") ? "&" : "?") + "access_token=" + accessToken;
             }
 
@@ -265,7 +265,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
             {
                 if (isPostJson)
                 {
-                    var jsonObj = JsonConvert.SerializeObject(d);
+                    var jsonObj = JsonConvert.SerializeObject(parameters);
                     var content = new StringContent(jsonObj, EncodingHelper.DefaultEncoding, "application/json");
                     requestMessage.Content = content;
                 }
@@ -273,7 +273,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
                 {
                     // Form encoding sends each pair as key=value, and a property that is null
                     // becomes an empty value.
-                    requestMessage.Content = new FormUrlEncodedContent(d);
+                    requestMessage.Content = new FormUrlEncodedContent(parameters);
                 }
 
 
@@ -296,34 +296,34 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         /// property names become the keys, as with client_id. A null object gives an empty
         /// dictionary.
         /// </summary>
-        private Dictionary<string, string> ToDictionary(object o)
+        private Dictionary<string, string> ToDictionary(object parameters)
         {
-            if (o == null)
+            if (parameters == null)
             {
                 return new Dictionary<string, string>();
             }
-            var type = o.GetType();
+            var type = parameters.GetType();
 
             var props = type.GetRuntimeProperties();
-            var d = props.ToDictionary(p => p.Name, p =>
+            var dictionary = props.ToDictionary(p => p.Name, p =>
                 {
-                    var propValue = p.GetValue(o, null);
+                    var propValue = p.GetValue(parameters, null);
                     return propValue == null ? null : propValue.ToString();
                 });
 
-            return d;
+            return dictionary;
         }
 
-        private Dictionary<string, string> ToDictionary(object o, bool withToken)
+        private Dictionary<string, string> ToDictionary(object parameters, bool withToken)
         {
-            var d = ToDictionary(o);
+            var dictionary = ToDictionary(parameters);
             if (withToken)
             {
                 // Add throws ArgumentException if the request object already has an access_token
                 // property.
-                d.Add("access_token", _appState.AccessToken);
+                dictionary.Add("access_token", _appState.AccessToken);
             }
-            return d;
+            return dictionary;
         }
         #endregion
         #region Get response
@@ -338,8 +338,8 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 
             if (deserializingRoot != null)
             {
-                var j = JObject.Parse(content);
-                var result = JsonConvert.DeserializeObject<TResponse>(j[deserializingRoot].ToString());
+                var json = JObject.Parse(content);
+                var result = JsonConvert.DeserializeObject<TResponse>(json[deserializingRoot].ToString());
                 return result;
             }
 
@@ -410,10 +410,10 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         /// Joins ServiceUri and the template with a slash, then fills in the placeholders. For
         /// example, "users/{id}" with new { id = 7 } gives ServiceUri + "/users/7".
         /// </summary>
-        protected string MapUrl(string relativeUrlTemplate, object o)
+        protected string MapUrl(string relativeUrlTemplate, object parameters)
         {
             var url = string.Format("{0}/{1}", _appSettings.ServiceUri, relativeUrlTemplate);
-            return ToUrl(url, o);
+            return ToUrl(url, parameters);
         }
 
         /// <summary>
@@ -430,12 +430,12 @@ namespace Client.Standalone.DataProviders.Portable.Classes
             return url;
         }
 
-        public string ToUrl(string template, object o)
+        public string ToUrl(string template, object parameters)
         {
-            var d = ToDictionary(o);
+            var values = ToDictionary(parameters);
             // Each {Name} is replaced with the matching property value, inserted without escaping.
             // Placeholders with no matching property stay in the URL as they are.
-            var url = d.Aggregate(template, (current, parameter) => current.Replace(string.Format("{{{0}}}", parameter.Key), parameter.Value ?? string.Empty));
+            var url = values.Aggregate(template, (current, parameter) => current.Replace(string.Format("{{{0}}}", parameter.Key), parameter.Value ?? string.Empty));
             return url;
         }
         public string ToQueryString(IDictionary<string, string> parametersDictionary)
@@ -443,7 +443,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
             // Keys and values are escaped with Uri.EscapeDataString, and a null value gives
             // "key=". An empty dictionary yields an empty string, which callers check before
             // adding "?".
-            var result = string.Join("&", parametersDictionary.Select(a => string.Format("{0}={1}", Uri.EscapeDataString(a.Key), a.Value != null ? Uri.EscapeDataString(a.Value) : null)));
+            var result = string.Join("&", parametersDictionary.Select(parameter => string.Format("{0}={1}", Uri.EscapeDataString(parameter.Key), parameter.Value != null ? Uri.EscapeDataString(parameter.Value) : null)));
             return result;
         }
 
