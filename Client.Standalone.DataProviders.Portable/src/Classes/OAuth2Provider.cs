@@ -34,13 +34,12 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 
 		public OAuth2Scope CreateDefaultScope()
 		{
-			var scope = new OAuth2Scope()
+			return new OAuth2Scope()
 			{
 				Id = new[] { "main", "accounts" },
 				Distribution = new[] { "main" },
 				Storage = new[] { "main" }
 			};
-			return scope;
 		}
 
 
@@ -60,7 +59,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 
 		public OAuth2TokenRequest CreateRequest(string code, string refreshToken = null)
 		{
-			var result = new OAuth2TokenRequest()
+			return new OAuth2TokenRequest()
 			{
 				ClientId = ClientId,
 				ClientSecret = ClientSecret,
@@ -68,15 +67,13 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 				RefreshToken = refreshToken,
 				Code = code,
 			};
-			return result;
 		}
 
 		public async Task<OAuth2TokenResponse> GetTokenAsync(string code, string refreshToken = null)
 		{
 			var uri = IdServiceUri.TrimEnd('/') + "/oauth/token";
 			var request = CreateRequest(code, refreshToken);
-			var tokenResponse = await _restApiClient.Post<OAuth2TokenResponse>(uri, request);
-			return tokenResponse;
+			return await _restApiClient.Post<OAuth2TokenResponse>(uri, request);
 		}
 
 		public async Task AuthorizeAsync(string code)

@@ -99,8 +99,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
                 // CurrentUserName.
                 _appEnvironment.SaveState(_appState);
 
-                var result = new AuthorizationResponse {Token = response.AccessToken, ExpirationIn = response.ExpiresIn};
-                return result;
+                return new AuthorizationResponse {Token = response.AccessToken, ExpirationIn = response.ExpiresIn};
             }
             catch (BaseException)
             {
@@ -153,16 +152,12 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         public virtual async Task<byte[]> GetBytes(string uriTemplate, object oUrl, object oQuery, bool withToken = false)
         {
             var url = MapUrlWithQuery(uriTemplate, oUrl, oQuery);
-            var result = await _httpClient.GetByteArrayAsync(url);
-
-            return result;
+            return await _httpClient.GetByteArrayAsync(url);
         }
 
         public virtual async Task<byte[]> GetBytes(string url)
         {
-            var result = await _httpClient.GetByteArrayAsync(url);
-
-            return result;
+            return await _httpClient.GetByteArrayAsync(url);
         }
 
         /// <summary>
@@ -173,8 +168,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         {
             try
             {
-                var responseMessage = await _httpClient.SendAsync(requestMessage);
-                return responseMessage;
+                return await _httpClient.SendAsync(requestMessage);
             }
             catch (Exception exc)
             {
@@ -208,8 +202,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         }
         public virtual async Task<HttpResponseMessage> SendAsync(HttpMethod method, string urlTemplate, object oUrl, object oRequest, bool withToken)
         {
-            var result = await SendAsync(method, MapUrl(urlTemplate, oUrl), oRequest, withToken);
-            return result;
+            return await SendAsync(method, MapUrl(urlTemplate, oUrl), oRequest, withToken);
         }
 
         /// <summary>
@@ -219,14 +212,12 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         public virtual async Task<TResponse> SendAsync<TResponse>(HttpMethod method, string url, object oRequest, bool withToken, string deserializingRoot, bool isJson = false)
         {
             var responseMessage = await SendAsync(method, url, oRequest, withToken, isJson);
-            var result = await DeserializeResponse<TResponse>(responseMessage, deserializingRoot);
-            return result;
+            return await DeserializeResponse<TResponse>(responseMessage, deserializingRoot);
         }
 
         public virtual async Task<TResponse> SendAsync<TResponse>(HttpMethod method, string urlTemplate, object oUrl, object oRequest, bool withToken, string deserializingRoot, bool isJson = false)
         {
-            var result = await SendAsync<TResponse>(method, MapUrl(urlTemplate, oUrl), oRequest, withToken, deserializingRoot, isJson);
-            return result;
+            return await SendAsync<TResponse>(method, MapUrl(urlTemplate, oUrl), oRequest, withToken, deserializingRoot, isJson);
         }
 
         #region Create request
@@ -286,8 +277,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         public virtual HttpRequestMessage CreateRequestMessage(HttpMethod method, string urlTemplate, object oUrl, object oRequest, bool withToken)
         {
             var url = MapUrl(urlTemplate, oUrl);
-            var rm = CreateRequestMessage(method, url, oRequest, withToken);
-            return rm;
+            return CreateRequestMessage(method, url, oRequest, withToken);
         }
 
         /// <summary>
@@ -339,12 +329,10 @@ namespace Client.Standalone.DataProviders.Portable.Classes
             if (deserializingRoot != null)
             {
                 var json = JObject.Parse(content);
-                var result = JsonConvert.DeserializeObject<TResponse>(json[deserializingRoot].ToString());
-                return result;
+                return JsonConvert.DeserializeObject<TResponse>(json[deserializingRoot].ToString());
             }
 
-            var result1 = JsonConvert.DeserializeObject<TResponse>(content);
-            return result1;
+            return JsonConvert.DeserializeObject<TResponse>(content);
         }
         #endregion
         #endregion
@@ -357,8 +345,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         /// </summary>
         public Task<TResponse> Get<TResponse>(string uriTemplate, object oUrl = null, object oQuery = null, bool withToken = false, string deserializingRoot = null)
         {
-            var result = SendAsync<TResponse>(HttpMethod.Get, uriTemplate, oUrl, oQuery, withToken, deserializingRoot);
-            return result;
+            return SendAsync<TResponse>(HttpMethod.Get, uriTemplate, oUrl, oQuery, withToken, deserializingRoot);
         }
 
         #endregion
@@ -369,8 +356,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         /// </summary>
         public virtual async Task<TResponse> Post<TResponse>(string uriTemplate, object oUrl, object request, bool isJson = false, bool withToken = false, string deserializingRoot = null)
         {
-            var result = await SendAsync<TResponse>(HttpMethod.Post, uriTemplate, oUrl, request, withToken, deserializingRoot, isJson);
-            return result;
+            return await SendAsync<TResponse>(HttpMethod.Post, uriTemplate, oUrl, request, withToken, deserializingRoot, isJson);
         }
             
         /// <summary>
@@ -378,16 +364,14 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         /// </summary>
         protected virtual async Task<TResponse> Post<TResponse>(string url, object request, bool withToken = false, string deserializingRoot = null)
         {
-            var result = await SendAsync<TResponse>(HttpMethod.Post, url, request, withToken, deserializingRoot);
-            return result;
+            return await SendAsync<TResponse>(HttpMethod.Post, url, request, withToken, deserializingRoot);
         }
 
         #endregion
         #region Put
         public virtual async Task<TResponse> Put<TResponse>(string uriTemplate, object oUrl, object request, bool withToken = false, string deserializingRoot = null)
         {
-            var result = await SendAsync<TResponse>(HttpMethod.Put, uriTemplate, oUrl, request, withToken, deserializingRoot);
-            return result;
+            return await SendAsync<TResponse>(HttpMethod.Put, uriTemplate, oUrl, request, withToken, deserializingRoot);
         }
 
         #endregion
@@ -435,16 +419,14 @@ namespace Client.Standalone.DataProviders.Portable.Classes
             var values = ToDictionary(parameters);
             // Each {Name} is replaced with the matching property value, inserted without escaping.
             // Placeholders with no matching property stay in the URL as they are.
-            var url = values.Aggregate(template, (current, parameter) => current.Replace(string.Format("{{{0}}}", parameter.Key), parameter.Value ?? string.Empty));
-            return url;
+            return values.Aggregate(template, (current, parameter) => current.Replace(string.Format("{{{0}}}", parameter.Key), parameter.Value ?? string.Empty));
         }
         public string ToQueryString(IDictionary<string, string> parametersDictionary)
         {
             // Keys and values are escaped with Uri.EscapeDataString, and a null value gives
             // "key=". An empty dictionary yields an empty string, which callers check before
             // adding "?".
-            var result = string.Join("&", parametersDictionary.Select(parameter => string.Format("{0}={1}", Uri.EscapeDataString(parameter.Key), parameter.Value != null ? Uri.EscapeDataString(parameter.Value) : null)));
-            return result;
+            return string.Join("&", parametersDictionary.Select(parameter => string.Format("{0}={1}", Uri.EscapeDataString(parameter.Key), parameter.Value != null ? Uri.EscapeDataString(parameter.Value) : null)));
         }
 
         #endregion

@@ -33,7 +33,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
                     catalogId = catalogId
                 });
 
-            var res = new ContentItem
+            return new ContentItem
             {
                 Id = contentItem.Id,
                 Title = contentItem.Name,
@@ -43,8 +43,6 @@ namespace Client.Standalone.DataProviders.Portable.Classes
                 Authors = contentItem.Authors.Select(a => string.Format("{0} {1} {2}", a.FirstName, a.MiddleName, a.LastName)).ToArray(),
                 Classificators = contentItem.Classificators.Select(x => new DictionaryEntry()).ToList()
             };
-
-            return res;
         }
 
 
