@@ -36,9 +36,9 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 			
 			if (data.ContainsKey("signature"))
 			{
-				var hashedSignature = data["signature"];
-				var base64EncodedBytes = Convert.FromBase64String(hashedSignature);
-				return base64EncodedBytes;
+				var encodedSignature = data["signature"];
+				var signature = Convert.FromBase64String(encodedSignature);
+				return signature;
 			}
 			else
 			{
@@ -60,12 +60,12 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 				}
 			);
 
-			byte[] base64EncodedBytes = null;
+			byte[] signature = null;
 			if (data.ContainsKey("signature"))
 			{
-				base64EncodedBytes = Convert.FromBase64String(data["signature"]);
+				signature = Convert.FromBase64String(data["signature"]);
 			}
-			return base64EncodedBytes;
+			return signature;
 		}
 
 		public async Task<byte[]> GetTorrentData(string subscriptionId, string leaseId, string contentItemId, Version version)
@@ -82,12 +82,12 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 				}
 				);
 
-			byte[] base64EncodedBytes = null;
+			byte[] torrent = null;
 			if (data.ContainsKey("torrent"))
 			{
-				base64EncodedBytes = Convert.FromBase64String(data["torrent"]);
+				torrent = Convert.FromBase64String(data["torrent"]);
 			}
-			return base64EncodedBytes;
+			return torrent;
 		}
 
 		public async Task<IEnumerable<V10FileVersion>> GetVersions(string subscriptionId, string leaseId, string contentItemId)
