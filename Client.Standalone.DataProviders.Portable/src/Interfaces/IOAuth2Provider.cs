@@ -6,7 +6,7 @@ namespace Client.Standalone.DataProviders.Portable.Interfaces
     public interface IOAuth2Provider
     {
         string GetAuthUri();
-        string GetAuthUri(OAuth2Scope data);
+        string GetAuthUri(OAuth2Scope scope);
 
         AuthSuccessResult IsAuthSuccess(string uri);
 
