@@ -35,16 +35,14 @@ namespace Client.DataProviders.Portable.Classes.RestApi
                 return relativeUrl;
             }
 
-            var url = string.Format("{0}/{1}", ServiceUrl, relativeUrl);
-            return url;
+            return string.Format("{0}/{1}", ServiceUrl, relativeUrl);
         }
 
         public virtual async Task<byte[]> GetBytes(string relativeUrl)
         {
             try
             {
-                var content = await HttpClient.GetByteArrayAsync(MapUrl(relativeUrl));
-                return content;
+                return await HttpClient.GetByteArrayAsync(MapUrl(relativeUrl));
             }
             catch (HttpRequestException exception)
             {
@@ -54,26 +52,22 @@ namespace Client.DataProviders.Portable.Classes.RestApi
 
         public virtual async Task<TResponse> Get<TResponse>(string relativeUrl)
         {
-            var response = await Execute<TResponse>(relativeUrl, HttpClient.GetAsync);
-            return response;
+            return await Execute<TResponse>(relativeUrl, HttpClient.GetAsync);
         }
 
         public virtual async Task<TResponse> Post<TResponse>(string relativeUrl, object request)
         {
-            var response = await Execute<TResponse>(relativeUrl, HttpClient.PostAsync, request);
-            return response;
+            return await Execute<TResponse>(relativeUrl, HttpClient.PostAsync, request);
         }
 
         public virtual async Task<TResponse> Put<TResponse>(string relativeUrl, object request)
         {
-            var response = await Execute<TResponse>(relativeUrl, HttpClient.PutAsync, request);
-            return response;
+            return await Execute<TResponse>(relativeUrl, HttpClient.PutAsync, request);
         }
 
         public virtual async Task<TResponse> Patch<TResponse>(string relativeUrl, object request)
         {
-            var response = await Execute<TResponse>(relativeUrl, HttpClient.PatchAsync, request);
-            return response;
+            return await Execute<TResponse>(relativeUrl, HttpClient.PatchAsync, request);
         }
 
         public virtual async Task Delete(string relativeUrl)
@@ -91,8 +85,7 @@ namespace Client.DataProviders.Portable.Classes.RestApi
                 var response = await executeAction(MapUrl(relativeUrl), content);
                 await _validator.CheckStatusCode(response.StatusCode);
                 var responseBody = await response.Content.ReadAsStringAsync();
-                var data = JsonConvert.DeserializeObject<TResponse>(responseBody);
-                return data;
+                return JsonConvert.DeserializeObject<TResponse>(responseBody);
             }
             catch (HttpRequestException exception)
             {
@@ -108,8 +101,7 @@ namespace Client.DataProviders.Portable.Classes.RestApi
                 var response = await executeAction(MapUrl(relativeUrl));
                 await _validator.CheckStatusCode(response.StatusCode);
                 var responseBody = await response.Content.ReadAsStringAsync();
-                var data = JsonConvert.DeserializeObject<TResponse>(responseBody);
-                return data;
+                return JsonConvert.DeserializeObject<TResponse>(responseBody);
             }
             catch (HttpRequestException exception)
             {
@@ -127,9 +119,8 @@ namespace Client.DataProviders.Portable.Classes.RestApi
             var type = o.GetType();
             var properties = type.GetRuntimeProperties();
             var dictionary = properties.ToDictionary(p => p.Name, p => p.GetValue(o, null));
-            var url = dictionary.Aggregate(template,
+            return dictionary.Aggregate(template,
                 (current, parameter) => current.Replace("{" + parameter.Key + "}", parameter.Value != null ? parameter.Value.ToString() : ""));
-            return url;
         }
 
         public string ServiceUrl { get; private set; }
