@@ -11,9 +11,9 @@ namespace Client.DataProviders.Portable.Interfaces
 
         /// <summary>The url.</summary>
         /// <param name="template">The template.</param>
-        /// <param name="o">The o.</param>
+        /// <param name="parameters">The object whose properties fill the template's placeholders.</param>
         /// <returns>The <see cref="string"/>.</returns>
-        string Url(string template, object o);
+        string Url(string template, object parameters);
 
         /// <summary>The get bytes.</summary>
         /// <param name="relativeUrl">The relative url.</param>

@@ -109,16 +109,16 @@ namespace Client.DataProviders.Portable.Classes.RestApi
             }
         }
 
-        public string Url(string template, object o)
+        public string Url(string template, object parameters)
         {
-            if (o == null)
+            if (parameters == null)
             {
                 return template;
             }
 
-            var type = o.GetType();
+            var type = parameters.GetType();
             var properties = type.GetRuntimeProperties();
-            var dictionary = properties.ToDictionary(p => p.Name, p => p.GetValue(o, null));
+            var dictionary = properties.ToDictionary(p => p.Name, p => p.GetValue(parameters, null));
             return dictionary.Aggregate(template,
                 (current, parameter) => current.Replace("{" + parameter.Key + "}", parameter.Value != null ? parameter.Value.ToString() : ""));
         }
