@@ -4,7 +4,7 @@ namespace Client.DataProviders.Portable.Interfaces
     using System.Threading.Tasks;
 
     /// <summary>
-    /// The DataAuthorizator interface.
+    /// The SiteAuthorizationProvider interface.
     /// </summary>
     public interface ISiteAuthorizationProvider
     {

@@ -7,7 +7,7 @@ namespace Client.DataProviders.Portable.Interfaces
     using global::Portable.Core.Models.Social;
 
     /// <summary>
-    /// Proider of Social entities.
+    /// Provider of Social entities.
     /// </summary>
     public interface ISocialProvider
     {
