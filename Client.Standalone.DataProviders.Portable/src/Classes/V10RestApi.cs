@@ -256,8 +256,8 @@ namespace Client.Standalone.DataProviders.Portable.Classes
             {
                 if (isPostJson)
                 {
-                    var jsonObj = JsonConvert.SerializeObject(parameters);
-                    var content = new StringContent(jsonObj, EncodingHelper.DefaultEncoding, "application/json");
+                    var json = JsonConvert.SerializeObject(parameters);
+                    var content = new StringContent(json, EncodingHelper.DefaultEncoding, "application/json");
                     requestMessage.Content = content;
                 }
                 else
