@@ -99,8 +99,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
                 // CurrentUserName.
                 _appEnvironment.SaveState(_appState);
 
-                var result = new AuthorizationResponse {Token = response.AccessToken, ExpirationIn = response.ExpiresIn};
-                return result;
+                return new AuthorizationResponse {Token = response.AccessToken, ExpirationIn = response.ExpiresIn};
             }
             catch (BaseException)
             {
@@ -153,16 +152,12 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         public virtual async Task<byte[]> GetBytes(string uriTemplate, object oUrl, object oQuery, bool withToken = false)
         {
             var url = MapUrlWithQuery(uriTemplate, oUrl, oQuery);
-            var result = await _httpClient.GetByteArrayAsync(url);
-
-            return result;
+            return await _httpClient.GetByteArrayAsync(url);
         }
 
         public virtual async Task<byte[]> GetBytes(string url)
         {
-            var result = await _httpClient.GetByteArrayAsync(url);
-
-            return result;
+            return await _httpClient.GetByteArrayAsync(url);
         }
 
         /// <summary>
@@ -173,8 +168,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         {
             try
             {
-                var responseMessage = await _httpClient.SendAsync(requestMessage);
-                return responseMessage;
+                return await _httpClient.SendAsync(requestMessage);
             }
             catch (Exception exc)
             {
@@ -208,8 +202,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         }
         public virtual async Task<HttpResponseMessage> SendAsync(HttpMethod method, string urlTemplate, object oUrl, object oRequest, bool withToken)
         {
-            var result = await SendAsync(method, MapUrl(urlTemplate, oUrl), oRequest, withToken);
-            return result;
+            return await SendAsync(method, MapUrl(urlTemplate, oUrl), oRequest, withToken);
         }
 
         /// <summary>
@@ -219,14 +212,12 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         public virtual async Task<TResponse> SendAsync<TResponse>(HttpMethod method, string url, object oRequest, bool withToken, string deserializingRoot, bool isJson = false)
         {
             var responseMessage = await SendAsync(method, url, oRequest, withToken, isJson);
-            var result = await DeserializeResponse<TResponse>(responseMessage, deserializingRoot);
-            return result;
+            return await DeserializeResponse<TResponse>(responseMessage, deserializingRoot);
         }
 
         public virtual async Task<TResponse> SendAsync<TResponse>(HttpMethod method, string urlTemplate, object oUrl, object oRequest, bool withToken, string deserializingRoot, bool isJson = false)
         {
-            var result = await SendAsync<TResponse>(method, MapUrl(urlTemplate, oUrl), oRequest, withToken, deserializingRoot, isJson);
-            return result;
+            return await SendAsync<TResponse>(method, MapUrl(urlTemplate, oUrl), oRequest, withToken, deserializingRoot, isJson);
         }
 
         #region Create request
@@ -237,11 +228,11 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         /// </summary>
         public virtual HttpRequestMessage CreateRequestMessage(HttpMethod method, string url, object oRequest, bool withToken, bool isPostJson = false)
         {
-            var d = ToDictionary(oRequest, withToken);
+            var parameters = ToDictionary(oRequest, withToken);
 
             if (new[] { HttpMethod.Get, HttpMethod.Delete, HttpMethod.Head }.Contains(method))
             {
-                var query = ToQueryString(d);
+                var query = ToQueryString(parameters);
                 if (!string.IsNullOrEmpty(query))
                 {
                     url = string.Format("{0}?{1}", url, query);
@@ -254,8 +245,8 @@ namespace Client.Standalone.DataProviders.Portable.Classes
             {
                 // Сервер не принимает access_token в теле запроса при передаче application/json,
                 // поэтому он передаётся в адресе.
-                var accessToken = d["access_token"];
-                d.Remove("access_token");
+                var accessToken = parameters["access_token"];
+                parameters.Remove("access_token");
                 url = url + (url.Contains("?") ? "&" : "?") + "access_token=" + accessToken;
             }
 
@@ -265,15 +256,15 @@ namespace Client.Standalone.DataProviders.Portable.Classes
             {
                 if (isPostJson)
                 {
-                    var jsonObj = JsonConvert.SerializeObject(d);
-                    var content = new StringContent(jsonObj, EncodingHelper.DefaultEncoding, "application/json");
+                    var json = JsonConvert.SerializeObject(parameters);
+                    var content = new StringContent(json, EncodingHelper.DefaultEncoding, "application/json");
                     requestMessage.Content = content;
                 }
                 else
                 {
                     // Form encoding sends each pair as key=value, and a property that is null
                     // becomes an empty value.
-                    requestMessage.Content = new FormUrlEncodedContent(d);
+                    requestMessage.Content = new FormUrlEncodedContent(parameters);
                 }
 
 
@@ -286,8 +277,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         public virtual HttpRequestMessage CreateRequestMessage(HttpMethod method, string urlTemplate, object oUrl, object oRequest, bool withToken)
         {
             var url = MapUrl(urlTemplate, oUrl);
-            var rm = CreateRequestMessage(method, url, oRequest, withToken);
-            return rm;
+            return CreateRequestMessage(method, url, oRequest, withToken);
         }
 
         /// <summary>
@@ -296,34 +286,34 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         /// property names become the keys, as with client_id. A null object gives an empty
         /// dictionary.
         /// </summary>
-        private Dictionary<string, string> ToDictionary(object o)
+        private Dictionary<string, string> ToDictionary(object parameters)
         {
-            if (o == null)
+            if (parameters == null)
             {
                 return new Dictionary<string, string>();
             }
-            var type = o.GetType();
+            var type = parameters.GetType();
 
             var props = type.GetRuntimeProperties();
-            var d = props.ToDictionary(p => p.Name, p =>
+            var dictionary = props.ToDictionary(p => p.Name, p =>
                 {
-                    var propValue = p.GetValue(o, null);
+                    var propValue = p.GetValue(parameters, null);
                     return propValue == null ? null : propValue.ToString();
                 });
 
-            return d;
+            return dictionary;
         }
 
-        private Dictionary<string, string> ToDictionary(object o, bool withToken)
+        private Dictionary<string, string> ToDictionary(object parameters, bool withToken)
         {
-            var d = ToDictionary(o);
+            var dictionary = ToDictionary(parameters);
             if (withToken)
             {
                 // Add throws ArgumentException if the request object already has an access_token
                 // property.
-                d.Add("access_token", _appState.AccessToken);
+                dictionary.Add("access_token", _appState.AccessToken);
             }
-            return d;
+            return dictionary;
         }
         #endregion
         #region Get response
@@ -338,13 +328,11 @@ namespace Client.Standalone.DataProviders.Portable.Classes
 
             if (deserializingRoot != null)
             {
-                var j = JObject.Parse(content);
-                var result = JsonConvert.DeserializeObject<TResponse>(j[deserializingRoot].ToString());
-                return result;
+                var json = JObject.Parse(content);
+                return JsonConvert.DeserializeObject<TResponse>(json[deserializingRoot].ToString());
             }
 
-            var result1 = JsonConvert.DeserializeObject<TResponse>(content);
-            return result1;
+            return JsonConvert.DeserializeObject<TResponse>(content);
         }
         #endregion
         #endregion
@@ -357,8 +345,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         /// </summary>
         public Task<TResponse> Get<TResponse>(string uriTemplate, object oUrl = null, object oQuery = null, bool withToken = false, string deserializingRoot = null)
         {
-            var result = SendAsync<TResponse>(HttpMethod.Get, uriTemplate, oUrl, oQuery, withToken, deserializingRoot);
-            return result;
+            return SendAsync<TResponse>(HttpMethod.Get, uriTemplate, oUrl, oQuery, withToken, deserializingRoot);
         }
 
         #endregion
@@ -369,8 +356,7 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         /// </summary>
         public virtual async Task<TResponse> Post<TResponse>(string uriTemplate, object oUrl, object request, bool isJson = false, bool withToken = false, string deserializingRoot = null)
         {
-            var result = await SendAsync<TResponse>(HttpMethod.Post, uriTemplate, oUrl, request, withToken, deserializingRoot, isJson);
-            return result;
+            return await SendAsync<TResponse>(HttpMethod.Post, uriTemplate, oUrl, request, withToken, deserializingRoot, isJson);
         }
             
         /// <summary>
@@ -378,16 +364,14 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         /// </summary>
         protected virtual async Task<TResponse> Post<TResponse>(string url, object request, bool withToken = false, string deserializingRoot = null)
         {
-            var result = await SendAsync<TResponse>(HttpMethod.Post, url, request, withToken, deserializingRoot);
-            return result;
+            return await SendAsync<TResponse>(HttpMethod.Post, url, request, withToken, deserializingRoot);
         }
 
         #endregion
         #region Put
         public virtual async Task<TResponse> Put<TResponse>(string uriTemplate, object oUrl, object request, bool withToken = false, string deserializingRoot = null)
         {
-            var result = await SendAsync<TResponse>(HttpMethod.Put, uriTemplate, oUrl, request, withToken, deserializingRoot);
-            return result;
+            return await SendAsync<TResponse>(HttpMethod.Put, uriTemplate, oUrl, request, withToken, deserializingRoot);
         }
 
         #endregion
@@ -410,10 +394,10 @@ namespace Client.Standalone.DataProviders.Portable.Classes
         /// Joins ServiceUri and the template with a slash, then fills in the placeholders. For
         /// example, "users/{id}" with new { id = 7 } gives ServiceUri + "/users/7".
         /// </summary>
-        protected string MapUrl(string relativeUrlTemplate, object o)
+        protected string MapUrl(string relativeUrlTemplate, object parameters)
         {
             var url = string.Format("{0}/{1}", _appSettings.ServiceUri, relativeUrlTemplate);
-            return ToUrl(url, o);
+            return ToUrl(url, parameters);
         }
 
         /// <summary>
@@ -430,21 +414,19 @@ namespace Client.Standalone.DataProviders.Portable.Classes
             return url;
         }
 
-        public string ToUrl(string template, object o)
+        public string ToUrl(string template, object parameters)
         {
-            var d = ToDictionary(o);
+            var values = ToDictionary(parameters);
             // Each {Name} is replaced with the matching property value, inserted without escaping.
             // Placeholders with no matching property stay in the URL as they are.
-            var url = d.Aggregate(template, (current, parameter) => current.Replace(string.Format("{{{0}}}", parameter.Key), parameter.Value ?? string.Empty));
-            return url;
+            return values.Aggregate(template, (current, parameter) => current.Replace(string.Format("{{{0}}}", parameter.Key), parameter.Value ?? string.Empty));
         }
         public string ToQueryString(IDictionary<string, string> parametersDictionary)
         {
             // Keys and values are escaped with Uri.EscapeDataString, and a null value gives
             // "key=". An empty dictionary yields an empty string, which callers check before
             // adding "?".
-            var result = string.Join("&", parametersDictionary.Select(a => string.Format("{0}={1}", Uri.EscapeDataString(a.Key), a.Value != null ? Uri.EscapeDataString(a.Value) : null)));
-            return result;
+            return string.Join("&", parametersDictionary.Select(parameter => string.Format("{0}={1}", Uri.EscapeDataString(parameter.Key), parameter.Value != null ? Uri.EscapeDataString(parameter.Value) : null)));
         }
 
         #endregion
