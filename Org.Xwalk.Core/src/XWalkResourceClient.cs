@@ -23,67 +23,67 @@ namespace Org.Xwalk.Core
 	public class XWalkResourceClient : global::Java.Lang.Object {
 		// Metadata.xml XPath constant field reference: path="/api/package[@name='org.xwalk.core']/class[@name='XWalkResourceClient']/constant-value[@value='-4']"
 		[Register ("ERROR_AUTHENTICATION")]
-		public const int ErrorAuthentication = (int) -4;
+		public const int ErrorAuthentication = -4;
 
 		// Metadata.xml XPath constant field reference: path="/api/package[@name='org.xwalk.core']/class[@name='XWalkResourceClient']/constant-value[@value='-12']"
 		[Register ("ERROR_BAD_URL")]
-		public const int ErrorBadUrl = (int) -12;
+		public const int ErrorBadUrl = -12;
 
 		// Metadata.xml XPath constant field reference: path="/api/package[@name='org.xwalk.core']/class[@name='XWalkResourceClient']/constant-value[@value='-6']"
 		[Register ("ERROR_CONNECT")]
-		public const int ErrorConnect = (int) -6;
+		public const int ErrorConnect = -6;
 
 		// Metadata.xml XPath constant field reference: path="/api/package[@name='org.xwalk.core']/class[@name='XWalkResourceClient']/constant-value[@value='-11']"
 		[Register ("ERROR_FAILED_SSL_HANDSHAKE")]
-		public const int ErrorFailedSslHandshake = (int) -11;
+		public const int ErrorFailedSslHandshake = -11;
 
 		// Metadata.xml XPath constant field reference: path="/api/package[@name='org.xwalk.core']/class[@name='XWalkResourceClient']/constant-value[@value='-13']"
 		[Register ("ERROR_FILE")]
-		public const int ErrorFile = (int) -13;
+		public const int ErrorFile = -13;
 
 		// Metadata.xml XPath constant field reference: path="/api/package[@name='org.xwalk.core']/class[@name='XWalkResourceClient']/constant-value[@value='-14']"
 		[Register ("ERROR_FILE_NOT_FOUND")]
-		public const int ErrorFileNotFound = (int) -14;
+		public const int ErrorFileNotFound = -14;
 
 		// Metadata.xml XPath constant field reference: path="/api/package[@name='org.xwalk.core']/class[@name='XWalkResourceClient']/constant-value[@value='-2']"
 		[Register ("ERROR_HOST_LOOKUP")]
-		public const int ErrorHostLookup = (int) -2;
+		public const int ErrorHostLookup = -2;
 
 		// Metadata.xml XPath constant field reference: path="/api/package[@name='org.xwalk.core']/class[@name='XWalkResourceClient']/constant-value[@value='-7']"
 		[Register ("ERROR_IO")]
-		public const int ErrorIo = (int) -7;
+		public const int ErrorIo = -7;
 
 		// Metadata.xml XPath constant field reference: path="/api/package[@name='org.xwalk.core']/class[@name='XWalkResourceClient']/constant-value[@value='0']"
 		[Register ("ERROR_OK")]
-		public const int ErrorOk = (int) 0;
+		public const int ErrorOk = 0;
 
 		// Metadata.xml XPath constant field reference: path="/api/package[@name='org.xwalk.core']/class[@name='XWalkResourceClient']/constant-value[@value='-5']"
 		[Register ("ERROR_PROXY_AUTHENTICATION")]
-		public const int ErrorProxyAuthentication = (int) -5;
+		public const int ErrorProxyAuthentication = -5;
 
 		// Metadata.xml XPath constant field reference: path="/api/package[@name='org.xwalk.core']/class[@name='XWalkResourceClient']/constant-value[@value='-9']"
 		[Register ("ERROR_REDIRECT_LOOP")]
-		public const int ErrorRedirectLoop = (int) -9;
+		public const int ErrorRedirectLoop = -9;
 
 		// Metadata.xml XPath constant field reference: path="/api/package[@name='org.xwalk.core']/class[@name='XWalkResourceClient']/constant-value[@value='-8']"
 		[Register ("ERROR_TIMEOUT")]
-		public const int ErrorTimeout = (int) -8;
+		public const int ErrorTimeout = -8;
 
 		// Metadata.xml XPath constant field reference: path="/api/package[@name='org.xwalk.core']/class[@name='XWalkResourceClient']/constant-value[@value='-15']"
 		[Register ("ERROR_TOO_MANY_REQUESTS")]
-		public const int ErrorTooManyRequests = (int) -15;
+		public const int ErrorTooManyRequests = -15;
 
 		// Metadata.xml XPath constant field reference: path="/api/package[@name='org.xwalk.core']/class[@name='XWalkResourceClient']/constant-value[@value='-1']"
 		[Register ("ERROR_UNKNOWN")]
-		public const int ErrorUnknown = (int) -1;
+		public const int ErrorUnknown = -1;
 
 		// Metadata.xml XPath constant field reference: path="/api/package[@name='org.xwalk.core']/class[@name='XWalkResourceClient']/constant-value[@value='-3']"
 		[Register ("ERROR_UNSUPPORTED_AUTH_SCHEME")]
-		public const int ErrorUnsupportedAuthScheme = (int) -3;
+		public const int ErrorUnsupportedAuthScheme = -3;
 
 		// Metadata.xml XPath constant field reference: path="/api/package[@name='org.xwalk.core']/class[@name='XWalkResourceClient']/constant-value[@value='-10']"
 		[Register ("ERROR_UNSUPPORTED_SCHEME")]
-		public const int ErrorUnsupportedScheme = (int) -10;
+		public const int ErrorUnsupportedScheme = -10;
 
 		/// <summary>
 		/// Cached global handle to the Java class, filled in on first use by JNIEnv.FindClass

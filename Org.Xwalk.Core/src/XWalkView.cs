@@ -714,11 +714,11 @@ namespace Org.Xwalk.Core
 
         // Metadata.xml XPath field reference: path="/api/package[@name='org.xwalk.core']/class[@name='XWalkView']/field[@name='RELOAD_IGNORE_CACHE']"
         [Register("RELOAD_IGNORE_CACHE")]
-        public const int ReloadIgnoreCache = (int)1;
+        public const int ReloadIgnoreCache = 1;
 
         // Metadata.xml XPath field reference: path="/api/package[@name='org.xwalk.core']/class[@name='XWalkView']/field[@name='RELOAD_NORMAL']"
         [Register("RELOAD_NORMAL")]
-        public const int ReloadNormal = (int)0;
+        public const int ReloadNormal = 0;
 
         static Delegate cb_reload_I;
 #pragma warning disable 0169
