@@ -433,8 +433,7 @@ namespace Org.Xwalk.Core
 			// Whatever response the override returns is turned into a local JNI reference and
 			// handed back to Java as the method's return value. A null response becomes a null
 			// Java reference.
-			IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.ShouldInterceptLoadRequest (p0, p1));
-			return __ret;
+			return JNIEnv.ToLocalJniHandle (__this.ShouldInterceptLoadRequest (p0, p1));
 		}
 #pragma warning restore 0169
 
@@ -485,8 +484,7 @@ namespace Org.Xwalk.Core
 			string p1 = JNIEnv.GetString (native_p1, JniHandleOwnership.DoNotTransfer);
 			// The bool goes back to Java as it is, with no handle conversion, unlike the object
 			// result of the intercept trampoline.
-			bool __ret = __this.ShouldOverrideUrlLoading (p0, p1);
-			return __ret;
+			return __this.ShouldOverrideUrlLoading (p0, p1);
 		}
 #pragma warning restore 0169
 

@@ -145,8 +145,7 @@ namespace Org.Xwalk.Core {
 			// The Java enum constant becomes an instance of the ConsoleMessageType wrapper class
 			// defined further down, not a C# enum value.
 			XWalkUIClient.ConsoleMessageType p4 = global::Java.Lang.Object.GetObject<global::Org.Xwalk.Core.XWalkUIClient.ConsoleMessageType> (native_p4, JniHandleOwnership.DoNotTransfer);
-			bool __ret = __this.OnConsoleMessage (p0, p1, p2, p3, p4);
-			return __ret;
+			return __this.OnConsoleMessage (p0, p1, p2, p3, p4);
 		}
 #pragma warning restore 0169
 
@@ -213,8 +212,7 @@ namespace Org.Xwalk.Core {
 			// The android.webkit.ValueCallback reference is wrapped through the IValueCallback
 			// interface binding, and the managed method receives it as that interface.
 			global::Android.Webkit.IValueCallback p2 = global::Java.Lang.Object.GetObject<global::Android.Webkit.IValueCallback> (native_p2, JniHandleOwnership.DoNotTransfer);
-			bool __ret = __this.OnCreateWindowRequested (p0, p1, p2);
-			return __ret;
+			return __this.OnCreateWindowRequested (p0, p1, p2);
 		}
 #pragma warning restore 0169
 
@@ -420,8 +418,7 @@ namespace Org.Xwalk.Core {
 			// The Java XWalkJavascriptResult is wrapped through the IXWalkJavascriptResult
 			// interface, again without taking ownership.
 			global::Org.Xwalk.Core.IXWalkJavascriptResult p5 = global::Java.Lang.Object.GetObject<global::Org.Xwalk.Core.IXWalkJavascriptResult> (native_p5, JniHandleOwnership.DoNotTransfer);
-			bool __ret = __this.OnJavascriptModalDialog (p0, p1, p2, p3, p4, p5);
-			return __ret;
+			return __this.OnJavascriptModalDialog (p0, p1, p2, p3, p4, p5);
 		}
 #pragma warning restore 0169
 
@@ -857,8 +854,7 @@ namespace Org.Xwalk.Core {
 			XWalkUIClient __this = global::Java.Lang.Object.GetObject<XWalkUIClient> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::Org.Xwalk.Core.XWalkView p0 = global::Java.Lang.Object.GetObject<global::Org.Xwalk.Core.XWalkView> (native_p0, JniHandleOwnership.DoNotTransfer);
 			global::Android.Views.KeyEvent p1 = global::Java.Lang.Object.GetObject<global::Android.Views.KeyEvent> (native_p1, JniHandleOwnership.DoNotTransfer);
-			bool __ret = __this.ShouldOverrideKeyEvent (p0, p1);
-			return __ret;
+			return __this.ShouldOverrideKeyEvent (p0, p1);
 		}
 #pragma warning restore 0169
 

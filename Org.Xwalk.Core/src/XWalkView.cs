@@ -636,8 +636,7 @@ namespace Org.Xwalk.Core
         {
             global::Org.Xwalk.Core.XWalkView __this = global::Java.Lang.Object.GetObject<global::Org.Xwalk.Core.XWalkView>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             global::Android.Content.Intent p0 = global::Java.Lang.Object.GetObject<global::Android.Content.Intent>(native_p0, JniHandleOwnership.DoNotTransfer);
-            bool __ret = __this.OnNewIntent(p0);
-            return __ret;
+            return __this.OnNewIntent(p0);
         }
 #pragma warning restore 0169
 
@@ -762,8 +761,7 @@ namespace Org.Xwalk.Core
         {
             global::Org.Xwalk.Core.XWalkView __this = global::Java.Lang.Object.GetObject<global::Org.Xwalk.Core.XWalkView>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             global::Android.OS.Bundle p0 = global::Java.Lang.Object.GetObject<global::Android.OS.Bundle>(native_p0, JniHandleOwnership.DoNotTransfer);
-            bool __ret = __this.RestoreState(p0);
-            return __ret;
+            return __this.RestoreState(p0);
         }
 #pragma warning restore 0169
 
@@ -822,8 +820,7 @@ namespace Org.Xwalk.Core
         {
             global::Org.Xwalk.Core.XWalkView __this = global::Java.Lang.Object.GetObject<global::Org.Xwalk.Core.XWalkView>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             global::Android.OS.Bundle p0 = global::Java.Lang.Object.GetObject<global::Android.OS.Bundle>(native_p0, JniHandleOwnership.DoNotTransfer);
-            bool __ret = __this.SaveState(p0);
-            return __ret;
+            return __this.SaveState(p0);
         }
 #pragma warning restore 0169
 
