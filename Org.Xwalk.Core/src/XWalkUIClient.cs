@@ -20,8 +20,8 @@ namespace Org.Xwalk.Core {
 	public class XWalkUIClient : global::Java.Lang.Object {
 		/// <summary>
 		/// Cached reference to the Java class, filled by JNIEnv.FindClass on the first read of
-		/// class_ref and reused afterwards; new hides the base class's field of the same name, so
-		/// this class keeps a cache separate from Java.Lang.Object's.
+		/// class_ref and reused afterwards; each bound class, nested ones too, keeps a cache of
+		/// its own (the base class has no such field to share, so new hides nothing here).
 		/// </summary>
 		internal static new IntPtr java_class_handle;
 		/// <summary>
@@ -882,8 +882,8 @@ namespace Org.Xwalk.Core {
 		[Register ("org/xwalk/core/XWalkUIClient$ConsoleMessageType", DoNotGenerateAcw=true)]
 		public sealed class ConsoleMessageType : global::Java.Lang.Enum {
 			/// <summary>
-			/// Separate class-handle cache for the nested Java enum; each nested class hides the
-			/// outer class's field with new, so the handles never mix.
+			/// Separate class-handle cache for the nested Java enum; each nested class has its own
+			/// field (a nested class does not inherit the outer one's), so the handles never mix.
 			/// </summary>
 			internal static new IntPtr java_class_handle;
 			/// <summary>
