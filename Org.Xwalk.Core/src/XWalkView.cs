@@ -636,8 +636,7 @@ namespace Org.Xwalk.Core
         {
             global::Org.Xwalk.Core.XWalkView __this = global::Java.Lang.Object.GetObject<global::Org.Xwalk.Core.XWalkView>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             global::Android.Content.Intent p0 = global::Java.Lang.Object.GetObject<global::Android.Content.Intent>(native_p0, JniHandleOwnership.DoNotTransfer);
-            bool __ret = __this.OnNewIntent(p0);
-            return __ret;
+            return __this.OnNewIntent(p0);
         }
 #pragma warning restore 0169
 
@@ -714,11 +713,11 @@ namespace Org.Xwalk.Core
 
         // Metadata.xml XPath field reference: path="/api/package[@name='org.xwalk.core']/class[@name='XWalkView']/field[@name='RELOAD_IGNORE_CACHE']"
         [Register("RELOAD_IGNORE_CACHE")]
-        public const int ReloadIgnoreCache = (int)1;
+        public const int ReloadIgnoreCache = 1;
 
         // Metadata.xml XPath field reference: path="/api/package[@name='org.xwalk.core']/class[@name='XWalkView']/field[@name='RELOAD_NORMAL']"
         [Register("RELOAD_NORMAL")]
-        public const int ReloadNormal = (int)0;
+        public const int ReloadNormal = 0;
 
         static Delegate cb_reload_I;
 #pragma warning disable 0169
@@ -762,8 +761,7 @@ namespace Org.Xwalk.Core
         {
             global::Org.Xwalk.Core.XWalkView __this = global::Java.Lang.Object.GetObject<global::Org.Xwalk.Core.XWalkView>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             global::Android.OS.Bundle p0 = global::Java.Lang.Object.GetObject<global::Android.OS.Bundle>(native_p0, JniHandleOwnership.DoNotTransfer);
-            bool __ret = __this.RestoreState(p0);
-            return __ret;
+            return __this.RestoreState(p0);
         }
 #pragma warning restore 0169
 
@@ -822,8 +820,7 @@ namespace Org.Xwalk.Core
         {
             global::Org.Xwalk.Core.XWalkView __this = global::Java.Lang.Object.GetObject<global::Org.Xwalk.Core.XWalkView>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             global::Android.OS.Bundle p0 = global::Java.Lang.Object.GetObject<global::Android.OS.Bundle>(native_p0, JniHandleOwnership.DoNotTransfer);
-            bool __ret = __this.SaveState(p0);
-            return __ret;
+            return __this.SaveState(p0);
         }
 #pragma warning restore 0169
 
