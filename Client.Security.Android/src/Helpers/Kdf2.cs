@@ -11,9 +11,9 @@ namespace Client.Security.Android.Helpers
         {
             var counter = 1;
 
-            var sha256 = new SHA1Managed();
-            sha256.Initialize();
-            sha256.TransformBlock(masterKey, 0, masterKey.Length, null, 0);
+            var sha1 = new SHA1Managed();
+            sha1.Initialize();
+            sha1.TransformBlock(masterKey, 0, masterKey.Length, null, 0);
 
             for (var i = 0; i < 4; i++)
             {
@@ -21,17 +21,17 @@ namespace Client.Security.Android.Helpers
                 counterBuff.Order(ByteBuffer.ByteOrder.BigEndian);
                 counterBuff.PutInt(counter);
 
-                var c = counterBuff.Array()[i];
+                var counterByte = counterBuff.Array()[i];
 
-                var counterArray = new[] {c};
+                var counterArray = new[] {counterByte};
 
-                sha256.TransformBlock(counterArray, 0, counterArray.Length, null, 0);
+                sha1.TransformBlock(counterArray, 0, counterArray.Length, null, 0);
             }
 
             var saltBytes = Encoding.UTF8.GetBytes(salt);
-            sha256.TransformFinalBlock(saltBytes, 0, saltBytes.Length);
+            sha1.TransformFinalBlock(saltBytes, 0, saltBytes.Length);
 
-            var derivedKey = sha256.Hash;
+            var derivedKey = sha1.Hash;
 
             var result = new byte[keyLen];
 
