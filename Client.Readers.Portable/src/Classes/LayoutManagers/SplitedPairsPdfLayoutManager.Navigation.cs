@@ -50,9 +50,7 @@ namespace Client.Readers.Portable.Classes.LayoutManagers
             var height = _screenArea.Height / zoom;
             x = Math.Max(Math.Min(x, DocumentArea.Width - width), 0);
             y = Math.Max(Math.Min(y, DocumentArea.Height - height), 0);
-            var capture = new ZoomInCapture(x, y, width, height, zoom);
-
-            Capture = capture;
+            Capture = new ZoomInCapture(x, y, width, height, zoom);
             VisiblePages = Pages
                 .Where(p => p.Capture.X < x + width && x < p.Capture.X + p.Capture.Width
                             && p.Capture.Y < y + height && y < p.Capture.Y + p.Capture.Height)
