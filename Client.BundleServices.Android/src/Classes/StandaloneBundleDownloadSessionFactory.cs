@@ -9,9 +9,7 @@ namespace Client.BundleServices.Android.Classes
 
 		public IBundleDownloadSession Create()
 		{
-			var factory = Mvx.IocConstruct<StandaloneBundleDownloadSession> ();
-
-			return factory;
+			return Mvx.IocConstruct<StandaloneBundleDownloadSession> ();
 		}
 
 		#endregion

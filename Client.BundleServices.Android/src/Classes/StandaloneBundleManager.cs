@@ -57,8 +57,7 @@ namespace Client.BundleServices.Android.Classes
             {
                 if (request.SourceType == BundleSourceType.Zip2)
                 {
-                    var bundleResponse = await base.Open(request);
-                    var responseBundle = bundleResponse;
+                    var responseBundle = await base.Open(request);
                     Add(responseBundle);
 
                     return responseBundle;
@@ -95,8 +94,7 @@ namespace Client.BundleServices.Android.Classes
                         request.Path = _appEnvironment.MapPath(cachedBundle.LocalPath);
                         request.SourceType = BundleSourceType.Pelteno;
 
-                        var bundleResponse = await base.Open(request);
-                        var responseBundle = bundleResponse;
+                        var responseBundle = await base.Open(request);
 
                         if (cachedBundle.DeviceSn != "DEMO")
                         {
