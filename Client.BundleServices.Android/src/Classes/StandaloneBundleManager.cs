@@ -175,7 +175,7 @@ namespace Client.BundleServices.Android.Classes
             return info;
         }
 
-        protected void CloseBundleIfNot(string contentItemId)
+        protected void CloseBundleIfOpen(string contentItemId)
         {
             var uri = BundleUriHelper.BundleUriForService(contentItemId);
             var bundle = Get(uri);
@@ -189,7 +189,7 @@ namespace Client.BundleServices.Android.Classes
         public async Task Delete(ICacheContext cache, string subscriptionId, string leaseId, string contentItemId)
         {
             Trace.WriteLine("delete 1");
-            CloseBundleIfNot(contentItemId);
+            CloseBundleIfOpen(contentItemId);
             Trace.WriteLine("delete 2");
             var cachedBundle = cache.GetBundle(subscriptionId, leaseId, contentItemId);
             Trace.WriteLine("delete 3 " + subscriptionId + " " + leaseId + " " + contentItemId);
