@@ -20,10 +20,8 @@ using Client.Security.Portable.Exceptions;
 using Client.Security.Portable.Interfaces;
 using System.Security.Cryptography;
 using Client.Security.Portable.Classes;
-using Portable.Core.Exceptions;
 using Client.DataProviders.Portable.Classes;
 using Client.DataProviders.Portable.Interfaces;
-using Portable.Core.Models;
 
 
 namespace Client.BundleServices.Android.Classes
