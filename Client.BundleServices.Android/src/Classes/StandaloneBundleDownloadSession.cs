@@ -65,10 +65,10 @@ namespace Client.BundleServices.Android.Classes
             ICachedLease lease;
             ICachedContentItem cachedContentItem;
 
-            using (var c = _cacheContextFactory.Create())
+            using (var context = _cacheContextFactory.Create())
             {
-                lease = c.GetLeaseForContentItem(contentItemId);
-                cachedContentItem = c.GetContentItem(contentItemId);
+                lease = context.GetLeaseForContentItem(contentItemId);
+                cachedContentItem = context.GetContentItem(contentItemId);
             }
 
             _deviceSn = deviceSn;
@@ -145,18 +145,18 @@ namespace Client.BundleServices.Android.Classes
             _webClient.DownloadFileCompleted -= OnDownloadCompleted;
             _webClient.Dispose();
 
-            using (var c = _cacheContextFactory.Create())
+            using (var context = _cacheContextFactory.Create())
             {
                 if (!e.Cancelled && e.Error == null)
                 {
-                    c.SaveBundle(_subscriptionId, _leaseId, _contentItemId, _version.Version, _signature, _bundleId,
+                    context.SaveBundle(_subscriptionId, _leaseId, _contentItemId, _version.Version, _signature, _bundleId,
                         _bundleName, _bundleSourceUrl, _localPath, null, _deviceSn);
 
                     OnBundleDownloadingCompleted();
                 }
                 else
                 {
-                    _bundleManager.Delete(c, _subscriptionId, _leaseId, _contentItemId);
+                    _bundleManager.Delete(context, _subscriptionId, _leaseId, _contentItemId);
 
                     OnBundleDownloadingCanceled();
                 }
