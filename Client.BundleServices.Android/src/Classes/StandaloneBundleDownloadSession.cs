@@ -165,7 +165,7 @@ namespace Client.BundleServices.Android.Classes
 
         private void DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
-            OnBundleDownloadingProgress((float)e.BytesReceived / (float)e.TotalBytesToReceive);
+            OnBundleDownloadingProgress((float)e.BytesReceived / e.TotalBytesToReceive);
         }
 
 
