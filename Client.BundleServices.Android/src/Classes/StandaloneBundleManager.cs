@@ -20,10 +20,8 @@ using Client.Security.Portable.Exceptions;
 using Client.Security.Portable.Interfaces;
 using System.Security.Cryptography;
 using Client.Security.Portable.Classes;
-using Portable.Core.Exceptions;
 using Client.DataProviders.Portable.Classes;
 using Client.DataProviders.Portable.Interfaces;
-using Portable.Core.Models;
 
 
 namespace Client.BundleServices.Android.Classes
@@ -57,8 +55,7 @@ namespace Client.BundleServices.Android.Classes
             {
                 if (request.SourceType == BundleSourceType.Zip2)
                 {
-                    var bundleResponse = await base.Open(request);
-                    var responseBundle = bundleResponse;
+                    var responseBundle = await base.Open(request);
                     Add(responseBundle);
 
                     return responseBundle;
@@ -95,8 +92,7 @@ namespace Client.BundleServices.Android.Classes
                         request.Path = _appEnvironment.MapPath(cachedBundle.LocalPath);
                         request.SourceType = BundleSourceType.Pelteno;
 
-                        var bundleResponse = await base.Open(request);
-                        var responseBundle = bundleResponse;
+                        var responseBundle = await base.Open(request);
 
                         if (cachedBundle.DeviceSn != "DEMO")
                         {
@@ -177,7 +173,7 @@ namespace Client.BundleServices.Android.Classes
             return info;
         }
 
-        protected void CloseBundleIfNot(string contentItemId)
+        protected void CloseBundleIfOpen(string contentItemId)
         {
             var uri = BundleUriHelper.BundleUriForService(contentItemId);
             var bundle = Get(uri);
@@ -191,7 +187,7 @@ namespace Client.BundleServices.Android.Classes
         public async Task Delete(ICacheContext cache, string subscriptionId, string leaseId, string contentItemId)
         {
             Trace.WriteLine("delete 1");
-            CloseBundleIfNot(contentItemId);
+            CloseBundleIfOpen(contentItemId);
             Trace.WriteLine("delete 2");
             var cachedBundle = cache.GetBundle(subscriptionId, leaseId, contentItemId);
             Trace.WriteLine("delete 3 " + subscriptionId + " " + leaseId + " " + contentItemId);
