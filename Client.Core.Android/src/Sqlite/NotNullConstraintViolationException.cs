@@ -1,7 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
-using Info = Sqlite.TableMapping;
-using SQLite3 = Sqlite.SQLite3;
+using SQLite;
+using Info = SQLite.TableMapping;
+using SQLite3 = SQLite.SQLite3;
 
 namespace Sqlite
 {

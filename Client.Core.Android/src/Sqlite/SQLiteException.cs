@@ -1,5 +1,5 @@
 using System;
-using SQLite3 = Sqlite.SQLite3;
+using SQLite3 = SQLite.SQLite3;
 
 namespace Sqlite
 {

@@ -7,7 +7,7 @@ using Client.Core.Portable.Interfaces;
 using Client.Core.Portable.Interfaces.Cache;
 using Client.Core.Portable.Interfaces.Cache.Entities;
 using Newtonsoft.Json;
-using Sqlite;
+using SQLite;
 using Cirrious.CrossCore;
 using Portable.Core.Models;
 

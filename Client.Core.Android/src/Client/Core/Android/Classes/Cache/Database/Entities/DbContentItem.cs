@@ -1,5 +1,5 @@
 using Client.Core.Portable.Interfaces.Cache.Entities;
-using Sqlite;
+using SQLite;
 
 namespace Client.Core.Android.Classes.Cache.Database.Entities
 {

@@ -1,6 +1,0 @@
-namespace Sqlite
-{
-    public class IgnoreAttribute : SQLite.IgnoreAttribute
-    {
-    }
-}
