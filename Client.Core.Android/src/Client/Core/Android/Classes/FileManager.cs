@@ -28,8 +28,7 @@ namespace Client.Core.Android.Classes
 
         public Stream Read(string filePath)
         {
-            var result = File.OpenRead(filePath);
-            return result;
+            return File.OpenRead(filePath);
         }
 
         public string ReadAllText(string filePath)

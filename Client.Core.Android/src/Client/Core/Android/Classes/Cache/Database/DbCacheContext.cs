@@ -57,8 +57,7 @@ namespace Client.Core.Android.Classes.Cache.Database
 
         public IEnumerable<ICachedSubscription> GetSubscriptions()
         {
-            var result = _dbConnection.Table<DbSubscription>();
-            return result;
+            return _dbConnection.Table<DbSubscription>();
         }
 
         public ICachedSubscription GetSubscription(string subscriptionId)
@@ -82,8 +81,7 @@ namespace Client.Core.Android.Classes.Cache.Database
 
         public IEnumerable<ICachedLease> GetLeases(string subscriptionId)
         {
-            var result = _dbConnection.Table<DbLease>().Where(l => l.SubscriptionId == subscriptionId);
-            return result;
+            return _dbConnection.Table<DbLease>().Where(l => l.SubscriptionId == subscriptionId);
         }
 
         public ICachedLease GetActualLeaseForContentItem(string contentItemId)
@@ -93,14 +91,12 @@ namespace Client.Core.Android.Classes.Cache.Database
             Func<ICachedLease, bool> leaseIsActual = l =>
                 DateTime.UtcNow < UnixTimeHelper.GetDateTime(l.BeginDate + (long)TimeSpan.FromDays(l.Period).TotalSeconds);
 
-            var result = leases.FirstOrDefault(
+            return leases.FirstOrDefault(
                 l =>
                     // 1) lease is actual check
                     leaseIsActual(l) &&
                     //2) bundle with lease exsist
                     GetBundle(l.SubscriptionId, l.Id, l.CatalogId) != null);
-
-            return result;
         }
 
         public ICachedLease GetLeaseForContentItem(string contentItemId)
@@ -110,15 +106,12 @@ namespace Client.Core.Android.Classes.Cache.Database
             Func<ICachedLease, bool> leaseIsActual = l =>
                 DateTime.UtcNow < UnixTimeHelper.GetDateTime(l.BeginDate + (long)TimeSpan.FromDays(l.Period).TotalSeconds);
 
-            var result = leases.FirstOrDefault(leaseIsActual);
-
-            return result;
+            return leases.FirstOrDefault(leaseIsActual);
         }
 
         public IEnumerable<ICachedLease> GetLeasesForContentItem(string contentItemId)
         {
-            var result = _dbConnection.Table<DbLease>().Where(l => l.CatalogId == contentItemId);
-            return result;
+            return _dbConnection.Table<DbLease>().Where(l => l.CatalogId == contentItemId);
         }
 
         public ICachedLease GetLease(string subscriptionId, string leaseId)
@@ -181,14 +174,12 @@ namespace Client.Core.Android.Classes.Cache.Database
 
         public IEnumerable<ICachedContentItem> GetContentItems()
         {
-            var result = _dbConnection.Table<DbContentItem>();
-            return result;
+            return _dbConnection.Table<DbContentItem>();
         }
 
         public ICachedContentItem GetContentItem(string contentItemId)
         {
-            var result = _dbConnection.Find<DbContentItem>(x => x.Id == contentItemId);
-            return result;
+            return _dbConnection.Find<DbContentItem>(x => x.Id == contentItemId);
         }
 
         public ICachedContentItem SaveContentItem(ContentItem contentItem, string leaseId, byte[] coverImage)
@@ -211,8 +202,7 @@ namespace Client.Core.Android.Classes.Cache.Database
 
         public ICachedBundle GetBundle(string subscriptionId, string leaseId, string contentItemId)
         {
-            var bundle = _dbConnection.Find<DbBundle>(leaseId);
-            return bundle;
+            return _dbConnection.Find<DbBundle>(leaseId);
         }
 
         public ICachedBundle SaveBundle(

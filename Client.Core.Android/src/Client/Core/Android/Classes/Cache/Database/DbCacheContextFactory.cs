@@ -7,8 +7,7 @@ namespace Client.Core.Android.Classes.Cache.Database
     {
         public ICacheContext Create()
         {
-            var context = Mvx.IocConstruct<DbCacheContext>();
-            return context;
+            return Mvx.IocConstruct<DbCacheContext>();
         }
     }
 }
