@@ -24,8 +24,8 @@ namespace Client.Core.Android.Classes
         public void Clear()
         {
             //clear all file
-            var bundlesFicheFiles = Directory.EnumerateFiles(MapPath(BundlesDirectoryPath));
-            foreach (var file in bundlesFicheFiles)
+            var bundlesCacheFiles = Directory.EnumerateFiles(MapPath(BundlesDirectoryPath));
+            foreach (var file in bundlesCacheFiles)
             {
                 File.Delete(file);
             }
