@@ -17,8 +17,7 @@ namespace Client.Core.Portable.Helpers
         public static long GetTimestamp(this DateTime date)
         {
             DateTime utc = date.ToUniversalTime();
-            var timestamp = Math.Truncate((utc - Initial).TotalSeconds);
-            return (long) timestamp;
+            return (long) Math.Truncate((utc - Initial).TotalSeconds);
         }
 
         public static long GetNowTime()
