@@ -32,14 +32,14 @@ namespace Client.UI.Portable.AppStart
                 return;
             }
 
-            ShowUpdateSuggesion();
+            ShowUpdateSuggestion();
 
             var navigator = Mvx.Resolve<INavigator>();
             var uri = _appState.IsUserLoggedIn ? UriHelper.CollectionUri : UriHelper.LoginUri;
             navigator.Navigate(uri, Target.NewTab);
         }
 
-        public async void ShowUpdateSuggesion()
+        public async void ShowUpdateSuggestion()
         {
             var userInteractionService = Mvx.Resolve<IUserInteractionService>();
             var appState = Mvx.Resolve<IAppState>();

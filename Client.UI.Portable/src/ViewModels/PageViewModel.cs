@@ -61,7 +61,7 @@ namespace Client.UI.Portable.ViewModels
 
         #region Check for update
 
-        public async void ShowUpdateSuggesion()
+        public async void ShowUpdateSuggestion()
         {
             var appState = Mvx.Resolve<IAppState>();
             if (appState.DontShowUpdateSuggestion || appState.IsUpdateSuggestionShown)
