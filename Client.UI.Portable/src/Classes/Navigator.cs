@@ -19,11 +19,7 @@ namespace Client.UI.Portable.Classes
             }
             else
             {
-                var tabViewModel = navigationViewModel.SelectedTab;
-                var page = tabViewModel.Page;
-                var pageViewModel = page.ViewModel;
-
-                pageViewModel.Navigate(uri);
+                navigationViewModel.SelectedTab.Page.ViewModel.Navigate(uri);
             }
         }
     }
