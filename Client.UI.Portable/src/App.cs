@@ -43,8 +43,7 @@ namespace Client.UI.Portable
 
         protected virtual void RegisterAppStart()
         {
-            var appStart = Mvx.IocConstruct<AuthorizedAppStart>();
-            RegisterAppStart(appStart);
+            RegisterAppStart(Mvx.IocConstruct<AuthorizedAppStart>());
         }
 
         protected virtual void RegisterConverters()
@@ -66,20 +65,16 @@ namespace Client.UI.Portable
         protected virtual void RegisterAppServices()
         {
             var appEnvironment = Mvx.Resolve<IAppEnvironment>();
-            var appSettings = appEnvironment.GetSettings();
-            var appState = appEnvironment.GetState();
-            Mvx.RegisterSingleton(appSettings);
-            Mvx.RegisterSingleton(appState);
+            Mvx.RegisterSingleton(appEnvironment.GetSettings());
+            Mvx.RegisterSingleton(appEnvironment.GetState());
             Mvx.LazyConstructAndRegisterSingleton<IAppProcess, AppProcess>();
         }
 
         protected virtual void PrepareEnvironment(IAppEnvironment appEnvironment)
         {
-            var appSettings = appEnvironment.GetSettings();
-            var appState = appEnvironment.GetState();
             Mvx.RegisterSingleton(appEnvironment);
-            Mvx.RegisterSingleton(appSettings);
-            Mvx.RegisterSingleton(appState);
+            Mvx.RegisterSingleton(appEnvironment.GetSettings());
+            Mvx.RegisterSingleton(appEnvironment.GetState());
         }
         
         protected virtual void RegisterCommonServices()
