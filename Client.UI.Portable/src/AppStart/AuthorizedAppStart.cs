@@ -50,8 +50,7 @@ namespace Client.UI.Portable.AppStart
                 {
                     appState.IsUpdateSuggestionShown = true;
                     Mvx.Resolve<IAppEnvironment>().SaveState(appState);
-                    var webBrowser = Mvx.Resolve<IWebBrowser>();
-                    webBrowser.ShowWebPage(AppStrings.PeltenoProUrl);
+                    Mvx.Resolve<IWebBrowser>().ShowWebPage(AppStrings.PeltenoProUrl);
                 },
                 async () =>
                 {
@@ -63,8 +62,7 @@ namespace Client.UI.Portable.AppStart
                         async () =>
                         {
                             appState.DontShowUpdateSuggestion = true;
-                            var appEnvironment = Mvx.Resolve<IAppEnvironment>();
-                            appEnvironment.SaveState(appState);
+                            Mvx.Resolve<IAppEnvironment>().SaveState(appState);
                         });
                 }, AppStrings.UpdateSuggesionGo, AppStrings.UpdateSuggesionNo);
             }

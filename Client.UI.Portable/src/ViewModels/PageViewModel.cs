@@ -71,8 +71,7 @@ namespace Client.UI.Portable.ViewModels
                 UserInteractionService.ShowDialog(AppStrings.Warning, AppStrings.UpdateSuggesionText, async () =>
                 {
                     appState.IsUpdateSuggestionShown = true;
-                    var webBrowser = Mvx.Resolve<IWebBrowser>();
-                    webBrowser.ShowWebPage(AppStrings.PeltenoProUrl);
+                    Mvx.Resolve<IWebBrowser>().ShowWebPage(AppStrings.PeltenoProUrl);
                 },
                 async () =>
                 {
@@ -83,8 +82,7 @@ namespace Client.UI.Portable.ViewModels
                     }, async () =>
                     {
                         appState.DontShowUpdateSuggestion = true;
-                        var appsaver = Mvx.Resolve<IAppEnvironment>();
-                        appsaver.SaveState(appState);
+                        Mvx.Resolve<IAppEnvironment>().SaveState(appState);
                     });
                 },
                 AppStrings.UpdateSuggesionGo, AppStrings.UpdateSuggesionNo);
