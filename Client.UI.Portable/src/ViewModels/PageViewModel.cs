@@ -67,26 +67,24 @@ namespace Client.UI.Portable.ViewModels
             if (appState.DontShowUpdateSuggestion || appState.IsUpdateSuggestionShown)
                 return;
 
+            UserInteractionService.ShowDialog(AppStrings.Warning, AppStrings.UpdateSuggesionText, async () =>
             {
-                UserInteractionService.ShowDialog(AppStrings.Warning, AppStrings.UpdateSuggesionText, async () =>
+                appState.IsUpdateSuggestionShown = true;
+                Mvx.Resolve<IWebBrowser>().ShowWebPage(AppStrings.PeltenoProUrl);
+            },
+            async () =>
+            {
+                appState.IsUpdateSuggestionShown = true;
+                UserInteractionService.ShowDialog("Вопрос", AppStrings.ShowSuggestionQuestion, async () =>
                 {
-                    appState.IsUpdateSuggestionShown = true;
-                    Mvx.Resolve<IWebBrowser>().ShowWebPage(AppStrings.PeltenoProUrl);
-                },
-                async () =>
+                    //do nothing
+                }, async () =>
                 {
-                    appState.IsUpdateSuggestionShown = true;
-                    UserInteractionService.ShowDialog("Вопрос", AppStrings.ShowSuggestionQuestion, async () =>
-                    {
-                        //do nothing
-                    }, async () =>
-                    {
-                        appState.DontShowUpdateSuggestion = true;
-                        Mvx.Resolve<IAppEnvironment>().SaveState(appState);
-                    });
-                },
-                AppStrings.UpdateSuggesionGo, AppStrings.UpdateSuggesionNo);
-            }
+                    appState.DontShowUpdateSuggestion = true;
+                    Mvx.Resolve<IAppEnvironment>().SaveState(appState);
+                });
+            },
+            AppStrings.UpdateSuggesionGo, AppStrings.UpdateSuggesionNo);
 
         }
 
