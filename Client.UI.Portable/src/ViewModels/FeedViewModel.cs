@@ -111,9 +111,8 @@ namespace Client.UI.Portable.ViewModels
                         removedPostModels.Add(deletedPostModel);
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    var a = ex.Message;
                 }
 
                 if (removedPostModels.Count > 0)
@@ -134,9 +133,8 @@ namespace Client.UI.Portable.ViewModels
                         unsentPost.Delivered = true;
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    var a = ex.Message;
                 }
 
                 await _postsCache.SavePosts(postModels);
@@ -577,9 +575,8 @@ namespace Client.UI.Portable.ViewModels
                             }
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
-                        var a = ex.Message;
                     }
 
                     bool need = false;
@@ -644,9 +641,8 @@ namespace Client.UI.Portable.ViewModels
                             }
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
-                        var a = ex.Message;    
                     }
                     bool need = false;
                     var unsentComments = new List<Comment>();
