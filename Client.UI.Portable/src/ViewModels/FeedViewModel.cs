@@ -579,7 +579,7 @@ namespace Client.UI.Portable.ViewModels
                     {
                     }
 
-                    bool need = false;
+                    bool needsSaving = false;
                     var unsentComments = new List<Comment>();
 
                     foreach (var undeliveredComment in undeliveredComments)
@@ -590,12 +590,12 @@ namespace Client.UI.Portable.ViewModels
                         }
                         else
                         {
-                            need = true;
+                            needsSaving = true;
                             DeleteCommentInPostCache(undeliveredComment.Id, undeliveredComment.PostId);
                         }
                     }
 
-                    if (need)
+                    if (needsSaving)
                     {
                         await _postsCache.SaveUndeliveredComments(unsentComments);
                     }
@@ -644,7 +644,7 @@ namespace Client.UI.Portable.ViewModels
                     catch (Exception)
                     {
                     }
-                    bool need = false;
+                    bool needsSaving = false;
                     var unsentComments = new List<Comment>();
 
                     foreach (var deletedComment in deletedComments)
@@ -655,11 +655,11 @@ namespace Client.UI.Portable.ViewModels
                         }
                         else
                         {
-                            need = true;
+                            needsSaving = true;
                         }
                     }
 
-                    if (need)
+                    if (needsSaving)
                     {
                         await _postsCache.SaveDeletedComments(unsentComments);
                     }
