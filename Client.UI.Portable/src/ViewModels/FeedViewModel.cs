@@ -268,20 +268,20 @@ namespace Client.UI.Portable.ViewModels
                 {
                     if (share.GroupId != null)
                     {
-                        var _group = _groupsCache.FirstOrDefault(g => g.Id == share.GroupId);
+                        var group = _groupsCache.FirstOrDefault(g => g.Id == share.GroupId);
 
-                        if (_group != null)
+                        if (group != null)
                         {
-                            sharedTo.Add(_group.Name);
+                            sharedTo.Add(group.Name);
                         }
                     }
                     else if (share.UserId != null)
                     {
-                        var _user = _usersCache.FirstOrDefault(u => u.Id == share.UserId);
+                        var user = _usersCache.FirstOrDefault(u => u.Id == share.UserId);
 
-                        if (_user != null)
+                        if (user != null)
                         {
-                            sharedTo.Add(_user.FirstName + " " + _user.LastName);
+                            sharedTo.Add(user.FirstName + " " + user.LastName);
                         }
                     }
                 }
