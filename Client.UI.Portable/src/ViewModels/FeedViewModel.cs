@@ -356,9 +356,7 @@ namespace Client.UI.Portable.ViewModels
                     dateTimeLastUpdate =
                         Posts.Select(p => p.LastUpdateDate).OrderBy(d => d).LastOrDefault();
                 
-                IEnumerable<Post> postsModels = null;
-                
-                postsModels = await _restApiSocialProvider.GetPostsFiltered(IsGlobal ? null : Uri, null, dateTimeLastUpdate);
+                IEnumerable<Post> postsModels = await _restApiSocialProvider.GetPostsFiltered(IsGlobal ? null : Uri, null, dateTimeLastUpdate);
                 
                 foreach (var item in postsModels)
                 {
@@ -671,11 +669,7 @@ namespace Client.UI.Portable.ViewModels
         public async Task<Comment> SendCommentToServer(Comment comment)
         {
             // Может быть ошибка 400, пост удален - обрабатывается на верхней инстанции
-            var createdComment = await _restApiSocialProvider.CreatePostComment(comment.PostId, comment.Data);
-
-            comment = createdComment;
-
-            return comment;
+            return await _restApiSocialProvider.CreatePostComment(comment.PostId, comment.Data);
         }
 
         public async void AddCommentInPostCache(Comment comment, bool undelivered)
