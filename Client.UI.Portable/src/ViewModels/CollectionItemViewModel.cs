@@ -12,12 +12,7 @@ using Portable.Localization;
 
 namespace Client.UI.Portable.ViewModels
 {
-    public class CollectionItemViewModel
-        :
-            BaseViewModel
-            ,
-            IBundleDownloadCanceledEventSource
-        
+    public class CollectionItemViewModel : BaseViewModel, IBundleDownloadCanceledEventSource
     {
         private readonly IStandaloneBundleManager _bundleManager;
         private readonly INavigator _navigator;
