@@ -370,8 +370,7 @@ namespace Client.UI.Portable.ViewModels
 
                 using (var cacheContext = _cacheContextFactory.Create())
                 {
-                    var leaseId = await _bundleManager.Unbind(cacheContext, SubscriptionId, LeaseId, Id);
-                    LeaseId = leaseId;
+                    LeaseId = await _bundleManager.Unbind(cacheContext, SubscriptionId, LeaseId, Id);
                 }
 
                 IsBound = false;
