@@ -12,16 +12,16 @@ namespace Client.UI.Portable.Classes.Converters
     {
         public CommentViewModel ToViewModel(PostViewModel post, Comment comment)
         {
-            var c = Mvx.IocConstruct<CommentViewModel>();
+            var commentViewModel = Mvx.IocConstruct<CommentViewModel>();
 
-            c.Post = post;
-            c.Id = comment.Id;
-            c.PostId = comment.PostId;
-            c.Author = comment.Author != null ? $"{comment.Author.FirstName} {comment.Author.LastName}" : string.Empty;
-            c.Date = UnixTimeHelper.GetDateTime(comment.Date);
-            c.Data = comment.Data;
+            commentViewModel.Post = post;
+            commentViewModel.Id = comment.Id;
+            commentViewModel.PostId = comment.PostId;
+            commentViewModel.Author = comment.Author != null ? $"{comment.Author.FirstName} {comment.Author.LastName}" : string.Empty;
+            commentViewModel.Date = UnixTimeHelper.GetDateTime(comment.Date);
+            commentViewModel.Data = comment.Data;
 
-            return c;
+            return commentViewModel;
         }
     }
 }

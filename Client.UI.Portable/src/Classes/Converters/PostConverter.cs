@@ -13,20 +13,20 @@ namespace Client.UI.Portable.Classes.Converters
     {
         public PostViewModel ToViewModel(FeedViewModel feed, Post post, User me)
         {
-            var p = Mvx.IocConstruct<PostViewModel>();
+            var postViewModel = Mvx.IocConstruct<PostViewModel>();
 
-            p.Feed = feed;
-            p.Id = post.Id;
-            p.Author = post.Author != null ? $"{post.Author.FirstName} {post.Author.LastName}" : string.Empty;
-            p.IsMine = post.Author != null && me != null && post.Author.Id == me.Id;
-            p.Date = UnixTimeHelper.GetDateTime(post.Date);
-            p.LastUpdateDate = UnixTimeHelper.GetDateTime(post.LastUpdate);
-            p.Data = post.Data;
-            p.Uri = post.ContentBinding != null ? post.ContentBinding.Uri : null;
-            p.Binding = ToBinding(post.ContentBinding);
-            p.FillComments(post);
+            postViewModel.Feed = feed;
+            postViewModel.Id = post.Id;
+            postViewModel.Author = post.Author != null ? $"{post.Author.FirstName} {post.Author.LastName}" : string.Empty;
+            postViewModel.IsMine = post.Author != null && me != null && post.Author.Id == me.Id;
+            postViewModel.Date = UnixTimeHelper.GetDateTime(post.Date);
+            postViewModel.LastUpdateDate = UnixTimeHelper.GetDateTime(post.LastUpdate);
+            postViewModel.Data = post.Data;
+            postViewModel.Uri = post.ContentBinding != null ? post.ContentBinding.Uri : null;
+            postViewModel.Binding = ToBinding(post.ContentBinding);
+            postViewModel.FillComments(post);
 
-            return p;
+            return postViewModel;
         }
 
         /// <summary>
