@@ -33,16 +33,14 @@ namespace Client.UI.Portable.Classes
                 foreach (var collectionGroupViewModel in sourceCollectionGroups)
                 {
                     var subscription = collectionGroupViewModel.Subscription;
-                    var collectionGroup = collectionGroupViewModel;
                     var collectionItems = 
-                        collectionGroup.ContentItems.
+                        collectionGroupViewModel.ContentItems.
                         Where(IsMatch).
                         ToList();
 
-                    var collectionItemViewModels = collectionItems as List<CollectionItemViewModel> ?? collectionItems.ToList();
-                    if (collectionItemViewModels.Any())
+                    if (collectionItems.Any())
                     {
-                        var groupViewModel = _collectionGroupConverter.ToViewModel(subscription, collectionItemViewModels);
+                        var groupViewModel = _collectionGroupConverter.ToViewModel(subscription, collectionItems);
                         result.Add(groupViewModel);
                     }
                 }
