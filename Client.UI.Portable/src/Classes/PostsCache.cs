@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Client.Core.Portable.Classes;
+using Client.Core.Portable.Helpers;
 using Client.Core.Portable.Interfaces;
 using Client.UI.Portable.Interfaces;
 using Cirrious.CrossCore;
@@ -39,7 +40,7 @@ namespace Client.UI.Portable.Classes
             _fileManager.CreateDirectoryIfNotExists(userPostsDir);
             _filePathComments = Path.Combine(userPostsDir, "undeliveredcomments");
             _filePathDeletedComments = Path.Combine(userPostsDir, "deletedcomments");
-            uri = uri ?? "pelteno://feed";
+            uri = uri ?? UriHelper.FeedUri;
             var argLen = Math.Min(uri.Length, 150);
             uri = uri.Substring(uri.Length - argLen, argLen);
             _filePath = Path.Combine(userPostsDir, Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(uri)).Replace("/", ""));
