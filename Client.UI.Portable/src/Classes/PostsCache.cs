@@ -41,8 +41,8 @@ namespace Client.UI.Portable.Classes
             _filePathComments = Path.Combine(userPostsDir, "undeliveredcomments");
             _filePathDeletedComments = Path.Combine(userPostsDir, "deletedcomments");
             uri = uri ?? UriHelper.FeedUri;
-            var argLen = Math.Min(uri.Length, 150);
-            uri = uri.Substring(uri.Length - argLen, argLen);
+            var keptLength = Math.Min(uri.Length, 150);
+            uri = uri.Substring(uri.Length - keptLength, keptLength);
             _filePath = Path.Combine(userPostsDir, Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(uri)).Replace("/", ""));
             _filePathMe = Path.Combine(userPostsDir, "me");
         }
