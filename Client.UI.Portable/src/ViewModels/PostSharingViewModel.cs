@@ -28,17 +28,17 @@ namespace Client.UI.Portable.ViewModels
 			{
 				case NotifyCollectionChangedAction.Add:
 
-					foreach (var obj in e.NewItems.OfType<ObjectToShareViewModel>())
+					foreach (var item in e.NewItems.OfType<ObjectToShareViewModel>())
 					{
-						AvailableItems.Remove(obj);
+						AvailableItems.Remove(item);
 					}
 					break;
 				case NotifyCollectionChangedAction.Remove:
 				case NotifyCollectionChangedAction.Reset:
 
-					foreach (var obj in (e.OldItems ?? new object[0]).OfType<ObjectToShareViewModel>())
+					foreach (var item in (e.OldItems ?? new object[0]).OfType<ObjectToShareViewModel>())
 					{
-						AvailableItems.Add(obj);
+						AvailableItems.Add(item);
 					}
 					break;
 			}
