@@ -32,14 +32,14 @@ namespace Client.UI.Portable.AppStart
                 return;
             }
 
-            ShowUpdateSuggesion();
+            ShowUpdateSuggestion();
 
             var navigator = Mvx.Resolve<INavigator>();
             var uri = _appState.IsUserLoggedIn ? UriHelper.CollectionUri : UriHelper.LoginUri;
             navigator.Navigate(uri, Target.NewTab);
         }
 
-        public async void ShowUpdateSuggesion()
+        public async void ShowUpdateSuggestion()
         {
             var userInteractionService = Mvx.Resolve<IUserInteractionService>();
             var appState = Mvx.Resolve<IAppState>();
@@ -50,8 +50,7 @@ namespace Client.UI.Portable.AppStart
                 {
                     appState.IsUpdateSuggestionShown = true;
                     Mvx.Resolve<IAppEnvironment>().SaveState(appState);
-                    var webBrowser = Mvx.Resolve<IWebBrowser>();
-                    webBrowser.ShowWebPage(AppStrings.PeltenoProUrl);
+                    Mvx.Resolve<IWebBrowser>().ShowWebPage(AppStrings.PeltenoProUrl);
                 },
                 async () =>
                 {
@@ -63,8 +62,7 @@ namespace Client.UI.Portable.AppStart
                         async () =>
                         {
                             appState.DontShowUpdateSuggestion = true;
-                            var appEnvironment = Mvx.Resolve<IAppEnvironment>();
-                            appEnvironment.SaveState(appState);
+                            Mvx.Resolve<IAppEnvironment>().SaveState(appState);
                         });
                 }, AppStrings.UpdateSuggesionGo, AppStrings.UpdateSuggesionNo);
             }

@@ -12,12 +12,7 @@ using Portable.Localization;
 
 namespace Client.UI.Portable.ViewModels
 {
-    public class CollectionItemViewModel
-        :
-            BaseViewModel
-            ,
-            IBundleDownloadCanceledEventSource
-        
+    public class CollectionItemViewModel : BaseViewModel, IBundleDownloadCanceledEventSource
     {
         private readonly IStandaloneBundleManager _bundleManager;
         private readonly INavigator _navigator;
@@ -375,8 +370,7 @@ namespace Client.UI.Portable.ViewModels
 
                 using (var cacheContext = _cacheContextFactory.Create())
                 {
-                    var leaseId = await _bundleManager.Unbind(cacheContext, SubscriptionId, LeaseId, Id);
-                    LeaseId = leaseId;
+                    LeaseId = await _bundleManager.Unbind(cacheContext, SubscriptionId, LeaseId, Id);
                 }
 
                 IsBound = false;

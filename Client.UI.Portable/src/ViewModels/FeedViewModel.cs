@@ -111,9 +111,8 @@ namespace Client.UI.Portable.ViewModels
                         removedPostModels.Add(deletedPostModel);
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    var a = ex.Message;
                 }
 
                 if (removedPostModels.Count > 0)
@@ -134,9 +133,8 @@ namespace Client.UI.Portable.ViewModels
                         unsentPost.Delivered = true;
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    var a = ex.Message;
                 }
 
                 await _postsCache.SavePosts(postModels);
@@ -270,20 +268,20 @@ namespace Client.UI.Portable.ViewModels
                 {
                     if (share.GroupId != null)
                     {
-                        var _group = _groupsCache.FirstOrDefault(g => g.Id == share.GroupId);
+                        var group = _groupsCache.FirstOrDefault(g => g.Id == share.GroupId);
 
-                        if (_group != null)
+                        if (group != null)
                         {
-                            sharedTo.Add(_group.Name);
+                            sharedTo.Add(group.Name);
                         }
                     }
                     else if (share.UserId != null)
                     {
-                        var _user = _usersCache.FirstOrDefault(u => u.Id == share.UserId);
+                        var user = _usersCache.FirstOrDefault(u => u.Id == share.UserId);
 
-                        if (_user != null)
+                        if (user != null)
                         {
-                            sharedTo.Add(_user.FirstName + " " + _user.LastName);
+                            sharedTo.Add(user.FirstName + " " + user.LastName);
                         }
                     }
                 }
@@ -358,9 +356,7 @@ namespace Client.UI.Portable.ViewModels
                     dateTimeLastUpdate =
                         Posts.Select(p => p.LastUpdateDate).OrderBy(d => d).LastOrDefault();
                 
-                IEnumerable<Post> postsModels = null;
-                
-                postsModels = await _restApiSocialProvider.GetPostsFiltered(IsGlobal ? null : Uri, null, dateTimeLastUpdate);
+                IEnumerable<Post> postsModels = await _restApiSocialProvider.GetPostsFiltered(IsGlobal ? null : Uri, null, dateTimeLastUpdate);
                 
                 foreach (var item in postsModels)
                 {
@@ -577,12 +573,11 @@ namespace Client.UI.Portable.ViewModels
                             }
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
-                        var a = ex.Message;
                     }
 
-                    bool need = false;
+                    bool needsSaving = false;
                     var unsentComments = new List<Comment>();
 
                     foreach (var undeliveredComment in undeliveredComments)
@@ -593,12 +588,12 @@ namespace Client.UI.Portable.ViewModels
                         }
                         else
                         {
-                            need = true;
+                            needsSaving = true;
                             DeleteCommentInPostCache(undeliveredComment.Id, undeliveredComment.PostId);
                         }
                     }
 
-                    if (need)
+                    if (needsSaving)
                     {
                         await _postsCache.SaveUndeliveredComments(unsentComments);
                     }
@@ -644,11 +639,10 @@ namespace Client.UI.Portable.ViewModels
                             }
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
-                        var a = ex.Message;    
                     }
-                    bool need = false;
+                    bool needsSaving = false;
                     var unsentComments = new List<Comment>();
 
                     foreach (var deletedComment in deletedComments)
@@ -659,11 +653,11 @@ namespace Client.UI.Portable.ViewModels
                         }
                         else
                         {
-                            need = true;
+                            needsSaving = true;
                         }
                     }
 
-                    if (need)
+                    if (needsSaving)
                     {
                         await _postsCache.SaveDeletedComments(unsentComments);
                     }
@@ -675,11 +669,7 @@ namespace Client.UI.Portable.ViewModels
         public async Task<Comment> SendCommentToServer(Comment comment)
         {
             // Может быть ошибка 400, пост удален - обрабатывается на верхней инстанции
-            var createdComment = await _restApiSocialProvider.CreatePostComment(comment.PostId, comment.Data);
-
-            comment = createdComment;
-
-            return comment;
+            return await _restApiSocialProvider.CreatePostComment(comment.PostId, comment.Data);
         }
 
         public async void AddCommentInPostCache(Comment comment, bool undelivered)

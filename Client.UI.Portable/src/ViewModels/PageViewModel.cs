@@ -61,34 +61,30 @@ namespace Client.UI.Portable.ViewModels
 
         #region Check for update
 
-        public async void ShowUpdateSuggesion()
+        public async void ShowUpdateSuggestion()
         {
             var appState = Mvx.Resolve<IAppState>();
             if (appState.DontShowUpdateSuggestion || appState.IsUpdateSuggestionShown)
                 return;
 
+            UserInteractionService.ShowDialog(AppStrings.Warning, AppStrings.UpdateSuggesionText, async () =>
             {
-                UserInteractionService.ShowDialog(AppStrings.Warning, AppStrings.UpdateSuggesionText, async () =>
+                appState.IsUpdateSuggestionShown = true;
+                Mvx.Resolve<IWebBrowser>().ShowWebPage(AppStrings.PeltenoProUrl);
+            },
+            async () =>
+            {
+                appState.IsUpdateSuggestionShown = true;
+                UserInteractionService.ShowDialog("Вопрос", AppStrings.ShowSuggestionQuestion, async () =>
                 {
-                    appState.IsUpdateSuggestionShown = true;
-                    var webBrowser = Mvx.Resolve<IWebBrowser>();
-                    webBrowser.ShowWebPage(AppStrings.PeltenoProUrl);
-                },
-                async () =>
+                    //do nothing
+                }, async () =>
                 {
-                    appState.IsUpdateSuggestionShown = true;
-                    UserInteractionService.ShowDialog("Вопрос", AppStrings.ShowSuggestionQuestion, async () =>
-                    {
-                        //do nothing
-                    }, async () =>
-                    {
-                        appState.DontShowUpdateSuggestion = true;
-                        var appsaver = Mvx.Resolve<IAppEnvironment>();
-                        appsaver.SaveState(appState);
-                    });
-                },
-                AppStrings.UpdateSuggesionGo, AppStrings.UpdateSuggesionNo);
-            }
+                    appState.DontShowUpdateSuggestion = true;
+                    Mvx.Resolve<IAppEnvironment>().SaveState(appState);
+                });
+            },
+            AppStrings.UpdateSuggesionGo, AppStrings.UpdateSuggesionNo);
 
         }
 
