@@ -65,10 +65,10 @@ namespace Client.BundleServices.Android.Classes
             ICachedLease lease;
             ICachedContentItem cachedContentItem;
 
-            using (var context = _cacheContextFactory.Create())
+            using (var c = _cacheContextFactory.Create())
             {
-                lease = context.GetLeaseForContentItem(contentItemId);
-                cachedContentItem = context.GetContentItem(contentItemId);
+                lease = c.GetLeaseForContentItem(contentItemId);
+                cachedContentItem = c.GetContentItem(contentItemId);
             }
 
             _deviceSn = deviceSn;

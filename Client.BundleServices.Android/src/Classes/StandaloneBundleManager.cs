@@ -92,7 +92,8 @@ namespace Client.BundleServices.Android.Classes
                         request.Path = _appEnvironment.MapPath(cachedBundle.LocalPath);
                         request.SourceType = BundleSourceType.Pelteno;
 
-                        var responseBundle = await base.Open(request);
+                        var bundleResponse = await base.Open(request);
+                        var responseBundle = bundleResponse;
 
                         if (cachedBundle.DeviceSn != "DEMO")
                         {

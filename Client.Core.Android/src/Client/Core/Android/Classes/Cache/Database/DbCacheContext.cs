@@ -91,12 +91,14 @@ namespace Client.Core.Android.Classes.Cache.Database
             Func<ICachedLease, bool> leaseIsActual = l =>
                 DateTime.UtcNow < UnixTimeHelper.GetDateTime(l.BeginDate + (long)TimeSpan.FromDays(l.Period).TotalSeconds);
 
-            return leases.FirstOrDefault(
+            var result = leases.FirstOrDefault(
                 l =>
                     // 1) lease is actual check
                     leaseIsActual(l) &&
                     //2) bundle with lease exsist
                     GetBundle(l.SubscriptionId, l.Id, l.CatalogId) != null);
+
+            return result;
         }
 
         public ICachedLease GetLeaseForContentItem(string contentItemId)
@@ -106,7 +108,9 @@ namespace Client.Core.Android.Classes.Cache.Database
             Func<ICachedLease, bool> leaseIsActual = l =>
                 DateTime.UtcNow < UnixTimeHelper.GetDateTime(l.BeginDate + (long)TimeSpan.FromDays(l.Period).TotalSeconds);
 
-            return leases.FirstOrDefault(leaseIsActual);
+            var result = leases.FirstOrDefault(leaseIsActual);
+
+            return result;
         }
 
         public IEnumerable<ICachedLease> GetLeasesForContentItem(string contentItemId)
