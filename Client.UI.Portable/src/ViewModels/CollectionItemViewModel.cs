@@ -370,7 +370,8 @@ namespace Client.UI.Portable.ViewModels
 
                 using (var cacheContext = _cacheContextFactory.Create())
                 {
-                    LeaseId = await _bundleManager.Unbind(cacheContext, SubscriptionId, LeaseId, Id);
+                    var leaseId = await _bundleManager.Unbind(cacheContext, SubscriptionId, LeaseId, Id);
+                    LeaseId = leaseId;
                 }
 
                 IsBound = false;
